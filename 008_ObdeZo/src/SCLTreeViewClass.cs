@@ -14,6 +14,14 @@ namespace ObdeZo {
 	[TypeLibType((short)32)]
 	public class SCLTreeViewClass : _SCLTreeView, SCLTreeView, __SCLTreeView_Event {
 		
+		public virtual extern void _VtblGap7_482();
+		
+		public virtual extern event __SCLTreeView_NodeClickEventHandler NodeClick;
+		
+		public virtual extern event __SCLTreeView_MouseUpEventHandler MouseUp;
+		
+		public virtual extern event __SCLTreeView_MouseDownEventHandler MouseDown;
+		
 		/// <summary>
 		/// Calls go straight to the native control; the DispIds must match those in _SCLTreeView.
 		/// </summary>

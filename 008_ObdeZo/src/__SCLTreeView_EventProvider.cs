@@ -257,8 +257,13 @@ namespace ObdeZo {
 			this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(connectionPointContainer));
 		}
 		
+		event __SCLTreeView_NodeClickEventHandler __SCLTreeView_Event.NodeClick { add { this.add_NodeClick(value); } remove { this.remove_NodeClick(value); } }
+		
+		event __SCLTreeView_MouseUpEventHandler __SCLTreeView_Event.MouseUp { add { this.add_MouseUp(value); } remove { this.remove_MouseUp(value); } }
+		
+		event __SCLTreeView_MouseDownEventHandler __SCLTreeView_Event.MouseDown { add { this.add_MouseDown(value); } remove { this.remove_MouseDown(value); } }
+		
 		public void Dispose() {
-			this.Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
