@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Chart;
 
-using DRAVEVIO.PCM.LoggingUtilities;
 using DRAVEVIO.PCM.Utility.Exceptions;
 using DRAVEVIO.PCM.Utility.Logging;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Chart;
 
-using DRAVEVIO.PCM.LoggingUtilities;
 using DRAVEVIO.PCM.Utility.Exceptions;
 using DRAVEVIO.PCM.Utility.Logging;
 
@@ -149,17 +148,17 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_2;
                         break;
                     }
-                case PCM.Tools.GIT.Enumerations.ViewMode.Temperature:
+                case PCM.Tools.GIT.Enumerations.ViewMode.AbsoluteImpedance:
                     {
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_3;
                         break;
                     }
-                case PCM.Tools.GIT.Enumerations.ViewMode.Phasor:
+                case PCM.Tools.GIT.Enumerations.ViewMode.RealImpedance:
                     {
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_4;
                         break;
                     }
-                case PCM.Tools.GIT.Enumerations.ViewMode.MutualInductance:
+                case PCM.Tools.GIT.Enumerations.ViewMode.ImaginaryImpedance:
                     {
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_5;
                         break;

@@ -18,7 +18,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
         Cancel = 2,
         OKHelp = 3,
         OKCancel = 4,
-        OKHelpCancel = 5
+        OKHelpCancel = 5,
+        YesNoWithHelp = 6
     }
 
 
@@ -33,7 +34,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
         /// </summary>
         OK = 0,
         Help = 1,
-        Cancel = 2
+        Cancel = 2,
+        Yes = 3,
+        No = 4
     }
 
 
