@@ -123,7 +123,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         /// </summary>
         private Guid GetNewGuidOFTerminalID()
         {
-            return gITTypeDataProvider.GetIFunctionBlockTypeGuid(FunctionBlock.TerminalId);
+            return gITTypeDataProvider.GetIFunctionBlockTypeGuid(FunctionBlock.V010_TERMINAL);
         }
 
         #endregion

@@ -3,7 +3,6 @@ using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.LoggingUtilities;
 
 namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 {
@@ -269,55 +268,55 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         /// <param name="typeDataProvider"></param>
         private void SetSignals(IGITTypeDataProvider typeDataProvider)
         {
-            refImpedanceSelectionOutputStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ReferenceImpedanceSelectionOutput);
-            refImpedanceRealPartStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ReferenceImpedanceRealPart);
-            refImpedanceImaginaryPartStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ReferenceImpedanceImaginaryPart);
-            // The stator trip and alarm fields are read from the GroundRotorClosed signal members.
-            // The property names do not show this mapping.
-            tripStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.GroundRotorClosedTrip);
-            errorStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.Error);
-            errorStausStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ErrorStatus);
-            alaramStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.GroundRotorClosedAlarm);
-            impedanceRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ImpedanceReal);
-            impedanceImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ImpedanceImaginary);
-            averageImpedanceRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AverageImpedanceReal);
-            averageImpedanceImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AverageImpedanceImaginary);
-            stdDeviationImpedanceStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.StdDeviationImpedance);
-            calcVoltageAmpRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAmpReal);
-            calcVoltageAmpImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAmpImaginary);
-            calcVoltageFreqStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageFreq);
-            calcCurrentAmpRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAmpReal);
-            calcCurrentAmpImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAmpImaginary);
-            calcCurrentFreqStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentFreq);
-            peakToPeakVoltageAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.PeakToPeakVoltageAmplitude);
-            rmsVoltageStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RmsVoltage);
-            peakToPeakCurrentAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.PeakToPeakCurrentAmplitude);
-            rmsCurrentStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RmsCurrent);
+            refImpedanceSelectionOutputStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RefImpedanceSelectionOutputStator);
+            refImpedanceRealPartStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RefImpedanceRealPartStator);
+            refImpedanceImaginaryPartStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RefImpedanceImaginaryPartStator);
+            // The stator trip and alarm fields are read from the TripStator and AlarmStator
+            // members, whose lookup names are TripBoolStator and AlarmBoolStator.
+            tripStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.TripStator);
+            errorStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ErrorStator);
+            errorStausStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ErrorStatusStator);
+            alaramStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AlarmStator);
+            impedanceRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ImpedanceRealStator);
+            impedanceImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.ImpedaceImaginaryStator);
+            averageImpedanceRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AverageImpedanceRealStator);
+            averageImpedanceImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AverageImpedaceImaginaryStator);
+            stdDeviationImpedanceStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.StdDeviationImpedanceStator);
+            calcVoltageAmpRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAmplitudeStator);
+            calcVoltageAmpImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAngleStator);
+            calcVoltageFreqStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageFreqStator);
+            calcCurrentAmpRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAmplitudeStator);
+            calcCurrentAmpImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAngleStator);
+            calcCurrentFreqStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentFreqStator);
+            peakToPeakVoltageAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.PeakToPeakVoltageAmplitudeStator);
+            rmsVoltageStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RmsVoltageStator);
+            peakToPeakCurrentAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.PeakToPeakCurrentAmplitudeStator);
+            rmsCurrentStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RmsCurrentStator);
             // This value is read as a signal even though the property is named as a parameter.
             // Code that expects a parameter identifier must not take it from here.
-            behaviourParameterStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.BehaviourParameter);
+            behaviourParameterStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.BehaviourParameterStator);
 
             // The rotor block below mirrors the stator block one for one. Each assignment here has
             // a stator counterpart above, using the same signal without the suffix.
-            refImpedanceSelectionOutputRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ReferenceImpedanceSelectionOutputRotor);
-            refImpedanceRealPartRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ReferenceImpedanceRealPartRotor);
-            refImpedanceImaginaryPartRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ReferenceImpedanceImaginaryPartRotor);
-            tripRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.GroundRotorClosedTripRotor);
-            alaramRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.GroundRotorClosedAlarmRotor);
+            refImpedanceSelectionOutputRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.RefImpedanceSelectionOutputRotor);
+            refImpedanceRealPartRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.RefImpedanceRealPartRotor);
+            refImpedanceImaginaryPartRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.RefImpedanceImaginaryPartRotor);
+            tripRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.TripRotor);
+            alaramRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.AlarmRotor);
             errorRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ErrorRotor);
             errorStausRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ErrorStatusRotor);
             impedanceRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ImpedanceRealRotor);
-            impedaceImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ImpedanceImaginaryRotor);
+            impedaceImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.ImpedaceImaginaryRotor);
             averageImpedanceRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.AverageImpedanceRealRotor);
-            averageImpedaceImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.AverageImpedanceImaginaryRotor);
+            averageImpedaceImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.AverageImpedaceImaginaryRotor);
             stdDeviationImpedanceRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.StdDeviationImpedanceRotor);
-            calcVoltageAmpRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAmpRealRotor);
-            calcVoltageAmpImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAmpImaginaryRotor);
+            calcVoltageAmpRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAmplitudeRotor);
+            calcVoltageAmpImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAngleRotor);
             calcVoltageFreqRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageFreqRotor);
-            calcCurrentAmpRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAmpRealRotor);
-            // This field is the one shortened to "Img" in its name. It is still read from the full
-            // CalcCurrentAmpImaginaryRotor member.
-            calcCurrentAmpImgRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAmpImaginaryRotor);
+            calcCurrentAmpRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAmplitudeRotor);
+            // This field is the one shortened to "Img" in its name. It is read from the
+            // CalcCurrentAngleRotor member.
+            calcCurrentAmpImgRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAngleRotor);
             calcCurrentFreqRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentFreqRotor);
             peakToPeakVoltageAmplitudeRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.PeakToPeakVoltageAmplitudeRotor);
             rmsVoltageRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.RmsVoltageRotor);
@@ -332,54 +331,54 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         /// <param name="typeDataProvider"></param>
         private void SetParameters(IGITTypeDataProvider typeDataProvider)
         {
-            multConstRealStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MultipliicationConstantReal);
-            multConstImaginaryStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MultipliicationConstantImaginary);
-            addConstRealStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.AdditionConstantReal);
-            addConstImaginaryStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.AdditionConstantImaginary);
-            firstRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FirstReferenceImpedanceResistance);
-            firstRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FirstReferenceImpedanceReactance);
-            secondRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.SecondReferenceImpedanceResistance);
-            secondRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.SecondReferenceImpedanceReactance);
-            thirdRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ThirdReferenceImpedanceResistance);
-            thirdRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ThirdReferenceImpedanceReactance);
-            fourthRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FourthReferenceImpedanceResistance);
-            fourthRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FourthReferenceImpedanceReactance);
-            fifthRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FifthReferenceImpedanceResistance);
-            fifthRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FifthReferenceImpedanceReactance);
-            // Parameter.Trip fills toolBlockTripStator. The trip signal is a different identifier,
+            multConstRealStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MultConstRealStator);
+            multConstImaginaryStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MultConstImaginaryStator);
+            addConstRealStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.AddConstRealStator);
+            addConstImaginaryStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.AddConstImaginaryStator);
+            firstRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FirstRefImpedanceResistanceStator);
+            firstRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FirstRefImpedanceReactanceStator);
+            secondRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.SecondRefImpedanceResistanceStator);
+            secondRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.SecondRefImpedanceReactanceStator);
+            thirdRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ThirdRefImpedanceResistanceStator);
+            thirdRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ThirdRefImpedanceReactanceStator);
+            fourthRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FourthRefImpedanceResistanceStator);
+            fourthRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FourthRefImpedanceReactanceStator);
+            fifthRefImpedanceResistanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FifthRefImpedanceResistanceStator);
+            fifthRefImpedanceReactanceStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.FifthRefImpedanceReactanceStator);
+            // Parameter.ToolBlockTripStator fills toolBlockTripStator. The trip signal is a different identifier,
             // read in SetSignals into tripStator.
-            toolBlockTripStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.Trip);
-            maxLimitRMSVoltageStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MaximumLimitRmsVoltage);
-            maxLimitRMSCurrentStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MaximumLimitRmsCurrent);
+            toolBlockTripStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ToolBlockTripStator);
+            maxLimitRMSVoltageStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MaxLimitRMSVoltageStator);
+            maxLimitRMSCurrentStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MaxLimitRMSCurrentStator);
             // The minimum current limit is read before the minimum voltage limit. Order does not
             // matter here, because each call writes its own field.
-            minLimitRMSCurrentStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MinimumLimitRmsCurrent);
-            minLimitRMSVoltageStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MinimumLimitRmsVoltage);
-            injectedFrequencyStator= typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.InjectedFrequency);
+            minLimitRMSCurrentStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MinLimitRMSCurrentStator);
+            minLimitRMSVoltageStator = typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.MinLimitRMSVoltageStator);
+            injectedFrequencyStator= typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.InjectedFrequencyStator);
             // The "r" prefix on these fields corresponds to the ReferenceTrip and ReferenceAlarm
             // parameters.
-            rTripStator= typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ReferenceTrip);
-            rAlarmStator= typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.ReferenceAlarm);
+            rTripStator= typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.RTripStator);
+            rAlarmStator= typeDataProvider.GetParameterGuid(FunctionBlock.Stator, Parameter.RAlarmStator);
 
-            multConstRealRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MultipliicationConstantRealRotor);
-            multConstImaginaryRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MultipliicationConstantImaginaryRotor);
-            addConstRealRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.AdditionConstantRealRotor);
-            addConstImaginaryRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.AdditionConstantImaginaryRotor);
-            firstRefImpedanceResistanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.FirstReferenceImpedanceResistanceRotor);
-            firstRefImpedanceReactanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.FirstReferenceImpedanceReactanceRotor);
-            secondRefImpedanceResistanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.SecondReferenceImpedanceResistanceRotor);
-            secondRefImpedanceReactanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.SecondReferenceImpedanceReactanceRotor);
-            // Parameter.TripRotor is the rotor tool-block trip parameter. It is separate from the
+            multConstRealRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MultConstRealRotor);
+            multConstImaginaryRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MultConstImaginaryRotor);
+            addConstRealRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.AddConstRealRotor);
+            addConstImaginaryRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.AddConstImaginaryRotor);
+            firstRefImpedanceResistanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.FirstRefImpedanceResistanceRotor);
+            firstRefImpedanceReactanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.FirstRefImpedanceReactanceRotor);
+            secondRefImpedanceResistanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.SecondRefImpedanceResistanceRotor);
+            secondRefImpedanceReactanceRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.SecondRefImpedanceReactanceRotor);
+            // Parameter.ToolBlockTripRotor is the rotor tool-block trip parameter. It is separate from the
             // tripRotor signal field.
-            toolBlockTripRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.TripRotor);
-            maxLimitRMSVoltageRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MaximumLimitRmsVoltageRotor);
-            maxLimitRMSCurrentRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MaximumLimitRmsCurrentRotor);
+            toolBlockTripRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.ToolBlockTripRotor);
+            maxLimitRMSVoltageRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MaxLimitRMSVoltageRotor);
+            maxLimitRMSCurrentRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MaxLimitRMSCurrentRotor);
             
-            minLimitRMSCurrentRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MinimumLimitRmsCurrentRotor);
-            minLimitRMSVoltageRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MinimumLimitRmsVoltageRotor);
+            minLimitRMSCurrentRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MinLimitRMSCurrentRotor);
+            minLimitRMSVoltageRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.MinLimitRMSVoltageRotor);
             injectedFrequencyRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.InjectedFrequencyRotor);
-            rTripRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.ReferenceTripRotor);
-            rAlarmRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.ReferenceAlarmRotor);
+            rTripRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.RTripRotor);
+            rAlarmRotor = typeDataProvider.GetParameterGuid(FunctionBlock.Rotor, Parameter.RAlarmRotor);
 
         }
 
@@ -447,7 +446,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
         
         /// <summary>
-        /// The Amplitude property returns the field filled from CalcVoltageAmpReal.
+        /// The Amplitude property returns the field filled from CalcVoltageAmplitudeStator.
         /// </summary>
         public Guid CalcVoltageAmplitudeStator
         {
@@ -455,7 +454,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
 
         /// <summary>
-        /// The Angle property returns the field filled from CalcVoltageAmpImaginary.
+        /// The Angle property returns the field filled from CalcVoltageAngleStator.
         /// </summary>
         public Guid CalcVoltageAngleStator
         {
@@ -468,7 +467,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
 
         /// <summary>
-        /// The Amplitude property returns the field filled from CalcCurrentAmpReal.
+        /// The Amplitude property returns the field filled from CalcCurrentAmplitudeStator.
         /// </summary>
         public Guid CalcCurrentAmplitudeStator
         {
@@ -476,7 +475,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
 
         /// <summary>
-        /// The Angle property returns the field filled from CalcCurrentAmpImaginary.
+        /// The Angle property returns the field filled from CalcCurrentAngleStator.
         /// </summary>
         public Guid CalcCurrentAngleStator
         {
@@ -596,7 +595,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
         
         /// <summary>
-        /// This returns the field filled from CalcCurrentAmpImaginaryRotor.
+        /// This returns the field filled from CalcCurrentAngleRotor.
         /// </summary>
         public Guid CalcCurrentAngleRotor
         {
@@ -629,7 +628,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
         
         /// <summary>
-        /// This is the parameter identifier from Parameter.Trip. The signal identifier is exposed
+        /// This is the parameter identifier from Parameter.ToolBlockTripStator. The signal identifier is exposed
         /// as TripStator.
         /// </summary>
         public Guid ToolBlockTripStator
@@ -658,7 +657,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         }
 
         /// <summary>
-        /// This is the parameter identifier from Parameter.TripRotor. The signal identifier is
+        /// This is the parameter identifier from Parameter.ToolBlockTripRotor. The signal identifier is
         /// exposed as TripRotor.
         /// </summary>
         public Guid ToolBlockTripRotor

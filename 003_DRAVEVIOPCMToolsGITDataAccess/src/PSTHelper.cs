@@ -5,7 +5,6 @@ using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.PCMInterfaces;
 using PST;
-using DRAVEVIO.PCM.PCMInterfaces.Tools.CRW;
 
 
 namespace DRAVEVIO.PCM.Tools.GIT.DataAccess

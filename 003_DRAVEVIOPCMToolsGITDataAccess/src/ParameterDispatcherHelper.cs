@@ -4,7 +4,6 @@ using System.Threading;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Communication;
 using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
-using DRAVEVIO.PCM.PCMInterfaces.Tools.PST;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
@@ -286,13 +285,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         {
             try
             {
-                // Only two function captions are watched. STTIPHIZ maps to TC_OS and ROTIPHIZ maps
-                // to TC_SC, and changes on any other object are ignored.
+                // Only two function captions are watched. STTIPHIZ maps to Stator and ROTIPHIZ maps
+                // to Rotor, and changes on any other object are ignored.
                 if (nso.Caption.Contains("STTIPHIZ"))
                 {
                     if (oldValue != newValue)
                     {
-                        var parameters = DataAccessFactory.GetDataAccessFactory(selectedIedNSO).GetPaDSHelper(FunctionBlock.TC_OS).GetParameters();
+                        var parameters = DataAccessFactory.GetDataAccessFactory(selectedIedNSO).GetPaDSHelper(FunctionBlock.Stator).GetParameters();
                         IParameter toolBlockParameter = null;
                         // If several captions contain "ToolBlock", the last one found is used.
                         foreach (var parameter in parameters)
@@ -311,7 +310,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         }
                         if (ParameterChanged != null)
                         {
-                            ParameterChanged(FunctionBlock.TC_OS);
+                            ParameterChanged(FunctionBlock.Stator);
                         }
                     }
                 }
@@ -319,7 +318,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 {
                     if (oldValue != newValue)
                     {
-                        var parameters = DataAccessFactory.GetDataAccessFactory(selectedIedNSO).GetPaDSHelper(FunctionBlock.TC_SC).GetParameters();
+                        var parameters = DataAccessFactory.GetDataAccessFactory(selectedIedNSO).GetPaDSHelper(FunctionBlock.Rotor).GetParameters();
                         IParameter toolBlockParameter = null;
                         foreach (var parameter in parameters)
                         {
@@ -335,7 +334,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         }
                         if (ParameterChanged != null)
                         {
-                            ParameterChanged(FunctionBlock.TC_SC);
+                            ParameterChanged(FunctionBlock.Rotor);
                         }
                     }
                 }

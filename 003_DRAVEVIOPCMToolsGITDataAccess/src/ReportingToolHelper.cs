@@ -1,5 +1,6 @@
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
+using Reporting.Interfaces;
 using System;
 
 namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
@@ -14,6 +15,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
       public void Initialize(IPCMNavigatorStructureObject iedNSO)
       {
          selectedNSO = iedNSO;
+      }
+
+      /// <summary>
+      /// Opens the host's reporting tool on the IED object and hands it the report to show.
+      /// </summary>
+      public void ShowReport(CPdfReport pCMReport)
+      {
+         ((IReportingTool)selectedNSO.Kernel.OpenTool("ReportingTool", selectedNSO)).ShowReport(pCMReport);
       }
 
       public void Dispose()

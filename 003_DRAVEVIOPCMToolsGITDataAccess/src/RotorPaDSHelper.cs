@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using PCMLOG = DRAVEVIO.PCM.LoggingUtilities.Logging;
 using GIT = DRAVEVIO.PCM.Tools.GIT;
 
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
@@ -12,7 +11,6 @@ using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
 using DRAVEVIO.PCM.DataTypes;
 using System.Reflection;
 using DRAVEVIO.PCM.PCMInterfaces.Data;
-using LTC;
 
 namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 {
@@ -248,7 +246,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 // The CDS helper and function block object are fetched again on every load so they
                 // follow the currently selected NSO.
                 this.cDSHelper = DataAccessFactory.GetDataAccessFactory(selectedNSO).GetCDSHelper();
-                this.functionBlockNSO = (INamedSubObject)this.cDSHelper.GetFunctionBlockNSO(GIT.Enumerations.FunctionBlock.Rotor);
+                this.functionBlockNSO = this.cDSHelper.GetFunctionBlockNSO(GIT.Enumerations.FunctionBlock.Rotor);
 
                 // If the rotor function block is absent, the collection stays empty and every
                 // typed field stays null. Later getters that do not check for null will then
@@ -288,7 +286,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             parameterCollection = new Dictionary<string, IParameter>();
 
             this.cDSHelper = DataAccessFactory.GetDataAccessFactory(selectedNSO).GetCDSHelper();
-            this.functionBlockNSO = (INamedSubObject)this.cDSHelper.GetFunctionBlockNSO(GIT.Enumerations.FunctionBlock.Rotor);
+            this.functionBlockNSO = this.cDSHelper.GetFunctionBlockNSO(GIT.Enumerations.FunctionBlock.Rotor);
 
             if (null != this.functionBlockNSO)
             {
@@ -462,8 +460,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             {
                 referenceImpedancesParameter.Clear();
 
-                referenceImpedancesParameter.Add(GIT.Enumerations.ReferenceImpedance.ReferenceImpedance1, GetRefImpedanceFromRefRAndRefX(firstRefImpedanceResistanceRotorParameter, firstRefImpedanceReactanceRotorParameter));
-                referenceImpedancesParameter.Add(GIT.Enumerations.ReferenceImpedance.ReferenceImpedance2, GetRefImpedanceFromRefRAndRefX(secondRefImpedanceResistanceRotorParameter, secondRefImpedanceReactanceRotorParameter));
+                referenceImpedancesParameter.Add(GIT.Enumerations.ReferenceImpedance.one, GetRefImpedanceFromRefRAndRefX(firstRefImpedanceResistanceRotorParameter, firstRefImpedanceReactanceRotorParameter));
+                referenceImpedancesParameter.Add(GIT.Enumerations.ReferenceImpedance.two, GetRefImpedanceFromRefRAndRefX(secondRefImpedanceResistanceRotorParameter, secondRefImpedanceReactanceRotorParameter));
 
                 return referenceImpedancesParameter;
             }
@@ -600,7 +598,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         {
             switch (referenceImpedanceName)
             {
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance1:
+                case GIT.Enumerations.ReferenceImpedance.one:
                     if (null != firstRefImpedanceResistanceRotorParameter)
                     {
                         parameterDataServer.GetEditedParameter(this.functionBlockNSO, firstRefImpedanceResistanceRotorParameter.TypeData.NativeName).SetValue(((float)referenceResistance).ToString(firstRefImpedanceResistanceRotorParameter.TypeData.Format, CultureInfo.InvariantCulture));
@@ -610,7 +608,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         parameterDataServer.GetEditedParameter(this.functionBlockNSO, firstRefImpedanceReactanceRotorParameter.TypeData.NativeName).SetValue(((float)referenceReactance).ToString(firstRefImpedanceReactanceRotorParameter.TypeData.Format, CultureInfo.InvariantCulture));
                     }
                     break;
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance2:
+                case GIT.Enumerations.ReferenceImpedance.two:
                     if (null != secondRefImpedanceResistanceRotorParameter)
                     {
                         parameterDataServer.GetEditedParameter(this.functionBlockNSO, secondRefImpedanceResistanceRotorParameter.TypeData.NativeName).SetValue(((float)referenceResistance).ToString(secondRefImpedanceResistanceRotorParameter.TypeData.Format, CultureInfo.InvariantCulture));
@@ -636,10 +634,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
             switch (referenceImpedanceName)
             {
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance1:
+                case GIT.Enumerations.ReferenceImpedance.one:
                     maxLimit = firstRefImpedanceResistanceRotorParameter.TypeData.MaximumValue;
                     break;
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance2:
+                case GIT.Enumerations.ReferenceImpedance.two:
                     maxLimit = secondRefImpedanceResistanceRotorParameter.TypeData.MaximumValue;
                     break;
                 default:
@@ -655,10 +653,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
             switch (referenceImpedanceName)
             {
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance1:
+                case GIT.Enumerations.ReferenceImpedance.one:
                     minLimit = firstRefImpedanceResistanceRotorParameter.TypeData.MinimumValue;
                     break;
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance2:
+                case GIT.Enumerations.ReferenceImpedance.two:
                     minLimit = secondRefImpedanceResistanceRotorParameter.TypeData.MinimumValue;
                     break;
                 default:
@@ -677,10 +675,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
             switch (referenceImpedanceName)
             {
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance1:
+                case GIT.Enumerations.ReferenceImpedance.one:
                     maxLimit = firstRefImpedanceReactanceRotorParameter.TypeData.MaximumValue;
                     break;
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance2:
+                case GIT.Enumerations.ReferenceImpedance.two:
                     maxLimit = secondRefImpedanceReactanceRotorParameter.TypeData.MaximumValue;
                     break;
                 default:
@@ -696,10 +694,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
             switch (referenceImpedanceName)
             {
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance1:
+                case GIT.Enumerations.ReferenceImpedance.one:
                     minLimit = firstRefImpedanceReactanceRotorParameter.TypeData.MinimumValue;
                     break;
-                case GIT.Enumerations.ReferenceImpedance.ReferenceImpedance2:
+                case GIT.Enumerations.ReferenceImpedance.two:
                     minLimit = secondRefImpedanceReactanceRotorParameter.TypeData.MinimumValue;
                     break;
                 default:

@@ -409,8 +409,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 // The helper is fetched and cast to the concrete CDSHelper type. Its ParentBlock
                 // is copied into every wrapper created below.
                 cDSHelper = (CDSHelper)DataAccessFactory.GetDataAccessFactory(selectedNSO).GetCDSHelper();
-                inputCDSSignals = cDSHelper.GetInputSignals(FunctionBlock.StatorMonitoring);
-                outputCDSSignals = cDSHelper.GetOutputSignals(FunctionBlock.StatorMonitoring);
+                inputCDSSignals = cDSHelper.GetInputSignals(FunctionBlock.Stator);
+                outputCDSSignals = cDSHelper.GetOutputSignals(FunctionBlock.Stator);
                 List<GITSignal> listGITInputSignals = new List<GITSignal>();
                 List<GITSignal> listGITOutputSignals = new List<GITSignal>();
                 List<GITSignal> listPowerSignals = new List<GITSignal>();

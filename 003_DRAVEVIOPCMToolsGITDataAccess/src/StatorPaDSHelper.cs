@@ -3,23 +3,13 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Globalization;
 using System.Reflection;
-using DRAVEVIO.PCM.Tools.CDS.Bind;
-using DRAVEVIO.PCM.Interfaces;
-using DRAVEVIO.PCM.Interfaces.CDS;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Data;
 using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
-using DRAVEVIO.PCM.PCMInterfaces.Data.PDS;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.PCMInterfaces.Tools.PST;
-using DRAVEVIO.PCM.PCMInterfaces.Tools.PST.Interfaces.ToolWorkspace;
-using DRAVEVIO.PCM.PCMInterfaces.Tools.CRW;
-using DRAVEVIO.PCM.Tools.ACT.Common;
-using DRAVEVIO.PCM.Tools.ACTInterfaces.Interfaces;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 using DRAVEVIO.PCM.DataTypes;
-using Parameter = DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer.Parameter;
 
 namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 {
@@ -343,7 +333,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             {
                 parameterCollection = new Dictionary<string, IParameter>();
                 cDSHelper = DataAccessFactory.GetDataAccessFactory(selectedNSO).GetCDSHelper();
-                functionBlockNSO = cDSHelper.GetFunctionBlockNSO(FunctionBlock.ToolConfigurationFB);
+                functionBlockNSO = cDSHelper.GetFunctionBlockNSO(FunctionBlock.Stator);
 
                 if (functionBlockNSO != null)
                 {
@@ -381,7 +371,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             // keeps the object from before the reset.
             this.parameterCollection = new Dictionary<string, IParameter>();
             cDSHelper = DataAccessFactory.GetDataAccessFactory(selectedNSO).GetCDSHelper();
-            functionBlockNSO = this.cDSHelper.GetFunctionBlockNSO(FunctionBlock.ToolConfigurationFB);
+            functionBlockNSO = this.cDSHelper.GetFunctionBlockNSO(FunctionBlock.Stator);
 
             if (functionBlockNSO != null)
             {
@@ -450,7 +440,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 // the cached value keeps its old state.
                 DataAccessFactory dataAccessFactory = DataAccessFactory.GetDataAccessFactory(selectedNSO);
                 IParameterDispatcherHelper parameterDispatcherHelper = dataAccessFactory.GetParameterDispatcherHelper();
-                parameterDispatcherHelper.WriteTripBlockParameter(FunctionBlock.ToolConfigurationFB, tripBlockValue);
+                parameterDispatcherHelper.WriteTripBlockParameter(FunctionBlock.Stator, tripBlockValue);
 
                 tripBlockParameter.SetValue(tripBlockValue);
             }

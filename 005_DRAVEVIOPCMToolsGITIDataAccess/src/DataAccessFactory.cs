@@ -106,10 +106,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
             this.statorPaDSHelper = (IPaDSHelper)asm.CreateInstance("DRAVEVIO.PCM.Tools.GIT.DataAccess.StatorPaDSHelper");
             // Stator and rotor helpers are always created and initialized, even for functions that
             // are not configured. Only the parameter and signal loading is skipped, so the getters
-            // never return null for STATOR or ROTOR.
+            // never return null for Stator or Rotor.
             this.statorPaDSHelper.Initialize(this.selectedIedNSO,this.typeData);
             //considered only if function block is configured as FDI 
-            if (functions.Contains(FunctionBlock.STATOR))
+            if (functions.Contains(FunctionBlock.Stator))
             {
                 this.statorPaDSHelper.InitializeParameters();
             }
@@ -117,7 +117,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
             //Parameter Data Server (Rotor) Helper
             this.rotorPaDSHelper = (IPaDSHelper)asm.CreateInstance("DRAVEVIO.PCM.Tools.GIT.DataAccess.RotorPaDSHelper");
             this.rotorPaDSHelper.Initialize(this.selectedIedNSO, this.typeData);
-            if (functions.Contains(FunctionBlock.ROTOR))
+            if (functions.Contains(FunctionBlock.Rotor))
             {
                 this.rotorPaDSHelper.InitializeParameters();
             }
@@ -133,7 +133,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
             //Monitoring Dispatcher (Stator) Helper
             this.statorMonitoringDispatcher = (IMonitoringDispatcherHelper)asm.CreateInstance("DRAVEVIO.PCM.Tools.GIT.DataAccess.StatorMonitoringDispatcherHelper");
             this.statorMonitoringDispatcher.Initialize(this.selectedIedNSO,this.typeData);
-            if (functions.Contains(FunctionBlock.STATOR))
+            if (functions.Contains(FunctionBlock.Stator))
             {
                 this.statorMonitoringDispatcher.InitializeSignals();
             }
@@ -141,7 +141,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
             //Monitoring Dispatcher (Rotor) Helper
             this.rotorMonitoringDispatcher = (IMonitoringDispatcherHelper)asm.CreateInstance("DRAVEVIO.PCM.Tools.GIT.DataAccess.RotorMonitoringDispatcherHelper");
             this.rotorMonitoringDispatcher.Initialize(this.selectedIedNSO, this.typeData);
-            if (functions.Contains(FunctionBlock.ROTOR))
+            if (functions.Contains(FunctionBlock.Rotor))
             {
                 this.rotorMonitoringDispatcher.InitializeSignals();
             }
@@ -172,11 +172,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
         /// <returns>monitoring helper</returns>
         public IMonitoringDispatcherHelper GetMonitoringDispatcherHelper(FunctionBlock functionBlock)
         {
-            if (functionBlock == FunctionBlock.STATOR)
+            if (functionBlock == FunctionBlock.Stator)
             {
                 return this.statorMonitoringDispatcher;
             }
-            else if (functionBlock == FunctionBlock.ROTOR)
+            else if (functionBlock == FunctionBlock.Rotor)
             {
                 return this.rotorMonitoringDispatcher;
             }
@@ -189,15 +189,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
         }
 
         /// <summary>
-        /// Returns null for any function block other than STATOR or ROTOR.
+        /// Returns null for any function block other than Stator or Rotor.
         /// </summary>
         public IPaDSHelper GetPaDSHelper(FunctionBlock functionBlock)
         {
-            if (functionBlock == FunctionBlock.STATOR)
+            if (functionBlock == FunctionBlock.Stator)
             {
                 return this.statorPaDSHelper;
             }
-            else if (functionBlock == FunctionBlock.ROTOR)
+            else if (functionBlock == FunctionBlock.Rotor)
             {
                 return this.rotorPaDSHelper;
             }

@@ -154,24 +154,24 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 logFileWriter.WriteLine(" \n");
 
                 logFileWriter.WriteLine("{0}\t{1}\t{2}", Dyn_Resources.REF_IMP_NAME_TEXT, Dyn_Resources.REF_IMP_REAL_VALUE_TEXT, Dyn_Resources.REF_IMP_IMAGINARY_VALUE_TEXT);
-                // Only Zref1 to Zref4 are tested by name. Every other value, whether Zref5 or not,
+                // Only one to four are tested by name. Every other value, whether five or not,
                 // is labelled "Reference Impedance 5".
-                if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.Zref1)
+                if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.one)
                 {
                     logFileWriter.WriteLine("{0}\t{1}\t{2}", "Reference Impedance 1", reportRecord.SelectedReferenceImpedanceValue.Real.ToString(), reportRecord.SelectedReferenceImpedanceValue.Imaginary.ToString());
 
                 }
-                else if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.Zref2)
+                else if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.two)
                 {
                     logFileWriter.WriteLine("{0}\t{1}\t{2}", "Reference Impedance 2", reportRecord.SelectedReferenceImpedanceValue.Real.ToString(), reportRecord.SelectedReferenceImpedanceValue.Imaginary.ToString());
 
                 }
-                else if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.Zref3)
+                else if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.three)
                 {
                     logFileWriter.WriteLine("{0}\t{1}\t{2}", "Reference Impedance 3", reportRecord.SelectedReferenceImpedanceValue.Real.ToString(), reportRecord.SelectedReferenceImpedanceValue.Imaginary.ToString());
 
                 }
-                else if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.Zref4)
+                else if (reportRecord.SelectedReferenceImpedanceName == ReferenceImpedance.four)
                 {
                     logFileWriter.WriteLine("{0}\t{1}\t{2}", "Reference Impedance 4", reportRecord.SelectedReferenceImpedanceValue.Real.ToString(), reportRecord.SelectedReferenceImpedanceValue.Imaginary.ToString());
                 }

@@ -40,7 +40,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         List<ChartSeries> serieses = new List<ChartSeries>();
         ReadOnlyCollection<ChartSeries> readOnlySerieses;
         private Timer timer = new Timer();
-        List<Double> readings = new List<Double>();
+        List<double> readings = new List<double>();
 
         ReadingCollection impCollectionCalibrating;
         MonitoringFacade monitoringFacade;

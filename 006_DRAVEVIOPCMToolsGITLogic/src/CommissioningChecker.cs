@@ -66,18 +66,18 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
 
             // The stator function uses five references and the rotor function uses two. For any
             // other function the stored references are left unchanged.
-            if (selection.SelectedFunction == FunctionBlock.StatorFunction)
+            if (selection.SelectedFunction == FunctionBlock.Stator)
             {
-                referenceImpedance1 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_1];
-                referenceImpedance2 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_2];
-                referenceImpedance3 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_3];
-                referenceImpedance4 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_4];
-                referenceImpedance5 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_5];
+                referenceImpedance1 = parameterFacade.RefImpedances[ReferenceImpedance.one];
+                referenceImpedance2 = parameterFacade.RefImpedances[ReferenceImpedance.two];
+                referenceImpedance3 = parameterFacade.RefImpedances[ReferenceImpedance.three];
+                referenceImpedance4 = parameterFacade.RefImpedances[ReferenceImpedance.four];
+                referenceImpedance5 = parameterFacade.RefImpedances[ReferenceImpedance.five];
             }
-            else if (selection.SelectedFunction == FunctionBlock.RotorFunction)
+            else if (selection.SelectedFunction == FunctionBlock.Rotor)
             {
-                referenceImpedance1 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_1];
-                referenceImpedance2 = parameterFacade.RefImpedances[ReferenceImpedance.Ref_Imp_2];
+                referenceImpedance1 = parameterFacade.RefImpedances[ReferenceImpedance.one];
+                referenceImpedance2 = parameterFacade.RefImpedances[ReferenceImpedance.two];
             }
             parameterFacade.EndSession(selection.SelectedFunction);
         }
@@ -91,18 +91,18 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         public TestResult TestReferenceImpedance(ReferenceImpedance wantedRef, ComplexNumber calcRefImpedence)
         {
             TestResult result = TestResult.NONE;
-            // The Ref_Imp_1 case returns before EndSession, so that path leaves the session it
+            // The one case returns before EndSession, so that path leaves the session it
             // just opened without a matching end.
             parameterFacade.BeginSession(selection.SelectedFunction);
             switch (wantedRef)
             {
-                case ReferenceImpedance.Ref_Imp_1:
+                case ReferenceImpedance.one:
                     // The first reference is only stored. There is nothing earlier to compare it
                     // against.
                     referenceImpedance1 = calcRefImpedence;
                     return TestResult.NONE;
 
-                case ReferenceImpedance.Ref_Imp_2:
+                case ReferenceImpedance.two:
                     referenceImpedance2 = calcRefImpedence;
                     // Alarm is set when the derived resistance between the new reference and any
                     // earlier one is below RAlarm. The checks run as an else-if chain, so the
@@ -119,7 +119,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                     }
                     break;
 
-                case ReferenceImpedance.Ref_Imp_3:
+                case ReferenceImpedance.three:
                     referenceImpedance3 = calcRefImpedence;
                     if (Math.Abs(RfCalc(referenceImpedance3, referenceImpedance1)) < parameterFacade.RAlarm)
                     {
@@ -139,7 +139,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                     }
                     break;
 
-                case ReferenceImpedance.Ref_Imp_4:
+                case ReferenceImpedance.four:
                     referenceImpedance4 = calcRefImpedence;
                     if (Math.Abs(RfCalc(referenceImpedance4, referenceImpedance1)) < parameterFacade.RAlarm)
                     {
@@ -167,7 +167,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                     }
                     break;
 
-                case ReferenceImpedance.Ref_Imp_5:
+                case ReferenceImpedance.five:
                     referenceImpedance5 = calcRefImpedence;
                     if (Math.Abs(RfCalc(referenceImpedance5, referenceImpedance1)) < parameterFacade.RAlarm)
                     {

@@ -66,8 +66,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             configuredFunctionBlockNames = new List<FunctionDetail>();
 
             List<IFunctionBlock> functionBlocks = cDSHelper.GetFDIConfiguredFunctions();
-            IFunctionBlock statorfb = cDSHelper.GetFunctionBlock(FunctionBlock.StatorFunction);
-            IFunctionBlock rotorfb = cDSHelper.GetFunctionBlock(FunctionBlock.RotorFunction);
+            IFunctionBlock statorfb = cDSHelper.GetFunctionBlock(FunctionBlock.Stator);
+            IFunctionBlock rotorfb = cDSHelper.GetFunctionBlock(FunctionBlock.Rotor);
 
             foreach (IFunctionBlock fb in functionBlocks)
             {
@@ -75,13 +75,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 // listed. A block whose name matches both the stator and the rotor is added twice.
                 if (statorfb != null && fb.Name == statorfb.Name)
                 {
-                    configuredFunctionBlockNames.Add(new FunctionDetail(FunctionBlock.StatorFunction,
+                    configuredFunctionBlockNames.Add(new FunctionDetail(FunctionBlock.Stator,
                                                                         Dyn_Resources.STATOR_FUNCTION_NAME + " - " + fb.Name + ":" + fb.InstanceNumber));
                 }
 
                 if (rotorfb != null && fb.Name == rotorfb.Name)
                 {
-                    configuredFunctionBlockNames.Add(new FunctionDetail(FunctionBlock.RotorFunction,
+                    configuredFunctionBlockNames.Add(new FunctionDetail(FunctionBlock.Rotor,
                                                                         Dyn_Resources.ROTOR_FUNCTION_NAME + " - " + fb.Name + ":" + fb.InstanceNumber));
                 }
             }
@@ -103,14 +103,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             string returnString = string.Empty;
             switch (selectedFunction)
             {
-                case FunctionBlock.StatorFunction:
-                    IFunctionBlock statorfb = cDSHelper.GetFunctionBlock(FunctionBlock.StatorFunction);
+                case FunctionBlock.Stator:
+                    IFunctionBlock statorfb = cDSHelper.GetFunctionBlock(FunctionBlock.Stator);
                     // Assumes the block exists for the selected function. A missing block would
                     // throw here rather than return empty.
                     returnString = statorfb.Name + ":" + statorfb.InstanceNumber;
                     break;
-                case FunctionBlock.RotorFunction:
-                    IFunctionBlock rotorfb = cDSHelper.GetFunctionBlock(FunctionBlock.RotorFunction);
+                case FunctionBlock.Rotor:
+                    IFunctionBlock rotorfb = cDSHelper.GetFunctionBlock(FunctionBlock.Rotor);
                     returnString = rotorfb.Name + ":" + rotorfb.InstanceNumber;
                     break;
                 default:

@@ -13,9 +13,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         public event EventHandler SelectedFunctionChanged;
         /// <summary>
-        /// A new selection starts at KMisc, and the name starts empty until it is set.
+        /// A new selection starts at None, and the name starts empty until it is set.
         /// </summary>
-        private Enumerations.FunctionBlock selectedFunction = Enumerations.FunctionBlock.KMisc;
+        private Enumerations.FunctionBlock selectedFunction = Enumerations.FunctionBlock.None;
         /// <summary>
         /// Gets/Sets the selected function on the control panel
         /// </summary>

@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Text;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.Tools.GIT.Screens;
 
 namespace DRAVEVIO.PCM.Tools.GIT.Logic
 {
@@ -58,7 +57,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
 
             DataTable titleTable = new DataTable();
             // Any selection other than stator earth is titled as the rotor function.
-            string funtionName = (functionSelection.SelectedFunction == FunctionBlock.V011_STATOR_EARTH) ? Dyn_Resources.STATOR_FUNCTION_NAME : Dyn_Resources.ROTOR_FUNCTION_NAME;
+            string funtionName = (functionSelection.SelectedFunction == FunctionBlock.Stator) ? Dyn_Resources.STATOR_FUNCTION_NAME : Dyn_Resources.ROTOR_FUNCTION_NAME;
             titleTable.Columns.Add(Dyn_Resources.INSTALL_REPORT_TEXT + " " + funtionName + " - " + installationRecord.FunctionBlockNameWithInstanceNumber);
             report.AppendData(titleTable);
 
@@ -181,14 +180,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             }
             // Adds the Umax column for stator earth or the gain column for rotor earth, matching
             // the column that AssignValuesToColmns writes.
-            if (functionSelection.SelectedFunction == FunctionBlock.V011_STATOR_EARTH)
+            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
             {
                 if (!dataTable.Columns.Contains(Dyn_Resources.INSTALL_REPORT_COLUMN_NAME_UMAXEF))
                 {
                     dataTable.Columns.Add(Dyn_Resources.INSTALL_REPORT_COLUMN_NAME_UMAXEF, typeof(string));
                 }
             }
-            else if (functionSelection.SelectedFunction == FunctionBlock.V012_ROTOR_EARTH)
+            else if (functionSelection.SelectedFunction == FunctionBlock.Rotor)
             {
                 if (!dataTable.Columns.Contains(Dyn_Resources.INSTALL_REPORT_COLUMN_NAME_GAIN))
                 {
@@ -218,11 +217,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             dataRow[Dyn_Resources.INSTALL_REPORT_COLUMN_NAME_FREQUENCY] = installationRecord.Frequency;
             // Must use the same function test as CreateColumns, because writing to a column that
             // does not exist throws.
-            if (functionSelection.SelectedFunction == FunctionBlock.V011_STATOR_EARTH)
+            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
             {
                 dataRow[Dyn_Resources.INSTALL_REPORT_COLUMN_NAME_UMAXEF] = installationRecord.StatorGainOrRotorUmax;
             }
-            else if (functionSelection.SelectedFunction == FunctionBlock.V012_ROTOR_EARTH)
+            else if (functionSelection.SelectedFunction == FunctionBlock.Rotor)
             {
                 dataRow[Dyn_Resources.INSTALL_REPORT_COLUMN_NAME_GAIN] = installationRecord.StatorGainOrRotorUmax;
             }

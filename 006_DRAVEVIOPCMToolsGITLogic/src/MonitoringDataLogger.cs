@@ -179,7 +179,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             double timer_Value;
             // The invariant-culture parse accepts fractional seconds ("0.5" gives 500 ms); the
             // fallback appends "000" and requires a whole number.
-            if (Double.TryParse(logInterval, NumberStyles.Float, CultureInfo.InvariantCulture, out timer_Value))
+            if (double.TryParse(logInterval, NumberStyles.Float, CultureInfo.InvariantCulture, out timer_Value))
             {
                 timer.Interval = (int)(timer_Value * 1000);
             }
@@ -190,8 +190,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             
             timeStamp = DateTime.Now;
             timer.Start();
-            dataLoggingProcessStatus = ProcessStatus.Started;
-            if (monitoringFunction == FunctionBlock.StatorWindingShortCircuitFunction)
+            dataLoggingProcessStatus = ProcessStatus.Running;
+            if (monitoringFunction == FunctionBlock.Stator)
             {
                 isStatorLogging = true;
             }
@@ -217,7 +217,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             timer.Stop();
             CloseLogFile();
             dataLoggingProcessStatus = ProcessStatus.Stopped;
-            if(monitoringFunction == FunctionBlock.StatorWindingShortCircuitFunction)
+            if(monitoringFunction == FunctionBlock.Stator)
             {
                 isStatorLogging = false;
             }
@@ -269,19 +269,19 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 //Reference impedance     
                 if (monitoringFacade.ReferenceImpedanceSelection != ReferenceImpedance.Undefined)
                 {
-                    if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.Ref_Imp__1)
+                    if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.one)
                     {
                         logInfo.Append(Dyn_Resources.REF_IMP_TEXT_1 + "\t");
                     }
-                    else if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.Ref_Imp__2)
+                    else if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.two)
                     {
                         logInfo.Append(Dyn_Resources.REF_IMP_TEXT_2 + "\t");
                     }
-                    else if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.Ref_Imp__3)
+                    else if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.three)
                     {
                         logInfo.Append(Dyn_Resources.REF_IMP_TEXT_3 + "\t");
                     }
-                    else if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.Ref_Imp__4)
+                    else if (monitoringFacade.ReferenceImpedanceSelection == ReferenceImpedance.four)
                     {
                         logInfo.Append(Dyn_Resources.REF_IMP_TEXT_4 + "\t");
                     }

@@ -3,15 +3,10 @@ using System.Text;
 using System.Collections;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.Tools.GIT.Logic.Utilities;
-using DRAVEVIO.PCM.Tools.GIT.Utility;
 using DRAVEVIO.PCM.DataTypes;
 using DRAVEVIO.PCM.PCMInterfaces;
 using System.Windows;
 using System.Resources;
-using PCMCommonLibrary;
-using DRAVEVIO.PCM.PCMInterfaces.Data.CDSInterfaces;
-using DRAVEVIO.PCM.PCMInterfaces.DynamicsInterface.IED.DataTypeWrapper;
 
 namespace DRAVEVIO.PCM.Tools.GIT.Logic
 {
@@ -320,9 +315,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             {
                 if (monitoringHelper.Trip)
                 {
-                    return TripSignal.Trip;
+                    return TripSignal.TripSignal;
                 }
-                return TripSignal.NoTrip;
+                return TripSignal.NotIssued;
             }
         }
 
@@ -349,13 +344,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 int functionErrorLength = Dyn_Resources.FUNCTION_ERROR_STATUS.Length;
                 switch (functionStatus)
                 {
-                    case FunctionStatus.IEDOFFLINE:
+                    case FunctionStatus.NotConnected:
                         errorStatus = Dyn_Resources.FUNCION_STATUS_NOTCONNECTED;
                         break;
-                    case FunctionStatus.FAILED:
+                    case FunctionStatus.On:
                         errorStatus = errorStatusString;
                         break;
-                    case FunctionStatus.BLOCKED:
+                    case FunctionStatus.Blocked:
                         // The generic error text is suppressed so that a blocked function without
                         // specific error bits only shows its status. Remove throws if
                         // errorStatusString is shorter than FUNCTION_ERROR_STATUS, so the generic
@@ -363,17 +358,17 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                         if (errorStatusString.Remove(functionErrorLength).CompareTo(Dyn_Resources.FUNCTION_ERROR_STATUS) == 0) errorStatusString = string.Empty;
                         errorStatus =  Dyn_Resources.FUNCION_STATUS_BLOCKED + Environment.NewLine + errorStatusString;
                         break;
-                    case FunctionStatus.TEST:
+                    case FunctionStatus.Test:
                         if (errorStatusString.Remove(functionErrorLength).CompareTo(Dyn_Resources.FUNCTION_ERROR_STATUS) == 0) errorStatusString = string.Empty;
                         errorStatus = Dyn_Resources.FUNCION_STATUS_TEST + Environment.NewLine + errorStatusString;
                         break;
-                    case FunctionStatus.TESTBLOCKED:
+                    case FunctionStatus.TestBlocked:
                         if (errorStatusString.Remove(functionErrorLength).CompareTo(Dyn_Resources.FUNCTION_ERROR_STATUS) == 0) errorStatusString = string.Empty;
                         errorStatus = Dyn_Resources.FUNCION_STATUS_TEST_BLOCKED + Environment.NewLine + errorStatusString;
                         break;
                     // Reading this property while the function is off raises
                     // stopMonitoringOnFunctionOff, so this getter has a side effect on every read.
-                    case FunctionStatus.FUNCTIONOFF:
+                    case FunctionStatus.Off:
                         errorStatus = Dyn_Resources.FUNCION_STATUS_OFF;
                         if (stopMonitoringOnFunctionOff != null)
                         {
@@ -531,21 +526,21 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         {
             get
             {
-                // Any number outside 1 to 5, including 0, maps to the series impedance.
+                // Any number outside 1 to 5, including 0, maps to Undefined.
                 switch (monitoringHelper.SelectedRefImpedanceNo)
                 {
                     case 1:
-                        return ReferenceImpedance.ReferenceImpedance1;
+                        return ReferenceImpedance.one;
                     case 2:
-                        return ReferenceImpedance.ReferenceImpedance2;
+                        return ReferenceImpedance.two;
                     case 3:
-                        return ReferenceImpedance.ReferenceImpedance3;
+                        return ReferenceImpedance.three;
                     case 4:
-                        return ReferenceImpedance.ReferenceImpedance4;
+                        return ReferenceImpedance.four;
                     case 5:
-                        return ReferenceImpedance.ReferenceImpedance5;
+                        return ReferenceImpedance.five;
                     default:
-                        return ReferenceImpedance.SeriesImpedance;
+                        return ReferenceImpedance.Undefined;
 
                 }
             }

@@ -7,10 +7,8 @@ using System.Text;
 using DRAVEVIO.PCM.DataTypes;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
-using DRAVEVIO.PCM.Tools.GIT.Controls.Graphics;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
-using DRAVEVIO.PCM.Tools.GIT.PDSInterfaces.Impl;
 
 #endregion
 
@@ -167,7 +165,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             record.PresentAdditionK2 = this.parameterFacade.PresentAdditionK2;
             // Throws KeyNotFoundException if the helper holds no entry for the first reference
             // impedance.
-            record.PresentRefImpZref1 = this.parameterFacade.RefImpedances[ReferenceImpedance.REFERENCE_IMPEDANCE_1];
+            record.PresentRefImpZref1 = this.parameterFacade.RefImpedances[ReferenceImpedance.one];
             record.FunctionBlockNameWithInstanceNumber =
                 ConfigurationFacade.GetConfigurationFacade(this.selectedNso).
                 GetFunctionBlockNameWithInstanceNumber(

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using DRAVEVIO.PCM.PCMInterfaces;
-using DRAVEVIO.PCM.Tools.GIT.Screens;
 using DRAVEVIO.PCM.DataTypes;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
@@ -169,19 +168,19 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         public static void CopyReferencesToPST(FunctionBlock function, IPaDSHelper paDSHelper, double refR, double refX)
         {
-            // For stator earth, the value is copied into Zref3 to Zref6. For rotor earth, it goes
-            // only into Zref3. Any other function gets no copies.
+            // For the stator, the value is copied into references two to five. For the rotor, it
+            // goes only into reference two. Any other function gets no copies.
             switch (function)
             {
-                case FunctionBlock.V011_STATOR_EARTH:
-            paDSHelper.SetRefRAndRefX(ReferenceImpedance.Zref3, refR, refX);
-            paDSHelper.SetRefRAndRefX(ReferenceImpedance.Zref4, refR, refX);
-            paDSHelper.SetRefRAndRefX(ReferenceImpedance.Zref5, refR, refX);
-            paDSHelper.SetRefRAndRefX(ReferenceImpedance.Zref6, refR, refX);
+                case FunctionBlock.Stator:
+            paDSHelper.SetRefRAndRefX(ReferenceImpedance.two, refR, refX);
+            paDSHelper.SetRefRAndRefX(ReferenceImpedance.three, refR, refX);
+            paDSHelper.SetRefRAndRefX(ReferenceImpedance.four, refR, refX);
+            paDSHelper.SetRefRAndRefX(ReferenceImpedance.five, refR, refX);
                     break;
 
-                case FunctionBlock.V012_ROTOR_EARTH:
-                    paDSHelper.SetRefRAndRefX(ReferenceImpedance.Zref3, refR, refX);
+                case FunctionBlock.Rotor:
+                    paDSHelper.SetRefRAndRefX(ReferenceImpedance.two, refR, refX);
                     break;
             }
         }

@@ -15,24 +15,6 @@ using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 namespace DRAVEVIO.PCM.Tools.GIT.Logic
 {
     /// <summary>
-    /// This defines the read completed event for the parameter facade.  
-    /// The delegates can perform additional actions when the read is completed.
-    /// </summary>
-    /// <param name="status">To determine the repective formula panel's availability on the reupdating</param>
-    public delegate void ParameterFacadeReadCompleted(bool status);
-
-    /// <summary>
-    /// This defines the parameter changed for selected function block event for the parameter facade.  
-    /// </summary>
-    /// <param name="functionBlock">function block name to which parameters are updated</param>
-    public delegate void ParameterChangedForSelectedFunction(FunctionBlock functionBlock);
-
-    /// <summary>
-    /// This defines the parameter changed for selected reset to default event for the parameter facade.
-    /// </summary>
-    public delegate void ParameterResetToDefaultHandler();
-
-    /// <summary>
     /// Acts as one window to all the dataaccess usage for parameter reading/writing, also encapsulates sessions
     /// handling and caching of parameter
     /// </summary>
@@ -221,7 +203,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 if (this.IEDStatusChanged != null)
                 {
                     this.isIEDOnLine = true;
-                    iedStatusEventArgs.IEDStatus = IEDStatus.OK;
+                    iedStatusEventArgs.IEDStatus = IEDStatus.Online;
                     this.IEDStatusChanged(this, iedStatusEventArgs);
                 }
 
@@ -233,7 +215,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 if (this.IEDStatusChanged != null)
                 {
                     this.isIEDOnLine = false;
-                    iedStatusEventArgs.IEDStatus = IEDStatus.OFFLINE;
+                    iedStatusEventArgs.IEDStatus = IEDStatus.Offline;
                     this.IEDStatusChanged(this, iedStatusEventArgs);
                 }
             }
@@ -260,13 +242,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 DataAccessFactory factory = DataAccessFactory.GetDataAccessFactory(this.selectedNso);
                 // Stator selects the STATOR_EFPTTR helper; every other function block falls
                 // through to the ROTOR_EFPTUF helper.
-                if (this.function == FunctionBlock.STATOR_EFPTTR)
+                if (this.function == FunctionBlock.Stator)
                 {
                     // Helpers are created lazily and kept, so switching function blocks reuses the
                     // same cached parameter set.
                     if (this.statorPaDSHelper == null)
                     {
-                        this.statorPaDSHelper = factory.GetPaDSHelper(FunctionBlock.STATOR_EFPTTR);
+                        this.statorPaDSHelper = factory.GetPaDSHelper(FunctionBlock.Stator);
                     }
                     this.paDSHelper = this.statorPaDSHelper;
                 }
@@ -274,7 +256,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 {
                     if (this.rotorPaDSHelper == null)
                     {
-                        this.rotorPaDSHelper = factory.GetPaDSHelper(FunctionBlock.ROTOR_EFPTUF);
+                        this.rotorPaDSHelper = factory.GetPaDSHelper(FunctionBlock.Rotor);
                     }
                     this.paDSHelper = this.rotorPaDSHelper;
                 }
@@ -327,20 +309,20 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         public List<ReferenceImpedanceDetail> GetReferenceImpedances(FunctionSelection functionSelection)
         {
             List<ReferenceImpedanceDetail> list = new List<ReferenceImpedanceDetail>();
-            //If function block is STATOR EFPTTR then all references are valid else only two
-            if (functionSelection.SelectedFunction == FunctionBlock.STATOR_EFPTTR)
+            //If function block is Stator then all references are valid else only two
+            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
             {
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_1, Dyn_Resources.REF_IMP_TEXT_1));
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_2, Dyn_Resources.REF_IMP_TEXT_2));
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_3, Dyn_Resources.REF_IMP_TEXT_3));
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_4, Dyn_Resources.REF_IMP_TEXT_4));
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_5, Dyn_Resources.REF_IMP_TEXT_5));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.one, Dyn_Resources.REF_IMP_TEXT_1));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.two, Dyn_Resources.REF_IMP_TEXT_2));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.three, Dyn_Resources.REF_IMP_TEXT_3));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.four, Dyn_Resources.REF_IMP_TEXT_4));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.five, Dyn_Resources.REF_IMP_TEXT_5));
                 return list;
             }
             else
             {
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_1, Dyn_Resources.REF_IMP_TEXT_1));
-                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.REFERENCE_IMPEDANCE_2, Dyn_Resources.REF_IMP_TEXT_2));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.one, Dyn_Resources.REF_IMP_TEXT_1));
+                list.Add(new ReferenceImpedanceDetail(ReferenceImpedance.two, Dyn_Resources.REF_IMP_TEXT_2));
                 return list;
             }
         }
@@ -353,11 +335,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         {
             return new List<ViewModeDetail>()
             {
-                new ViewModeDetail(ViewMode.Phasor,Dyn_Resources.VIEW_MODES_TEXT_1),
-                new ViewModeDetail(ViewMode.Multimeter,Dyn_Resources.VIEW_MODES_TEXT_2),
-                new ViewModeDetail(ViewMode.PowerLine,Dyn_Resources.VIEW_MODES_TEXT_3),
-                new ViewModeDetail(ViewMode.WaveForm,Dyn_Resources.VIEW_MODES_TEXT_4),
-                new ViewModeDetail(ViewMode.ImpedanceDiagram,Dyn_Resources.VIEW_MODES_TEXT_5)
+                new ViewModeDetail(ViewMode.AbsoluteImpedance,Dyn_Resources.VIEW_MODES_TEXT_1),
+                new ViewModeDetail(ViewMode.RealImpedance,Dyn_Resources.VIEW_MODES_TEXT_2),
+                new ViewModeDetail(ViewMode.ImaginaryImpedance,Dyn_Resources.VIEW_MODES_TEXT_3),
+                new ViewModeDetail(ViewMode.Resistance,Dyn_Resources.VIEW_MODES_TEXT_4),
+                new ViewModeDetail(ViewMode.Capacitance,Dyn_Resources.VIEW_MODES_TEXT_5)
             };
         }
 
@@ -368,22 +350,22 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         public List<ViewModeDetail> GetViewModesMonitoring()
         {
             List<ViewModeDetail> list = new List<ViewModeDetail>();
-            list.Add(new ViewModeDetail(ViewMode.Phasor, Dyn_Resources.VIEW_MODES_TEXT_1));
-            list.Add(new ViewModeDetail(ViewMode.Multimeter, Dyn_Resources.VIEW_MODES_TEXT_2));
+            list.Add(new ViewModeDetail(ViewMode.AbsoluteImpedance, Dyn_Resources.VIEW_MODES_TEXT_1));
+            list.Add(new ViewModeDetail(ViewMode.RealImpedance, Dyn_Resources.VIEW_MODES_TEXT_2));
             // The three reference-impedance views are offered only when a reference impedance has
-            // been selected; with NONE the list has five entries, otherwise eight.
+            // been selected; with Undefined the list has five entries, otherwise eight.
             ReferenceImpedance selectedRefImpValue = monitoringFacade.ReferenceImpedanceSelection;
-            if (selectedRefImpValue != ReferenceImpedance.NONE)
+            if (selectedRefImpValue != ReferenceImpedance.Undefined)
             {
-                list.Add(new ViewModeDetail(ViewMode.RefImpMultimeter, Dyn_Resources.VIEW_MODES_TEXT_8));
+                list.Add(new ViewModeDetail(ViewMode.AbsoluteZZref, Dyn_Resources.VIEW_MODES_TEXT_8));
             }
-            list.Add(new ViewModeDetail(ViewMode.PowerLine, Dyn_Resources.VIEW_MODES_TEXT_3));
-            list.Add(new ViewModeDetail(ViewMode.WaveForm, Dyn_Resources.VIEW_MODES_TEXT_4));
-            list.Add(new ViewModeDetail(ViewMode.ImpedanceDiagram, Dyn_Resources.VIEW_MODES_TEXT_5));
-            if (selectedRefImpValue != ReferenceImpedance.NONE)
+            list.Add(new ViewModeDetail(ViewMode.ImaginaryImpedance, Dyn_Resources.VIEW_MODES_TEXT_3));
+            list.Add(new ViewModeDetail(ViewMode.Resistance, Dyn_Resources.VIEW_MODES_TEXT_4));
+            list.Add(new ViewModeDetail(ViewMode.Capacitance, Dyn_Resources.VIEW_MODES_TEXT_5));
+            if (selectedRefImpValue != ReferenceImpedance.Undefined)
             {
-                list.Add(new ViewModeDetail(ViewMode.RefImpImpedanceDiagram, Dyn_Resources.VIEW_MODES_TEXT_6));
-                list.Add(new ViewModeDetail(ViewMode.RefImpPowerLine, Dyn_Resources.VIEW_MODES_TEXT_7));
+                list.Add(new ViewModeDetail(ViewMode.FaultResistance, Dyn_Resources.VIEW_MODES_TEXT_6));
+                list.Add(new ViewModeDetail(ViewMode.FaultConductance, Dyn_Resources.VIEW_MODES_TEXT_7));
             }
             return list;
         }
@@ -405,7 +387,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 // Switches paDSHelper to the helper of the given function as a side effect, which
                 // outlasts this call and changes what later limit and property reads return,
                 // without touching the session.
-                if (args.Function == FunctionBlock.STATOR_EFPTTR)
+                if (args.Function == FunctionBlock.Stator)
                 {
                     this.paDSHelper = this.statorPaDSHelper;
                 }
@@ -526,16 +508,16 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 // The mapping is inverted: a set TripBlock flag means trip logic OFF.
                 if (this.paDSHelper.TripBlock)
                 {
-                    return TripLogicStatus.OFF;
+                    return TripLogicStatus.Disabled;
                 }
                 else
                 {
-                    return TripLogicStatus.ON;
+                    return TripLogicStatus.Enabled;
                 }
             }
             set
             {
-                this.paDSHelper.TripBlock = value == TripLogicStatus.OFF ? true : false;
+                this.paDSHelper.TripBlock = value == TripLogicStatus.Disabled ? true : false;
             }
         }
         public bool IsIEDOnLine

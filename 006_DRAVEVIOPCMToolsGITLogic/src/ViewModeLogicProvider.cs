@@ -116,7 +116,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         {
             switch (mode)
             {
-                case ViewMode.AbsoluteZ:
+                case ViewMode.AbsoluteImpedance:
                     value = GetAbsoluteImpedance(reading.MeasuredImpedance);
                     avgValue = GetAbsoluteImpedance(reading.AvgImpedance);
                     positiveDevFactor1 = GetAbsoluteImpedance(reading.PositiveDevFactor1);
@@ -124,7 +124,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                     negativeDevFactor1 = GetAbsoluteImpedance(reading.NegativeDevFactor1);
                     negativeDevFactor2 = GetAbsoluteImpedance(reading.NegativeDevFactor2);
                     break;
-                case ViewMode.RealZ:
+                case ViewMode.RealImpedance:
                     value = GetRealImpedance(reading.MeasuredImpedance);
                     avgValue = GetRealImpedance(reading.AvgImpedance);
                     positiveDevFactor1 = GetRealImpedance(reading.PositiveDevFactor1);
@@ -144,7 +144,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                         negativeDevFactor2 = GetAbsoluteZZref(reading.NegativeDevFactor2, referenceImpedance);
                     }
                     break;
-                case ViewMode.ImaginaryZ:
+                case ViewMode.ImaginaryImpedance:
                     value = GetImaginaryImpedance(reading.MeasuredImpedance);
                     avgValue = GetImaginaryImpedance(reading.AvgImpedance);
                     positiveDevFactor1 = GetImaginaryImpedance(reading.PositiveDevFactor1);

@@ -169,9 +169,9 @@ internal class AuditingControl : UserControl
 	{
 		try
 		{
-			// HT operation reports have no exportable log, so both the button and the menu entry
+			// Installation reports have no exportable log, so both the button and the menu entry
 			// are disabled for them.
-			if (recordCollection[e.RowIndex].ReportType == GITReportType.HtOperationReport)
+			if (recordCollection[e.RowIndex].ReportType == GITReportType.Installation)
 			{
 				generateLogButton.Enabled = false;
 				// Items[2] is the generate-log menu entry by position in the AddRange order;
@@ -195,8 +195,8 @@ internal class AuditingControl : UserControl
 	{
 		try
 		{
-			// The high-load controller keeps the previous list; the grid is not rebound for it.
-			if (functionSelection.SelectedFunction != FunctionBlock.HighLoadController)
+			// No function (None) keeps the previous list; the grid is not rebound for it.
+			if (functionSelection.SelectedFunction != FunctionBlock.None)
 			{
 				// The collection is fetched here as well as in the bind method, because that
 				// method only fetches when the field is null and would otherwise keep the old

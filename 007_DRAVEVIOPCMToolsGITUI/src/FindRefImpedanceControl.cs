@@ -9,6 +9,7 @@ using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.Tools.GIT.Controls;
 using DRAVEVIO.PCM.PCMInterfaces;
+using Resources = DRAVEVIO.PCM.Tools.GIT.UI.Dyn_Resources;
 
 namespace DRAVEVIO.PCM.Tools.GIT.UI
 {
@@ -395,7 +396,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			this.measuredAverageImpedanceComplexNumberControl.ClearContent();
 			if (this.CommissioningStatusChanged != null)
 			{
-				this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Processing));
+				this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Running));
 			}
 			this.impCollectionCommissioning.ReadingAdded += new EventHandler<EventArgs>(this.impCollectionCommissioning_ReadingAdded);
 
@@ -413,7 +414,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				commissioningChartDataProvider.GraphUpdatePeriodOver += new EventHandler(commissioningChartDataProvider_GraphUpdatePeriodOver);
 				commissioningChartDataProvider.chartDataProviderTimerTick += new EventHandler<ChartDataProviderTimerTickEventArgs>(commissioningChartDataProvider_chartDataProviderTimerTick);
 				commissioningChartControl.BindDataProviderToChart(commissioningChartDataProvider);
-				commissioningChartDataProvider.StartTimer(TimerFlag.StartTimer);
+				commissioningChartDataProvider.StartTimer(TimerFlag.Start);
 				measurementStartTime = DateTime.Now;
 				commissioningRotatingCircle.Active = true;
 				this.commissioningStatusLabel.Text = Resources.MEASUREMENT_STATUS_MESSAGE + " " + measurementStartTime.ToString() + ". " + Resources.MEASUREMENT_STATUS_MESSAGE2;
@@ -422,7 +423,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				// For example, a 780 px wide panel, 300 px of text and a 24 px circle give x = 780
 				// - 300 - 24 - 8 = 448.
 				commissioningStatusLabel.Location = new System.Drawing.Point(this.Size.Width - textSize.Width - this.commissioningRotatingCircle.Width - 8, this.commissioningRotatingCircle.Location.Y + 5);
-				this.commissioningStatus = ProcessStatus.Processing;
+				this.commissioningStatus = ProcessStatus.Running;
 			}
 
 			// Calls the view-mode handler directly so the newly created chart provider gets the
@@ -470,7 +471,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				Legend lineLegend = new Legend();
 				lineLegend.DashedStyle = false;
 				lineLegend.LineColor = System.Drawing.Color.Blue;
-				lineLegend.LineText = Logic.Resources.DEFAULT_SERIES_TEXT;
+				lineLegend.LineText = Resources.DEFAULT_SERIES_TEXT;
 				lineLegend.LineTextColor = System.Drawing.Color.Black;
 
 				this.commissioningChartLegendControl.LegendsList = new Legend[1] { lineLegend };
@@ -486,25 +487,25 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
 				lineLegendImpedance.DashedStyle = false;
 				lineLegendImpedance.LineColor = System.Drawing.Color.Blue;
-				lineLegendImpedance.LineText = Logic.Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_1; //"Measured Impedance";
+				lineLegendImpedance.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_1; //"Measured Impedance";
 				lineLegendImpedance.LineTextColor = System.Drawing.Color.Black;
 				lineLegendImpedance.LineWidth = 1.8f;
 
 				lineLegendAvgImp.DashedStyle = false;
 				lineLegendAvgImp.LineColor = System.Drawing.Color.DarkGreen;
-				lineLegendAvgImp.LineText = Logic.Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_2; //"Average Impedance";
+				lineLegendAvgImp.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_2; //"Average Impedance";
 				lineLegendAvgImp.LineTextColor = System.Drawing.Color.Black;
 				lineLegendAvgImp.LineWidth = 3.2f;
 
 				lineLegendMax.DashedStyle = true;
 				lineLegendMax.LineColor = System.Drawing.Color.Red;
-				lineLegendMax.LineText = Logic.Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_3; //"Max Allowable Impedance Limit";
+				lineLegendMax.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_3; //"Max Allowable Impedance Limit";
 				lineLegendMax.LineTextColor = System.Drawing.Color.Black;
 				lineLegendMax.LineWidth = 1f;
 
 				lineLegendMin.DashedStyle = true;
 				lineLegendMin.LineColor = System.Drawing.Color.Red;
-				lineLegendMin.LineText = Logic.Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_4; //"Min  Allowable Impedance Limit";
+				lineLegendMin.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_4; //"Min  Allowable Impedance Limit";
 				lineLegendMin.LineTextColor = System.Drawing.Color.Black;
 				lineLegendMin.LineWidth = 1f;
 				this.commissioningChartLegendControl.LegendsList = new Legend[] { lineLegendImpedance, lineLegendAvgImp, lineLegendMax, lineLegendMin };
@@ -523,13 +524,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			// its previous value, which is the time shown in the status label.
 			if (this.commissioningChartDataProvider != null)
 			{
-				commissioningChartDataProvider.StartTimer(TimerFlag.StopTimer);
+				commissioningChartDataProvider.StartTimer(TimerFlag.Stop);
 				measurementStopTime = DateTime.Now;
 			}
 			
 			if (this.CommissioningStatusChanged != null)
 			{
-				this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.NotRunning));
+				this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Stopped));
 			}
 
 			this.monitoringFacade.BeginSession(this.functionSelection.SelectedFunction);
@@ -538,7 +539,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			this.commissioningStatusLabel.Text = Resources.MEASUREMENT_STOPPED_MESSAGE + " " + measurementStopTime.ToString() + ".";
 			Size textSize = TextRenderer.MeasureText(commissioningStatusLabel.Text, commissioningStatusLabel.Font);
 			commissioningStatusLabel.Location = new System.Drawing.Point(this.Size.Width - textSize.Width - this.commissioningRotatingCircle.Width - 8, this.commissioningRotatingCircle.Location.Y + 5);
-			this.commissioningStatus = ProcessStatus.NotRunning;
+			this.commissioningStatus = ProcessStatus.Stopped;
 			this.monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
 			parameterFacade.BeginSession(functionSelection.SelectedFunction);
 			// Detaching here means a read that completes after stopping has no effect on this
@@ -592,7 +593,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				// A read that completes while monitoring is already running only detaches this
 				// handler, so a late or repeated completion cannot re-initialize the chart or
 				// start a second monitoring run.
-				if (this.commissioningStatus == ProcessStatus.Processing)
+				if (this.commissioningStatus == ProcessStatus.Running)
 				{
 					parameterFacade.BeginSession(functionSelection.SelectedFunction);
 					parameterFacade.ReadCompleted -= new ParameterFacadeReadCompleted(parameterFacade_ReadCompleted);
@@ -631,9 +632,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 		{	
 			try
 			{
-				// Earthfault is ignored here. For any other function, both combo boxes are rebound
+				// None is ignored here. For any other function, both combo boxes are rebound
 				// and all readings and displayed values are discarded.
-				if (this.functionSelection.SelectedFunction != FunctionBlock.Earthfault)
+				if (this.functionSelection.SelectedFunction != FunctionBlock.None)
 				{
 					this.BindRefImpedanceComboBox();
 					this.BindViewModeComboBox();
@@ -645,7 +646,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					this.measuredAverageImpedanceComplexNumberControl.ClearContent();
 					if (this.CommissioningStatusChanged != null)
 					{ 
-						this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.NotRunning));
+						this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Stopped));
 					}
 				}	
 			}
@@ -687,7 +688,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				// during the selection.
 				if (this.commissioningChartDataProvider != null)
 				{
-					commissioningChartDataProvider.StartTimer(TimerFlag.StopTimer);
+					commissioningChartDataProvider.StartTimer(TimerFlag.Stop);
 				}
 				this.OnStop();
 				

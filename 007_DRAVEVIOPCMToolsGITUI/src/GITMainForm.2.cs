@@ -4,7 +4,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 	using System.Windows.Forms;
 	using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 	using DRAVEVIO.PCM.Tools.GIT.Controls;
-	using DRAVEVIO.PCM.Tools.GIT.Utility;
 	using DRAVEVIO.PCM.Tools.GIT.Logic;
 	using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 	using DRAVEVIO.PCM.Utility.Logging;
@@ -26,7 +25,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			// Every running process is stopped, not only the first one found, and the button set
 			// for the selected block is refreshed after each stop; any selection other than
 			// Stator, None included, uses the rotor button set.
-			if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+			if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
 			{
 				this.impedanceMeasurementerFirst.OnStop();
 				if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -39,7 +38,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 			}
 
-			if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+			if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
 			{
 				this.impedanceMeasurementerSecond.OnStop();
 				if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -52,7 +51,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 			}
 
-			if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+			if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
 			{
 				this.impedanceMeasurementerThird.OnStop();
 				if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -65,7 +64,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 			}
 
-			if (this.commissioningStatus == ProcessStatus.Started)
+			if (this.commissioningStatus == ProcessStatus.Running)
 			{
 				this.commissioningFindReferenceImpedanceControl.OnStop();
 				if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -78,7 +77,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 			}
 
-			if (this.installingStatus == ProcessStatus.Started)
+			if (this.installingStatus == ProcessStatus.Running)
 			{
 				this.installingControl.OnStop();
 				if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -109,7 +108,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				// going to the installing tab.
 				if (e.TabPage == installingTabPage)
 				{
-					if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+					if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT1_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -130,7 +129,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement1TabPage;
 						}
 					}
-					else if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+					else if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT2_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -151,7 +150,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement2TabPage;
 						}
 					}
-					else if (this.impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+					else if (this.impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT3_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -172,7 +171,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement3TabPage;
 						}
 					}
-					else if (this.commissioningStatus == ProcessStatus.Started)
+					else if (this.commissioningStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.COMMISSIONING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -195,7 +194,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 					else if (functionSelection.SelectedFunction == FunctionBlock.Stator)
 					{
-						if ((this.statorMonitoringControl.PlottingingStatus == ProcessStatus.Started) || (this.statorMonitoringControl.LoggingStatus == ProcessStatus.Started))
+						if ((this.statorMonitoringControl.PlottingingStatus == ProcessStatus.Running) || (this.statorMonitoringControl.LoggingStatus == ProcessStatus.Running))
 						{
 							if (GITMessageBox.Show(Dyn_Resources.MONITORING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -224,7 +223,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 					else
 					{
-						if ((this.rotorMonitoringControl.PlottingingStatus == ProcessStatus.Started) || (this.rotorMonitoringControl.LoggingStatus == ProcessStatus.Started))
+						if ((this.rotorMonitoringControl.PlottingingStatus == ProcessStatus.Running) || (this.rotorMonitoringControl.LoggingStatus == ProcessStatus.Running))
 						{
 							if (GITMessageBox.Show(Dyn_Resources.MONITORING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -251,7 +250,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 				else if (e.TabPage == monitoringTabPage)
 				{
-					if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+					if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT1_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -272,7 +271,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement1TabPage;
 						}
 					}
-					else if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+					else if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT2_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -293,7 +292,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement2TabPage;
 						}
 					}
-					else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+					else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT3_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -314,7 +313,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement3TabPage;
 						}
 					}
-					else if (this.commissioningStatus == ProcessStatus.Started)
+					else if (this.commissioningStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.COMMISSIONING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -335,7 +334,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.commissioningTabControl.SelectedTab = this.findReferenceImpedanceTabPage;
 						}
 					}
-					else if (this.installingStatus == ProcessStatus.Started)
+					else if (this.installingStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.INSTALLING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -359,7 +358,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 				else if (e.TabPage == calibratingTabPage)
 				{
-					if (this.commissioningStatus == ProcessStatus.Started)
+					if (this.commissioningStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.COMMISSIONING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -380,7 +379,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.commissioningTabControl.SelectedTab = this.findReferenceImpedanceTabPage;
 						}
 					}
-					else if (this.installingStatus == ProcessStatus.Started)
+					else if (this.installingStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.INSTALLING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -402,7 +401,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 					else if (functionSelection.SelectedFunction == FunctionBlock.Stator)
 					{
-						if ((this.statorMonitoringControl.PlottingingStatus == ProcessStatus.Started) || (this.statorMonitoringControl.LoggingStatus == ProcessStatus.Started))
+						if ((this.statorMonitoringControl.PlottingingStatus == ProcessStatus.Running) || (this.statorMonitoringControl.LoggingStatus == ProcessStatus.Running))
 						{
 							if (GITMessageBox.Show(Dyn_Resources.MONITORING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -427,7 +426,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 					else
 					{
-						if ((this.rotorMonitoringControl.PlottingingStatus == ProcessStatus.Started) || (this.rotorMonitoringControl.LoggingStatus == ProcessStatus.Started))
+						if ((this.rotorMonitoringControl.PlottingingStatus == ProcessStatus.Running) || (this.rotorMonitoringControl.LoggingStatus == ProcessStatus.Running))
 						{
 							if (GITMessageBox.Show(Dyn_Resources.MONITORING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -459,7 +458,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					{
 						this.parameterFacade.BeginSession(functionSelection.SelectedFunction);
 						// The None test repeats the enclosing condition and is always true here.
-						if(parameterFacade.TripLogicBlockStatus == TripLogicStatus.Deactive && functionSelection.SelectedFunction != FunctionBlock.None)
+						if(parameterFacade.TripLogicBlockStatus == TripLogicStatus.Enabled && functionSelection.SelectedFunction != FunctionBlock.None)
 						{
 							GITMessageBox.Show(Dyn_Resources.FUNC_TRIP_ENABLED_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -469,7 +468,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 				else if (e.TabPage == commissioningTabPage)
 				{
-					if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+					if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT1_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -490,7 +489,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement1TabPage;
 						}
 					}
-					else if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+					else if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT2_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -511,7 +510,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement2TabPage;
 						}
 					}
-					else if (this.impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+					else if (this.impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT3_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -532,7 +531,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement3TabPage;
 						}
 					}
-					else if (this.installingStatus == ProcessStatus.Started)
+					else if (this.installingStatus == ProcessStatus.Running)
 					{
 						if (GITMessageBox.Show(Dyn_Resources.INSTALLING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -554,7 +553,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 					else if (functionSelection.SelectedFunction == FunctionBlock.Stator)
 					{	
-						if ((this.statorMonitoringControl.PlottingingStatus == ProcessStatus.Started) || (this.statorMonitoringControl.LoggingStatus == ProcessStatus.Started))
+						if ((this.statorMonitoringControl.PlottingingStatus == ProcessStatus.Running) || (this.statorMonitoringControl.LoggingStatus == ProcessStatus.Running))
 						{
 							if (GITMessageBox.Show(Dyn_Resources.MONITORING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -578,7 +577,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 					else
 					{
-						if ((this.rotorMonitoringControl.PlottingingStatus == ProcessStatus.Started) || (this.rotorMonitoringControl.LoggingStatus == ProcessStatus.Started))
+						if ((this.rotorMonitoringControl.PlottingingStatus == ProcessStatus.Running) || (this.rotorMonitoringControl.LoggingStatus == ProcessStatus.Running))
 						{
 							if (GITMessageBox.Show(Dyn_Resources.MONITORING_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -605,7 +604,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					if(functionSelection.SelectedFunction != FunctionBlock.None)
 					{
 						this.parameterFacade.BeginSession(functionSelection.SelectedFunction);
-						if(parameterFacade.TripLogicBlockStatus == TripLogicStatus.Deactive && functionSelection.SelectedFunction != FunctionBlock.None)
+						if(parameterFacade.TripLogicBlockStatus == TripLogicStatus.Enabled && functionSelection.SelectedFunction != FunctionBlock.None)
 						{
 							GITMessageBox.Show(Dyn_Resources.FUNC_TRIP_ENABLED_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
 								MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -766,27 +765,27 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 		{
 			try
 			{
-				if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+				if (this.impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
 				{
 					this.impedanceMeasurementerSecond.OnStop();				
 				}
 
-				if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+				if (this.impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
 				{
 					this.impedanceMeasurementerFirst.OnStop();				
 				}
 
-				if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+				if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
 				{
 					this.impedanceMeasurementerThird.OnStop();
 				}
 
-				if (this.commissioningStatus == ProcessStatus.Started)
+				if (this.commissioningStatus == ProcessStatus.Running)
 				{
 					this.commissioningFindReferenceImpedanceControl.OnStop();				
 				}
 
-				if (this.installingStatus == ProcessStatus.Started)
+				if (this.installingStatus == ProcessStatus.Running)
 				{
 					this.installingControl.OnStop();				
 				}

@@ -1,9 +1,7 @@
 using DRAVEVIO.PCM.Tools.GIT.Controls;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.Tools.GIT.GITDataServer;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
-using DRAVEVIO.PCM.Tools.GIT.WorstCasePDS;
 using DRAVEVIO.PCM.Utility;
 using DRAVEVIO.PCM.Utility.Exceptions;
 using DRAVEVIO.PCM.Utility.Logging;
@@ -31,7 +29,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 calibrationStatus = ProcessStatus.NotStarted;
                 commissioningStatus = ProcessStatus.NotStarted;
 
-                if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                 {
                     impedanceMeasurementerFirst.ShowCalibrationInstructions(Dyn_Resources.CAL_MEAS1_STATOR_TEXT, Dyn_Resources.CAL_MEAS1_STATOR_LINE2_TEXT);
                     impedanceMeasurementerSecond.ShowCalibrationInstructions(Dyn_Resources.CAL_MEAS2_STATOR_TEXT, Dyn_Resources.CAL_MEAS2_STATOR_LINE2_TEXT);
@@ -42,7 +40,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                     // If this function's monitoring is still plotting or logging, the monitoring
                     // page is selected first. The tab checks below then see that page.
-                    if (statorMonitoringControl.PlottingingStatus == ProcessStatus.Started || statorMonitoringControl.LoggingStatus == ProcessStatus.Started)
+                    if (statorMonitoringControl.PlottingingStatus == ProcessStatus.Running || statorMonitoringControl.LoggingStatus == ProcessStatus.Running)
                     {
                         mainTabControl.SelectedTab = monitoringTabPage;
                     }
@@ -89,7 +87,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                         // On the monitoring page, the start/stop pair follows the plotting state.
                         // Only here is the trip status refreshed.
-                        if (statorMonitoringControl.PlottingingStatus == ProcessStatus.Started)
+                        if (statorMonitoringControl.PlottingingStatus == ProcessStatus.Running)
                         {
                             EnableDisableStartStopButtons();
                         }
@@ -100,7 +98,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         this.BindTripData();
                     }
                 }
-                else if (functionSelection.SelectedFunction == FunctionBlock.RotorImpedanceProtection)
+                else if (functionSelection.SelectedFunction == FunctionBlock.Rotor)
                 {
                     impedanceMeasurementerFirst.ShowCalibrationInstructions(Dyn_Resources.CAL_MEAS1_ROTOR_TEXT, Dyn_Resources.CAL_MEAS1_ROTOR_LINE2_TEXT);
                     impedanceMeasurementerSecond.ShowCalibrationInstructions(Dyn_Resources.CAL_MEAS2_ROTOR_TEXT, Dyn_Resources.CAL_MEAS2_ROTOR_LINE2_TEXT);
@@ -111,7 +109,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                     // Rotor mirrors the stator branch. If the selection is neither stator nor
                     // rotor, for example None, nothing changes except that the statuses are reset.
-                    if (rotorMonitoringControl.PlottingingStatus == ProcessStatus.Started || rotorMonitoringControl.LoggingStatus == ProcessStatus.Started)
+                    if (rotorMonitoringControl.PlottingingStatus == ProcessStatus.Running || rotorMonitoringControl.LoggingStatus == ProcessStatus.Running)
                     {
                         mainTabControl.SelectedTab = monitoringTabPage;
                     }
@@ -151,7 +149,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     }
                     else if (mainTabControl.SelectedTab == monitoringTabPage)
                     {
-                        if (rotorMonitoringControl.PlottingingStatus == ProcessStatus.Started)
+                        if (rotorMonitoringControl.PlottingingStatus == ProcessStatus.Running)
                         {
                             EnableDisableStartStopRotorButtons();
                         }
@@ -257,13 +255,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         monitoringFacade.IntializeSignals();
                         monitoringFacade.EndSession(functionBlock.Value);
 
-                        if (functionBlock.Value == FunctionBlock.StatorImpendanceProtection)
+                        if (functionBlock.Value == FunctionBlock.Stator)
                         {
                             statorMonitoringControl.Initialize(selectedNso, functionBlock.Value);
 
                         }
 
-                        if (functionBlock.Value == FunctionBlock.RotorImpedanceProtection)
+                        if (functionBlock.Value == FunctionBlock.Rotor)
                         {
                             rotorMonitoringControl.Initialize(selectedNso, functionBlock.Value);
                         }
@@ -489,12 +487,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 // from its own CalibrationStatusChanged event.
                 saveCalibrationFactorsControl.SetProcessStatus(e.Status);
 
-                // Started clears any previous calibration result, so a re-measured step cannot
+                // Running clears any previous calibration result, so a re-measured step cannot
                 // leave a stale result on the save page. Stopped moves the view forward by one
                 // page: 1 to 2, 2 to 3, and 3 to the save page. Completed changes no page.
                 switch (e.Status)
                 {
-                    case ProcessStatus.Started:
+                    case ProcessStatus.Running:
                         saveCalibrationFactorsControl.ClearCalibrationResult();
                         break;
                     case ProcessStatus.Stopped:
@@ -587,14 +585,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 if (e.TabPage == impedanceMeasurement1TabPage)
                 {
 
-                    // Steps two and three are checked in this order. If both show Started, only
+                    // Steps two and three are checked in this order. If both show Running, only
                     // step two is offered for stopping.
-                    if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+                    if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
                     {
                         if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT2_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             impedanceMeasurementerSecond.OnStop();
-                            if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                             {
                                 DisableEnableStartStopButtons();
                             }
@@ -611,12 +609,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                             calibratingTabControl.SelectedTab = impedanceMeasurement2TabPage;
                         }
                     }
-                    else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+                    else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
                     {
                         if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT3_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             impedanceMeasurementerThird.OnStop();
-                            if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                             {
                                 DisableEnableStartStopButtons();
                             }
@@ -633,12 +631,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 }
                 else if (e.TabPage == impedanceMeasurement2TabPage)
                 {
-                    if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+                    if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
                     {
                         if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT1_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             impedanceMeasurementerFirst.OnStop();
-                            if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                             {
                                 DisableEnableStartStopButtons();
                             }
@@ -652,12 +650,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                             calibratingTabControl.SelectedTab = impedanceMeasurement1TabPage;
                         }
                     }
-                    else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Started)
+                    else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
                     {
                         if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT3_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             impedanceMeasurementerThird.OnStop();
-                            if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                             {
                                 DisableEnableStartStopButtons();
                             }
@@ -674,12 +672,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 }
                 else if (e.TabPage == impedanceMeasurement3TabPage)
                 {
-                    if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Started)
+                    if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
                     {
                         if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT1_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             impedanceMeasurementerFirst.OnStop();
-                            if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                             {
                                 DisableEnableStartStopButtons();
                             }
@@ -693,12 +691,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                             calibratingTabControl.SelectedTab = impedanceMeasurement1TabPage;
                         }
                     }
-                    else if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Started)
+                    else if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
                     {
                         if (GITMessageBox.Show(Dyn_Resources.CALIBRATION_MEASUREMENT2_STATUS_MESSAGE, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             impedanceMeasurementerSecond.OnStop();
-                            if (functionSelection.SelectedFunction == FunctionBlock.StatorImpendanceProtection)
+                            if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                             {
                                 DisableEnableStartStopButtons();
                             }
@@ -781,7 +779,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             }
         }
         /// <summary>
-        /// A new Started status means the reference impedance is being measured again, so the
+        /// A new Running status means the reference impedance is being measured again, so the
         /// earlier value is cleared before the new one is selected.
         /// </summary>
         private void commissioningFindReferenceImpedanceControl_CommissioningStatusChanged(object sender, ProcessStatusEventArgs e)
@@ -791,7 +789,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 commissioningStatus = e.Status;
                 commissioningSaveRefImpControl.SetProcessStatus(e.Status);
                 // Reset the reference impedance control to Blank if we are re-measuring ref impedance
-                if (commissioningStatus == ProcessStatus.Started)
+                if (commissioningStatus == ProcessStatus.Running)
                 {
                     commissioningSaveRefImpControl.ClearRefImpedance();
                 }

@@ -7,15 +7,11 @@ using DRAVEVIO.PCM.Tools.GIT.Controls;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
-using DRAVEVIO.PCM.Utility.DataUploadDownload;
 using DRAVEVIO.PCM.Utility.Exceptions;
-using DRAVEVIO.PCM.Utility.Exceptions.Data;
 using DRAVEVIO.PCM.Utility.Logging;
 using DRAVEVIO.PCM.WinFormsUI;
 
 using Logging = DRAVEVIO.PCM.Utility.Logging;
-using DRAVEVIO.PCM.Tools.GIT.Utility;
-using DRAVEVIO.PCM.Utility.Permission;
 
 namespace DRAVEVIO.PCM.Tools.GIT.UI
 {
@@ -270,7 +266,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					{
 						parameterFacade.BeginSession(functionSelection.SelectedFunction);
 						monitoringFacade.BeginSession(functionSelection.SelectedFunction);
-						if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.Enable)
+						if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.Enabled)
 						{
 							DialogResult result = GITMessageBox.Show(Dyn_Resources.DISABLE_FUNC_TRIPPING_QUES,
                                 Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, 
@@ -365,11 +361,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						// the text equals enableText, Disable is written, otherwise Enable.
 						if (this.functionTrippingToolStripButton.Text.Equals(enableText))
 						{
-							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Disable;
+							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Disabled;
 						}
 						else
 						{
-							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Enable;
+							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Enabled;
 						}
 						monitoringFacade.IgnoreTimeCheck = false;
 						monitoringFacade.EndSession(functionSelection.SelectedFunction);
@@ -495,7 +491,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 		
 		/// <summary>
 		/// When the relay reports inconsistent parameters, the message is written, running
-		/// monitoring is stopped (except for RotorUB) and the UI is reset. Trip data is rebound
+		/// monitoring is stopped (except for None) and the UI is reset. Trip data is rebound
 		/// only when values have been read, that is when the timestamp is not DateTime.MinValue.
 		/// </summary>
 		private void parameterFacade_ParameterSettingsChanged(object sender, EventArgs e)
@@ -516,9 +512,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					}
 
 					monitoringFacade.BeginSession(functionSelection.SelectedFunction);
-					// RotorUB is excluded, so its monitoring keeps running when the parameters
+					// None is excluded, as no function's monitoring runs for it when the parameters
 					// become inconsistent.
-					if (functionSelection.SelectedFunction != FunctionBlock.RotorUB
+					if (functionSelection.SelectedFunction != FunctionBlock.None
                         && monitoringFacade.IsMonitoring)
 					{
 						if (InvokeRequired)
@@ -573,7 +569,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				}
 
 				monitoringFacade.BeginSession(functionSelection.SelectedFunction);
-				if (functionSelection.SelectedFunction != FunctionBlock.RotorUB
+				if (functionSelection.SelectedFunction != FunctionBlock.None
                     && monitoringFacade.IsMonitoring)
 				{
 					if (InvokeRequired)

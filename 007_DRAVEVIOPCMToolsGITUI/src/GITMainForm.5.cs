@@ -7,7 +7,6 @@ using DRAVEVIO.PCM.Tools.GIT.UI;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Tools.GIT.Controls;
-using DRAVEVIO.PCM.Tools.GIT.UI.InstallingMonitoring;
 using DRAVEVIO.PCM.Data.EnumTypes;
 using DRAVEVIO.PCM.PCMException;
 using DRAVEVIO.PCM.Utility.Exceptions;
@@ -134,9 +133,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // The session is opened for the selected function before IsMonitoring is read,
                     // and it is always closed again after the check.
                     this.monitoringFacade.BeginSession(this.functionSelection.SelectedFunction);
-                    // Whole-unit selection is never stopped here. Monitoring is stopped only for a
+                    // No selection (None) is never stopped here. Monitoring is stopped only for a
                     // single function that is currently being read.
-                    if (this.monitoringFacade != null && this.functionSelection.SelectedFunction != FunctionBlock.WholeUnit && this.monitoringFacade.IsMonitoring)
+                    if (this.monitoringFacade != null && this.functionSelection.SelectedFunction != FunctionBlock.None && this.monitoringFacade.IsMonitoring)
                     {
                         if (this.InvokeRequired)
                         {

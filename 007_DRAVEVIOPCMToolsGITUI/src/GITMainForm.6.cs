@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Controls;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.Tools.GIT.Interfaces;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.Utility.Exceptions;
 using DRAVEVIO.PCM.Utility.Logging;
@@ -162,7 +161,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             {
                 monitoringFacade.stopMonitoringOnFunctionOff += new EventHandler(monitoringFacade_stopMonitoringOnFunctionOff);
 
-                if (functionSelection.SelectedFunction == FunctionBlock.SelectFunction)
+                if (functionSelection.SelectedFunction == FunctionBlock.None)
                 {
                     if (mainTabControl.SelectedTab == auditingTabPage)
                     {
@@ -402,7 +401,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 // Each click adds another subscription to stopMonitoringOnFunctionOff, so after
                 // several starts the handler runs once per earlier click when the event is raised.
                 monitoringFacade.stopMonitoringOnFunctionOff += new EventHandler(monitoringFacade_stopMonitoringOnFunctionOff);
-                if (functionSelection.SelectedFunction == FunctionBlock.SelectFunction)
+                if (functionSelection.SelectedFunction == FunctionBlock.None)
                 {
                     GITMessageBox.Show(Dyn_Resources.CONFIRM_FUNCTION_SELECTED_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT
                        , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -493,7 +492,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                if (functionSelection.SelectedFunction == FunctionBlock.SelectFunction)
+                if (functionSelection.SelectedFunction == FunctionBlock.None)
                 {
                     GITMessageBox.Show(Dyn_Resources.CONFIRM_FUNCTION_SELECTED_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT
                                       , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -527,7 +526,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                if (functionSelection.SelectedFunction == FunctionBlock.SelectFunction)
+                if (functionSelection.SelectedFunction == FunctionBlock.None)
                 {
                     GITMessageBox.Show(Dyn_Resources.CONFIRM_FUNCTION_SELECTED_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT
                                      , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -713,7 +712,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                     // Trip data is bound only after a function is chosen, since there is nothing
                     // to bind without one.
-                    if (functionSelection.SelectedFunction != FunctionBlock.SelectFunction)
+                    if (functionSelection.SelectedFunction != FunctionBlock.None)
                     {
                         BindTripData();
                     }

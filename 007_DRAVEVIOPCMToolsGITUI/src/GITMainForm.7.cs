@@ -5,7 +5,6 @@ using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.Tools.GIT.Controls;
-using DRAVEVIO.PCM.Utility.Logging.Loggers;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Utility.Exceptions;
 using DRAVEVIO.PCM.Utility.Logging;
@@ -38,14 +37,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         // EnableDisableStartStopButtons then presumably leaves only Stop usable,
                         // and the other branch the reverse. Whether those helpers touch only the
                         // stator set is decided in their own bodies.
-                        if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.On)
+                        if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
                             EnableDisableStartStopButtons();
                         else
                             DisableEnableStartStopButtons();
                     }
                     else
                     {
-                        if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.On)
+                        if (impedanceMeasurementerFirst.MeasurementProcessStatus == ProcessStatus.Running)
                             EnableDisableStartStopRotorButtons();
                         else
                             DisableEnableStartStopRotorButtons();
@@ -57,14 +56,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     impedanceMeasurementerSecond.Focus();
                     if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                     {
-                        if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.On)
+                        if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
                             EnableDisableStartStopButtons();
                         else
                             DisableEnableStartStopButtons();
                     }
                     else
                     {
-                        if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.On)
+                        if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
                             EnableDisableStartStopRotorButtons();
                         else
                             DisableEnableStartStopRotorButtons();
@@ -76,14 +75,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     impedanceMeasurementerThird.Focus();
                     if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                     {
-                        if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.On)
+                        if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
                             EnableDisableStartStopButtons();
                         else
                             DisableEnableStartStopButtons();
                     }
                     else
                     {
-                        if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.On)
+                        if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
                             EnableDisableStartStopRotorButtons();
                         else
                             DisableEnableStartStopRotorButtons();
@@ -270,14 +269,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                     if (functionSelection.SelectedFunction == FunctionBlock.Stator)
                     {
-                        if (commissioningStatus == ProcessStatus.On)
+                        if (commissioningStatus == ProcessStatus.Running)
                             EnableDisableStartStopButtons();
                         else
                             DisableEnableStartStopButtons();
                     }
                     else
                     {
-                        if (commissioningStatus == ProcessStatus.On)
+                        if (commissioningStatus == ProcessStatus.Running)
                             EnableDisableStartStopRotorButtons();
                         else
                             DisableEnableStartStopRotorButtons();

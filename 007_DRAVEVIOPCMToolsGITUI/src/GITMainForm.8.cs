@@ -2,16 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DRAVEVIO.PCM.PCMInterfaces;
-using DRAVEVIO.PCM.Common;
-using DRAVEVIO.PCM.HMI;
-using DRAVEVIO.PCM.Properties;
-using IED61850Interface;
-using DRAVEVIO.PCM.LoggingUtilities;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.Tools.GIT.GITInterfaces;
-using DRAVEVIO.PCM.Tools.GIT.GITInterfaces.DataTypes;
-using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer.Clients.Keys;
-using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer.Clients;
 
 namespace DRAVEVIO.PCM.Tools.GIT.UI
 {
@@ -37,12 +29,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private delegate void DisplayMessageUICallBack(object sender, ErrorEventArgs e);
-
-        /// <summary>
-        /// Method to Update the status.
-        /// </summary>
-        /// <param name="state"></param>
-        private delegate void UpdateStatus(object state);
 
         /// <summary>
         /// Method to Enable or Disable the UI Control.

@@ -473,16 +473,16 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // The checks run in order and each later match overwrites the message, so
                     // installing wins over commissioning, which wins over calibration, when
                     // several are active.
-                    if (this.calibrationStatus == ProcessStatus.Saved || this.calibrationStatus == ProcessStatus.RunningProcess || this.calibrationStatus == ProcessStatus.NotSaved)
+                    if (this.calibrationStatus == ProcessStatus.Submitted || this.calibrationStatus == ProcessStatus.Running || this.calibrationStatus == ProcessStatus.Stopped)
                     {
                         dialogMessage = Dyn_Resources.CALIBRATION_STATUS_MSG;
                     }
-                    if (this.commissioningStatus == ProcessStatus.Saved || this.commissioningStatus == ProcessStatus.RunningProcess || this.commissioningStatus == ProcessStatus.NotSaved)
+                    if (this.commissioningStatus == ProcessStatus.Submitted || this.commissioningStatus == ProcessStatus.Running || this.commissioningStatus == ProcessStatus.Stopped)
                     {
                         dialogMessage = Dyn_Resources.COMMISSIONING_STATUS_MSG;
                     }
 
-                    if (this.installingStatus == ProcessStatus.Saved)
+                    if (this.installingStatus == ProcessStatus.Submitted)
                     {
                         dialogMessage = Dyn_Resources.INSTALLATION_STATUS_MSG;
                     }

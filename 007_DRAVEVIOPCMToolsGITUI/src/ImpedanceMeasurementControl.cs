@@ -5,7 +5,6 @@ using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.DataTypes;
 using DRAVEVIO.PCM.Tools.GIT.Controls;
-using DRAVEVIO.PCM.ProjectDataServer;
 using DRAVEVIO.PCM.Utility.Exceptions;
 using DRAVEVIO.PCM.Utility.Logging;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
@@ -172,7 +171,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             string warning = string.Empty;
             // Every early exit raises MeasurementStopped, so the caller can reset its start/stop
             // state even though no measurement began.
-            if (measurementProcessStatus == ProcessStatus.Started)
+            if (measurementProcessStatus == ProcessStatus.Running)
             {
                 GITMessageBox.Show(Dyn_Resources.CAL_IMP_MEAS_PROCESS_STATUS_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // To handle Impedance measurement process end
@@ -183,7 +182,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
             if (functionSelection != null)
             {
-                if (FunctionBlock.QInitialCheck == functionSelection.SelectedFunction)
+                if (FunctionBlock.None == functionSelection.SelectedFunction)
                 {
                     GITMessageBox.Show(Dyn_Resources.CONFIRM_FUNCTION_SELECTED_MSG_2, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
@@ -430,7 +429,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             ForceButton.Enabled = false;
 
             if (calibrationStatusChanged != null)
-                calibrationStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Started));
+                calibrationStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Running));
 
             // A new collection is created for each measurement, so readings from an earlier run
             // never mix in. Its count is always zero at this point.
@@ -464,7 +463,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                 #endregion
                 calibratingChartControl.BindDataProviderToChart(provider);
-                provider.StartTimer(TimerFlag.StartGraphUpdatePeriod);
+                provider.StartTimer(TimerFlag.Start);
                 measurementStartTime = DateTime.Now;
                 calibrationRotatingCircle.Active = true;
                 calibrationStatusLabel.Text = Dyn_Resources.MEASUREMENT_STATUS_MESSAGE + " " + measurementStartTime.ToString() + ". " + Dyn_Resources.MEASUREMENT_STATUS_MESSAGE2;
@@ -492,7 +491,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             // shows the previous value.
             if (provider != null)
             {
-                provider.StartTimer(TimerFlag.StopGraphUpdatePeriod);
+                provider.StartTimer(TimerFlag.Stop);
                 measurementStopTime = DateTime.Now;
             }
 
@@ -582,9 +581,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                // Selecting the initial check function leaves the panel as it is. Any other
+                // Selecting no function (None) leaves the panel as it is. Any other
                 // function clears the chart, the entered impedance and the gauge.
-                if (functionSelection.SelectedFunction != FunctionBlock.QInitialCheck)
+                if (functionSelection.SelectedFunction != FunctionBlock.None)
                 {
                     //chart settings to make disable the elements available and make it blank
                     this.calibratingChartControl.InitializeChart(true);

@@ -230,7 +230,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             this.currVerticalScale.Maximum = 420;
             this.currVerticalScale.Minimum = 0;
             this.currVerticalScale.Name = "currVerticalScale";
-            this.currVerticalScale.ScaleType = DRAVEVIO.PCM.Tools.GIT.Controls.VerticalScale.Scale.LevelInLogScale;
+            this.currVerticalScale.ScaleType = DRAVEVIO.PCM.Tools.GIT.Controls.VerticalScale.Scale.Logarithmic;
             this.currVerticalScale.ShowMaxLevel = false;
             this.currVerticalScale.ShowMinLevel = false;
             this.currVerticalScale.Step = 1;
@@ -253,7 +253,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             this.voltVerticalScale.Maximum = 420;
             this.voltVerticalScale.Minimum = 0;
             this.voltVerticalScale.Name = "voltVerticalScale";
-            this.voltVerticalScale.ScaleType = DRAVEVIO.PCM.Tools.GIT.Controls.VerticalScale.Scale.LevelInLogScale;
+            this.voltVerticalScale.ScaleType = DRAVEVIO.PCM.Tools.GIT.Controls.VerticalScale.Scale.Logarithmic;
             this.voltVerticalScale.ShowMaxLevel = false;
             this.voltVerticalScale.ShowMinLevel = false;
             this.voltVerticalScale.Step = 1;

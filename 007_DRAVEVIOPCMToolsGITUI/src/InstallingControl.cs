@@ -10,7 +10,7 @@ using DRAVEVIO.PCM.Utility.Logging;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
-using DRAVEVIO.PCM.Tools.GIT.Logic.Constants;
+using static DRAVEVIO.PCM.Tools.GIT.Logic.Constants;
 using DRAVEVIO.PCM.Tools.GIT.Controls;
 using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
 
@@ -59,7 +59,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 {
                     // Bars only follow live values while measuring; any other state resets them to
                     // zero so stale readings are not shown.
-                    if (installingStatus == ProcessStatus.Started)
+                    if (installingStatus == ProcessStatus.Running)
                     {
                         // Each bar is clamped to its Maximum so the fill never draws past the top,
                         // while the text boxes below still show the unclamped value.
@@ -485,14 +485,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 UpdateUIOnReadSuccess();
         }
         /// <summary>
-        /// Status listeners are told Started before monitoring begins; the timer, spinner and label
+        /// Status listeners are told Running before monitoring begins; the timer, spinner and label
         /// change only when the facade reports it is really monitoring, but MeasurementStarted is
         /// raised either way.
         /// </summary>
         internal void UpdateUIOnReadSuccess()
         {
             if (this.installingStatusChanged != null)
-                this.installingStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Started));
+                this.installingStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Running));
             this.monitoringFacade.BeginSession(this.functionSelection.SelectedFunction);
             this.monitoringFacade.StartMonitoring();
             this.monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
@@ -500,7 +500,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             if (this.monitoringFacade.IsMonitoring)
             {
                 dataProvider.StartTimer();
-                installingStatus = ProcessStatus.Started;
+                installingStatus = ProcessStatus.Running;
                 installingStatusLabel.Text = Dyn_Resources.MEASUREMENT_STATUS_MESSAGE + " " + DateTime.Now.ToString()+"."+Dyn_Resources.MEASUREMENT_STATUS_MESSAGE2;
                 
                 Size strFormatSize = TextRenderer.MeasureText(installingStatusLabel.Text, installingStatusLabel.Font);
@@ -533,7 +533,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             monitoringFacade.BeginSession(this.functionSelection.SelectedFunction);
             monitoringFacade.StopMonitoring();
             monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
-            installingStatus = ProcessStatus.Stoped;
+            installingStatus = ProcessStatus.Stopped;
             // The spinner being active marks that monitoring really began, so the timer and status
             // label are only touched in that case.
             if (installingRotatingCircle.Active)

@@ -63,7 +63,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             get { return this.monitoringChartDataProvider; }
         }
 
-        private FunctionBlock monitoringFunction = FunctionBlock.Undefined;
+        private FunctionBlock monitoringFunction = FunctionBlock.None;
         #region Constructor
         internal MonitoringControl()
         {
@@ -222,7 +222,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
         private void BindRefImpedanceControl()
         {
-            if (monitoringFunction != FunctionBlock.Undefined)
+            if (monitoringFunction != FunctionBlock.None)
             {
                 monitoringFacade.BeginSession(functionSelection.SelectedFunction);
                 Double lVoltageFreq = monitoringFacade.VoltageFreq;
@@ -540,8 +540,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 measuredAvgImpedanceComplexNumberControl.ClearContent();
 
                 impCollectionMonitoring.ReadingAdded += new EventHandler<EventArgs>(impCollectionMonitoring_ReadingAdded);
-                if ((monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.Paused) ||
-                    monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.UnInitialized)
+                if ((monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.Stopped) ||
+                    monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.NotStarted)
                 {
                     monitoringFacade.BeginSession(this.monitoringFunction);
                     monitoringFacade.StartMonitoring();
@@ -554,7 +554,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     monitoringChartDataProvider = new MonitoringChartDataProvider(impCollectionMonitoring, selectedNSO, monitoringFunction);
                     monitoringChartDataProvider.GraphUpdatePeriodOver += new EventHandler(monitoringChartDataProvider_GraphUpdatePeriodOver);
                     monitoringChartControl.BindDataProviderToChart(monitoringChartDataProvider);
-                    monitoringChartDataProvider.StartTimer(TimerFlag.StartTimer, logIntervalNumericTextBox.Text);
+                    monitoringChartDataProvider.StartTimer(TimerFlag.Start, logIntervalNumericTextBox.Text);
                     monitoringDataLogger.SetPlottingStatus(ProcessStatus.Running);
                     AddLegendForChartControl();
                     if (!monitoringRotatingCircle.Active)
@@ -616,10 +616,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
             if (monitoringChartDataProvider != null)
             {
-                monitoringChartDataProvider.StartTimer(TimerFlag.StopTimer, logIntervalNumericTextBox.Text);
+                monitoringChartDataProvider.StartTimer(TimerFlag.Stop, logIntervalNumericTextBox.Text);
             }
-            if ((monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.Paused) ||
-               monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.UnInitialized)
+            if ((monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.Stopped) ||
+               monitoringDataLogger.DataLoggingProcessStatus == ProcessStatus.NotStarted)
             {
                 monitoringFacade.BeginSession(this.monitoringFunction);
                 monitoringFacade.StopMonitoring();
@@ -630,7 +630,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 logIntervalNumericTextBox.ReadOnly = false;
             }
 
-            monitoringDataLogger.SetPlottingStatus(ProcessStatus.Paused);
+            monitoringDataLogger.SetPlottingStatus(ProcessStatus.Stopped);
             if (monitoringRotatingCircle.Active)
             {
                 monitoringRotatingCircle.Active = false;
@@ -978,7 +978,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                if (functionSelection.SelectedFunction != FunctionBlock.Undefined)
+                if (functionSelection.SelectedFunction != FunctionBlock.None)
                 {
                     BindRefImpedanceControl();
                     if (viewModes == null)
@@ -1019,7 +1019,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                if (functionSelection == null || functionSelection.SelectedFunction == FunctionBlock.Undefined)
+                if (functionSelection == null || functionSelection.SelectedFunction == FunctionBlock.None)
                 {
                     GITMessageBox.Show(Dyn_Resources.CONFIRM_FUNCTION_SELECTED_MSG_4, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -1103,7 +1103,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                if (functionSelection.SelectedFunction == FunctionBlock.Undefined)
+                if (functionSelection.SelectedFunction == FunctionBlock.None)
                 {
                     GITMessageBox.Show(Dyn_Resources.CONFIRM_FUNCTION_SELECTED_MSG_2, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

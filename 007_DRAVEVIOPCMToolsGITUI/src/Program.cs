@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using IED61850Interface;
-using DRAVEVIO.PCM.HMI;
 using DRAVEVIO.PCM.HMI.ToolHostAdapt;
-using DRAVEVIO.PCM.Properties;
 
 namespace DRAVEVIO.PCM.Tools.GIT.UI
 {

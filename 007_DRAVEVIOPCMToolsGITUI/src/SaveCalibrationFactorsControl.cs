@@ -126,7 +126,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 this.additionK2OldComplexNumberControl.Value = this.parameterFacade.PresentAdditionK2;
                 // The present reference impedance is shown rounded to 3 decimal places, while
                 // submitted values are rounded to 4.
-                this.presentZref1ComplexNumberControl.Value = ComplexNumber.Round(this.parameterFacade.RefImpedances[ReferenceImpedance.ReferenceImpedance1], 3);
+                this.presentZref1ComplexNumberControl.Value = ComplexNumber.Round(this.parameterFacade.RefImpedances[ReferenceImpedance.one], 3);
 
                 this.parameterFacade.EndSession(this.functionSelection.SelectedFunction);
             }
@@ -387,7 +387,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             string outputMessage = string.Empty;
             // The first cause line for any failed check three depends on the selected function:
             // stator earth fault gets its own text, and any other function gets the rotor text.
-            string generalMessagePart1 = functionSelection.SelectedFunction == FunctionBlock.StatorEarthFault
+            string generalMessagePart1 = functionSelection.SelectedFunction == FunctionBlock.Stator
                 ? Dyn_Resources.UMAX_SETTING_NOT_CORRECT_STATOR
                 : Dyn_Resources.UMAX_SETTING_NOT_CORRECT_ROTOR;
             // Each branch matches one exact pass or fail combination of the four checks, so at
@@ -742,7 +742,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             try
             {
                 // enable / disable if various functions selected.
-                if (this.functionSelection.SelectedFunction != FunctionBlock.RotorEarthFault)
+                if (this.functionSelection.SelectedFunction != FunctionBlock.None)
                 {
                     // bind the present calibration result
                     this.BindPresentCalibrationResult();
@@ -791,8 +791,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             try
             {
                 // check if an impedance measurement is in progress.
-                if (this.mesaurementProcessStatus == ProcessStatus.MeasurementOngoing 
-                    || this.mesaurementProcessStatus == ProcessStatus.MeasurementStarted)
+                if (this.mesaurementProcessStatus == ProcessStatus.Running)
                 {
                     _ = GITMessageBox.Show(Dyn_Resources.IMP_MEAS_PROCESS_STATUS_MSG,
                         Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK,
@@ -941,8 +940,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         
                     // The resistance and reactance limits are both checked against the rounded
                     // reference impedance, and either one out of range stops the submit.
-                    if (!parameterFacade.IsValidReferenceResistance(ReferenceImpedance.ReferenceImpedance1, this.calFactors.SuugestedReferenceImpedanceZref) ||
-                        !parameterFacade.IsValidReferenceReactance(ReferenceImpedance.ReferenceImpedance1, this.calFactors.SuugestedReferenceImpedanceZref))
+                    if (!parameterFacade.IsValidReferenceResistance(ReferenceImpedance.one, this.calFactors.SuugestedReferenceImpedanceZref) ||
+                        !parameterFacade.IsValidReferenceReactance(ReferenceImpedance.one, this.calFactors.SuugestedReferenceImpedanceZref))
                     {
                         _ = GITMessageBox.Show(Dyn_Resources.CAL_REF_IMP_EXCEEDS_LIMIT,
                               Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK,
@@ -953,7 +952,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // The trip logic state is read inside a parameter session and only brings up a
                     // notice; it does not block the submit.
                     parameterFacade.BeginSession(functionSelection.SelectedFunction);
-                    if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.TripLogicEnabled)
+                    if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.Disabled)
                     {
                         _ = GITMessageBox.Show(Dyn_Resources.FUNC_TRIP_DISABLED_WHEN_SUBMITTOPST_MSG,
                                 Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK,
@@ -965,7 +964,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     this.pSTManager.UpdateCalibrationResult(this.functionSelection.SelectedFunction,
                         ComplexNumber.Round(this.multiplierK1NewComplexNumberControl.Value, 4),
                         ComplexNumber.Round(this.additionK2NewComplexNumberControl.Value, 4),
-                        ReferenceImpedance.ReferenceImpedance1,
+                        ReferenceImpedance.one,
                         ComplexNumber.Round(this.suggestedZref1ComplexNumberControl.Value, 4),
                         this.IsCopyReferenceAllowed.Checked);
 
@@ -983,7 +982,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     if (this.CalibrationStatusChanged != null)
                     {
                         ProcessStatusEventArgs processStatusEventArgs
-                            = new ProcessStatusEventArgs(ProcessStatus.CalibrationFinished);
+                            = new ProcessStatusEventArgs(ProcessStatus.Completed);
                         this.CalibrationStatusChanged(this, processStatusEventArgs);
                     }
                 }

@@ -108,12 +108,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                // Submitting is refused before commissioning has started and after RF or all
-                // commissioning has completed. This check runs before any validation, so an
+                // Submitting is refused before commissioning has started and after the reference
+                // impedance has been submitted. This check runs before any validation, so an
                 // out-of-stage click never touches the value.
-                if (commissioningProcessStatus == ProcessStatus.CommissioningNotStarted ||
-                    commissioningProcessStatus == ProcessStatus.AllCommissioningCompleted ||
-                    commissioningProcessStatus == ProcessStatus.RFCommissioningCompleted)
+                if (commissioningProcessStatus == ProcessStatus.NotStarted ||
+                    commissioningProcessStatus == ProcessStatus.Submitted)
                 {
                     GITMessageBox.Show(Dyn_Resources.REF_IMPEDANCE_PROCESS_STATUS_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -165,19 +164,19 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                 DialogResult dialogResult = DialogResult.None;
 
-                if (result == TestResult.Alarm)
+                if (result == TestResult.ALARM)
                 {
                     dialogResult = GITMessageBox.Show(
                         Dyn_Resources.FAULT_RESISTANCE_MSG + " " + ((int)refImpedanceName).ToString()
                         + " " + Dyn_Resources.CAUSING_ALARM + Environment.NewLine + Dyn_Resources.SUBMIT_TO_PST, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 }
-                else if (result == TestResult.Trip)
+                else if (result == TestResult.TRIP)
                 {
                     dialogResult = GITMessageBox.Show(
                         Dyn_Resources.FAULT_RESISTANCE_MSG + " " + ((int)refImpedanceName).ToString()
                         + " " + Dyn_Resources.CAUSING_TRIPPING + Environment.NewLine + Dyn_Resources.SUBMIT_TO_PST, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 }
-                else if (result == TestResult.TripAndAlarm)
+                else if (result == TestResult.ALARMANDTRIP)
                 {
                     dialogResult = GITMessageBox.Show(
                         Dyn_Resources.FAULT_RESISTANCE_MSG + " " + ((int)refImpedanceName).ToString()
@@ -252,7 +251,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     if (CommissioningStatusChanged != null)
                     {
                         CommissioningStatusChanged(
-                            this, new ProcessStatusEventArgs(ProcessStatus.ReferenceImpedanceVerified));
+                            this, new ProcessStatusEventArgs(ProcessStatus.Submitted));
                     }
                 }
                 catch (Exception ex)
@@ -277,9 +276,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             try
             {
-                // Switching to busbar protection leaves the control untouched. Any other function
+                // Switching to no function (None) leaves the control untouched. Any other function
                 // clears the value and comment and re-enables the control.
-                if (functionSelection.SelectedFunction !=  FunctionBlock.Busbar_Protection)
+                if (functionSelection.SelectedFunction !=  FunctionBlock.None)
                 {
                     ClearRefImpedance();
                     this.Enabled = true;

@@ -55,11 +55,11 @@ namespace DRAVEVIO.PCM.PCMInterfaces.CDSInterfaces.InstanceData
         IHardwareModuleType GetTypeDescriptor();
     }
 
-    public interface IApplication : ICDSObject
+    public interface IApplication
     {
     }
 
-    public interface IIED : ICDSObject
+    public interface IIED
     {
         IApplication[] Applications { get; }
         IFunctionBlock[] GetFunctions(IApplication application);

@@ -9,14 +9,9 @@ namespace DRAVEVIO.PCM.Tools.ACTInterfaces
         NoChange
     }
 
+    /// <summary>The block a monitored signal belongs to.</summary>
     public interface IACTBlock
     {
-        Guid ID { get; }
-        Guid TypeID { get; }
-        string TypeName { get; }
-        string InstanceName { get; }
-        IACTSignal[] GetInputSignals();
-        IACTSignal[] GetOutPutSignals();
     }
 
     /// <summary>A monitored signal; the dispatcher writes the live value into SignalValue.</summary>
@@ -28,14 +23,9 @@ namespace DRAVEVIO.PCM.Tools.ACTInterfaces
         ValueType SignalValue { get; set; }
     }
 
+    /// <summary>Raised after the dispatcher has written new values into the monitored signals.</summary>
     public class SignalValuesChangedEventArgs : EventArgs
     {
-        public SignalValuesChangedEventArgs(IACTSignal[] signals)
-        {
-            Signals = signals;
-        }
-
-        public IACTSignal[] Signals { get; private set; }
     }
 
     public delegate void SignalValuesChangedEventHandler(object sender, SignalValuesChangedEventArgs e);

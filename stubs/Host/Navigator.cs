@@ -36,6 +36,8 @@ namespace DRAVEVIO.PCM.PCMInterfaces
         IPCMTool ActiveTool { get; set; }
         event ToolActivatedEventHandler ToolActivated;
         IPCMDataStructure GetStructure(DataStructureType type);
+        IOutputWindow OutputWindow { get; }
+        void ShowOutputWindow();
     }
 
     public interface IPCMDataStructure
@@ -83,6 +85,11 @@ namespace DRAVEVIO.PCM.Data.EnumTypes
 {
     public enum DataStructureType
     {
-        ProductBreakDown
+        ProductBreakDown,
+        PhysicalData
+    }
+
+    public enum DataStructureObjectType
+    {
     }
 }

@@ -13,10 +13,7 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer
     public enum ParameterType
     {
         INTEGER,
-        FLOAT,
-        STRING,
-        ENUM,
-        BOOLEAN
+        FLOAT
     }
 
     public interface IParameterTypeData
@@ -48,7 +45,6 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer
     /// <summary>A parameter's value as edited in the host, kept until it is written to the device.</summary>
     public interface IEditedParameter
     {
-        object GetValue();
         void SetValue(object value);
     }
 
@@ -76,14 +72,12 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Communication
     {
         Open,
         Success,
-        Failed,
-        Cancelled
+        Failed
     }
 
     public enum ParameterJobControl
     {
-        FromDevice,
-        ToDevice
+        FromDevice
     }
 
     /// <summary>One parameter of a read or write job: its native name, value and job status.</summary>

@@ -13,12 +13,8 @@ namespace PST
 
         public string Name { get { return "PST"; } }
 
-        /// <summary>The navigator object the tool currently shows.</summary>
-        public IPCMNavigatorStructureObject Nso { get; private set; }
-
         public virtual void Navigator_NsoObjectChanged(IPCMNavigatorStructureObject nso)
         {
-            Nso = nso;
             Console.WriteLine("PST: showing the parameters of " + (nso == null ? "(none)" : nso.Caption));
             if (OnProgressMessage != null)
             {

@@ -220,23 +220,23 @@ namespace DRAVEVIO.PCM.Tools.GIT.Enumerations
     {
         //common
         [GITInterfaces.GITLookUpName("STTIPHIZ")]
-        StatorProtectionFunction,
+        Stator,
         /// <summary>
         /// The strings in this enum are function block lookup names. Each stator or rotor signal is
         /// resolved together with its block.
         /// </summary>
         [GITInterfaces.GITLookUpName("ROTIPHIZ")]
-        RotorProtectionFunction,
+        Rotor,
         /// <summary>
         /// None has no lookup name, so GetString returns an empty string for it.
         /// </summary>
         None,
         /// <summary>
-        /// TerminalID comes after None, so its numeric value is 3. Inserting a constant before it
+        /// V010_TERMINAL comes after None, so its numeric value is 3. Inserting a constant before it
         /// changes that value.
         /// </summary>
         [GITInterfaces.GITLookUpName("TERMINALID")]
-        TerminalID
+        V010_TERMINAL
     }
     /// <summary>
     /// Definition of common reference impedance.
@@ -245,15 +245,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.Enumerations
     public enum ReferenceImpedance
     {
         /// <summary>
-        /// The numbers match the ordinal in the Parameter names (First = 1, up to Fifth = 5), and
-        /// None = 0 means no reference is selected.
+        /// The numbers match the ordinal in the Parameter names (one = 1, up to five = 5), and
+        /// Undefined = 0 means no reference is selected.
         /// </summary>
-        None = 0,
-        First = 1,
-        Second = 2,
-        Third = 3,
-        Fourth = 4,
-        Fifth = 5
+        Undefined = 0,
+        one = 1,
+        two = 2,
+        three = 3,
+        four = 4,
+        five = 5
     }
 
     /// <summary>
@@ -261,8 +261,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Enumerations
     /// </summary>
     public enum IEDStatus
     {
-        OnLine = 0,
-        OffLine = 1
+        Online = 0,
+        Offline = 1
     }
 
     /// <summary>
@@ -271,11 +271,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.Enumerations
     public enum ProcessStatus
     {
         NotStarted = 0,
-        InProgress = 1,
+        Running = 1,
         Stopped = 2,
         Submitted = 3,
         Completed = 4,
-        Cancelled = 5
+        Interrupted = 5
     }
     /// <summary>
     /// This enum defines that trip logic considerring calculated value based on the
@@ -375,7 +375,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Enumerations
     /// </summary>
     public enum TripSignal
     {
-        Issued,
+        TripSignal,
         NotIssued 
     }
     /// <summary>
@@ -392,12 +392,31 @@ namespace DRAVEVIO.PCM.Tools.GIT.Enumerations
     public enum TestResult
     {
         /// <summary>
-        /// The constants are numbered 0 to 3, and default(TestResult) is Passed.
+        /// The constants are numbered 0 to 3, and default(TestResult) is NONE.
         /// </summary>
-        Passed, 
-        Warning,
-        Error, 
-        WarningAndError
+        NONE, 
+        ALARM,
+        TRIP, 
+        ALARMANDTRIP
+    }
+
+    /// <summary>
+    /// Behaviour value reported for a function whose outputs are not connected; the same number
+    /// as FunctionStatus.NotConnected, which the reader casts it to.
+    /// </summary>
+    public enum MonitoringDisable
+    {
+        NotConnected = 6
+    }
+
+    /// <summary>
+    /// Reference impedance selected in the rotor function.
+    /// </summary>
+    public enum RefImpedanceNumber
+    {
+        DefaultImpedance = 0,
+        FirstImpedance = 1,
+        SecondImpedance = 2
     }
 
 }
