@@ -62,6 +62,8 @@ namespace DRAVEVIO.PCM.PCMInterfaces
     public interface IPCMTool
     {
         string Name { get; }
+        void Initialize(IPCMNavigatorStructureObject selectedObject);
+        void Exit();
     }
 }
 

@@ -13,6 +13,15 @@ namespace PST
 
         public string Name { get { return "PST"; } }
 
+        public void Initialize(IPCMNavigatorStructureObject selectedObject)
+        {
+            Navigator_NsoObjectChanged(selectedObject);
+        }
+
+        public void Exit()
+        {
+        }
+
         public virtual void Navigator_NsoObjectChanged(IPCMNavigatorStructureObject nso)
         {
             Console.WriteLine("PST: showing the parameters of " + (nso == null ? "(none)" : nso.Caption));
