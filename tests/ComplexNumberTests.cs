@@ -6,15 +6,21 @@ namespace GIT.Tests
 {
     public class ComplexNumberTests
     {
+        // xunit compares IComparable values with CompareTo, which for ComplexNumber compares moduli only.
+        internal static double[] Parts(ComplexNumber value)
+        {
+            return new[] { value.Real, value.Imaginary };
+        }
+
         [Fact]
         public void ParsesTextAndComputes()
         {
             ComplexNumber a = ComplexNumber.Parse("3-4j", NumberFormatInfo.InvariantInfo);
             ComplexNumber b = ComplexNumber.Parse("-1.5+2j", NumberFormatInfo.InvariantInfo);
-            Assert.Equal(new ComplexNumber(3.0, -4.0), a);
-            Assert.Equal(new ComplexNumber(-1.5, 2.0), b);
-            Assert.Equal(new ComplexNumber(1.5, -2.0), a + b);
-            Assert.Equal(new ComplexNumber(3.5, 12.0), a * b);
+            Assert.Equal(new double[] { 3.0, -4.0 }, Parts(a));
+            Assert.Equal(new double[] { -1.5, 2.0 }, Parts(b));
+            Assert.Equal(new double[] { 1.5, -2.0 }, Parts(a + b));
+            Assert.Equal(new double[] { 3.5, 12.0 }, Parts(a * b));
             Assert.Equal(5.0, a.GetModulus(), 10);
         }
 

@@ -86,7 +86,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             if (ab is double || ab is int || ab is float)
             {
                 // The `as` cast picks the arithmetic implementation that matches T.
-                cal = new DRAVEVIO.PCM.Tools.GIT.Logic.Double.Calculator() as Calculator<T>;
+                cal = (new DRAVEVIO.PCM.Tools.GIT.Logic.Double.Calculator() as Calculator<T>) ?? (new DRAVEVIO.PCM.Tools.GIT.Logic.Int32.Calculator() as Calculator<T>) ?? (new DRAVEVIO.PCM.Tools.GIT.Logic.Float.Calculator() as Calculator<T>);
             }
             else if (ab is ComplexNumber)
             {

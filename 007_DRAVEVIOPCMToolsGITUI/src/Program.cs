@@ -23,7 +23,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             // InvalidOperationException.
             Application.SetCompatibleTextRenderingDefault(false);
             // The form is run as a standalone window, and Run blocks until it closes.
-            Application.Run(new GITMainForm());
+            Application.Run(ToolHost.Attach(new GITMainForm()));
         }
 
     }

@@ -1,5 +1,5 @@
 // Stand-in for the host's logging and exception API (DRAVEVIO.PCM.Utility.Logging and
-// DRAVEVIO.PCM.Utility.Exceptions): a logged exception writes its category and message to standard error.
+// DRAVEVIO.PCM.Utility.Exceptions): a logged exception or message writes its category and message to standard error.
 using System;
 
 namespace DRAVEVIO.PCM.Utility.Logging
@@ -12,7 +12,20 @@ namespace DRAVEVIO.PCM.Utility.Logging
         Exception,
         Info,
         SystemOperation,
-        InternalError
+        InternalError,
+        Alert,
+        Assert,
+        ConsoleLog,
+        Display,
+        EXCEPTION,
+        ExceptionDetails,
+        FileLog,
+        INFO,
+        Information,
+        Internal,
+        PCMToolError,
+        User,
+        Warning
     }
 }
 
@@ -23,7 +36,28 @@ namespace DRAVEVIO.PCM.Utility.Exceptions
     /// <summary>An exception of the tool; creating one logs it.</summary>
     public class PCMToolException : Exception
     {
+        public PCMToolException(string message) : this(message, Category.Error)
+        {
+        }
+
         public PCMToolException(string message, Category category) : base(message)
+        {
+            Category = category;
+            Console.Error.WriteLine("[" + category + "] " + message);
+        }
+
+        public Category Category { get; private set; }
+    }
+
+    /// <summary>A message of the tool for the host's log.</summary>
+    public static class PCMToolMessage
+    {
+        public static void Write(string message)
+        {
+            Write(message, Category.Info);
+        }
+
+        public static void Write(string message, Category category)
         {
             Console.Error.WriteLine("[" + category + "] " + message);
         }
