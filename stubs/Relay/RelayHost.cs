@@ -42,7 +42,7 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
         public bool DebugModeEnabled { get { return false; } }
 
         // The host's data folder is the program's own folder, which holds ICT\ICT_Constants.xml
-        // (shipped with this project); reports are written in its Reports folder.
+        // (shipped with 005); reports are written in its Reports folder.
         public string PCMDataLocation { get { return Path.GetDirectoryName(typeof(RelayKernel).Assembly.Location); } }
 
         public string HelpFile { get { return Relay.Attr(relay.Root(), "helpFile", ""); } }
