@@ -63,7 +63,10 @@ namespace GIT.Tests
         public void DataAccessFactoryGivesTheConfiguredFunctions()
         {
             IPCMNavigatorStructureObject nso = ToolHost.LoadIed(DataFile());
-            Assert.Equal(new[] { FunctionBlock.Stator, FunctionBlock.Rotor }, DataAccessFactory.GetDataAccessFactory(nso).GetCDSHelper().GetFDIFunctions().ToArray());
+            DataAccessFactory factory = DataAccessFactory.GetDataAccessFactory(nso);
+            Assert.Equal(new[] { FunctionBlock.Stator, FunctionBlock.Rotor }, factory.GetCDSHelper().GetFDIFunctions().ToArray());
+            Assert.Equal("StatorPaDSHelper", factory.GetPaDSHelper(FunctionBlock.Stator).GetType().Name);
+            Assert.Equal("RotorMonitoringDispatcherHelper", factory.GetMonitoringDispatcherHelper(FunctionBlock.Rotor).GetType().Name);
             Assert.Equal(2, ConfigurationFacade.GetConfigurationFacade(nso).GetConfiguredFunctionBlocks().Count);
             Assert.Equal("STTIPHIZ:1", ConfigurationFacade.GetConfigurationFacade(nso).GetFunctionBlockNameWithInstanceNumber(FunctionBlock.Stator));
             Assert.Equal("TERMINALID:1", ConfigurationFacade.GetConfigurationFacade(nso).GetFunctionBlockNameWithInstanceNumberTerminalId(nso));
