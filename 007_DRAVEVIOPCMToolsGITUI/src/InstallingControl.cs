@@ -145,15 +145,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 case FunctionBlock.Stator:
                     voltVerticalScale.FillColor = (voltVerticalScale.Value >= (float)Installation.SMinU && voltVerticalScale.Value <= (float)Installation.SMaxU) ? Color.Green : Color.Red;
                     currVerticalScale.FillColor = (currVerticalScale.Value >= (float)Installation.SMinI && currVerticalScale.Value <= (float)Installation.SMaxI) ? Color.Green : Color.Red;
-                    totalVoltVerticalScale.FillColor = (totalVoltVerticalScale.Value <= (int)Installation.SrmsMaxU) ? Color.Green : Color.Red;
-                    totalCurrVerticalScale.FillColor = (totalCurrVerticalScale.Value <= (int)Installation.SrmsMaxI) ? Color.Green : Color.Red;
+                    totalVoltVerticalScale.FillColor = (this.monitoringFacade.RmsVoltage <= (int)Installation.SrmsMaxU) ? Color.Green : Color.Red;
+                    totalCurrVerticalScale.FillColor = (this.monitoringFacade.RmsCurrent <= (int)Installation.SrmsMaxI) ? Color.Green : Color.Red;
                     
                     break;
                 case FunctionBlock.Rotor:
                     voltVerticalScale.FillColor = (voltVerticalScale.Value >= (float)Installation.RMinU && voltVerticalScale.Value <= (float)Installation.RMaxU) ? Color.Green : Color.Red;
                     currVerticalScale.FillColor = (currVerticalScale.Value >= (float)Installation.RMinI && currVerticalScale.Value <= (float)Installation.RMaxI) ? Color.Green : Color.Red;
-                    totalVoltVerticalScale.FillColor = (totalVoltVerticalScale.Value <= (int)Installation.RrmsMaxU) ? Color.Green : Color.Red;
-                    totalCurrVerticalScale.FillColor = (totalCurrVerticalScale.Value <= (int)Installation.RrmsMaxI) ? Color.Green : Color.Red;
+                    totalVoltVerticalScale.FillColor = (this.monitoringFacade.RmsVoltage <= (int)Installation.RrmsMaxU) ? Color.Green : Color.Red;
+                    totalCurrVerticalScale.FillColor = (this.monitoringFacade.RmsCurrent <= (int)Installation.RrmsMaxI) ? Color.Green : Color.Red;
                     
                     break;
                 
@@ -673,9 +673,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         sendToPStdlgResult = GITMessageBox.Show(Dyn_Resources.INJ_FREQ_NOT_DETECTED + " " + message + "\n" + Dyn_Resources.CONFIRM_SUBMIT_PST, Dyn_Resources.GIT_TOOL_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (sendToPStdlgResult == DialogResult.No)
                         {
-                            // Returning here and at the other early exits skips the EndSession at
-                            // the end of the try, so the monitoring session opened above stays
-                            // open.
+                            this.monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
                             return;
                         }
                     }
@@ -684,6 +682,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         submitValueDlgResult = GITMessageBox.Show(Dyn_Resources.VALUES_NOT_IN_RANGE + "\n" + message + "\n" + Dyn_Resources.CONFIRM_SUBMIT_PST, Dyn_Resources.GIT_TOOL_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (submitValueDlgResult == DialogResult.No)
                         {
+                            this.monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
                             return;
                         }
                     }
@@ -694,6 +693,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     {
                         //Shows warning dialog
                         GITMessageBox.Show(Dyn_Resources.DETECTED + " " + Dyn_Resources.FREQUENCY + " (" + this.monitoringFacade.VoltageFreq.ToString() + "Hz) " + Dyn_Resources.NOT_IN_LIMIT_MIN + " (" + actualMinValue.ToString() + "Hz) " + Dyn_Resources.NOT_IN_LIMIT_MAX + " (" + actualMaxValue.ToString() + "Hz) " + Dyn_Resources.LIMIT, Dyn_Resources.GIT_TOOL_CAPTION, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                        this.monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
                         return;
                     }
 
