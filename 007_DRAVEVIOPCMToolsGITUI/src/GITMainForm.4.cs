@@ -28,6 +28,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			try
 			{
 				commissioningStatus = e.Status;
+				// The save page is told it was submitted, so it refuses a second submit.
+				commissioningSaveRefImpControl.SetProcessStatus(e.Status);
 			}
 			catch (Exception ex)
 			{

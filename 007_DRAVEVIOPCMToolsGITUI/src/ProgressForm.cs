@@ -118,7 +118,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             object[] args = { statusMsg };
 
-            if (this.InvokeRequired)
+            // A closed form has no handle to invoke on; as on .NET, it is then updated directly.
+            if (this.InvokeRequired && this.IsHandleCreated)
             {
                 this.Invoke(new UpdateStatus(UpdateLabelText), args);
                 return;
@@ -132,7 +133,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         public void CloseProgressForm()
         {
             // Invoke blocks the calling worker thread until the form has closed on the UI thread.
-            if (this.InvokeRequired)
+            if (this.InvokeRequired && this.IsHandleCreated)
             {
                 this.Invoke(new StopOperation(CloseForm));
             }
