@@ -148,12 +148,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_2;
                         break;
                     }
-                case PCM.Tools.GIT.Enumerations.ViewMode.AbsoluteImpedance:
+                case PCM.Tools.GIT.Enumerations.ViewMode.RealImpedance:
                     {
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_3;
                         break;
                     }
-                case PCM.Tools.GIT.Enumerations.ViewMode.RealImpedance:
+                case PCM.Tools.GIT.Enumerations.ViewMode.AbsoluteImpedance:
                     {
                         chartControl1.PrimaryYAxis.Title = Dyn_Resources.CHART_YAXIX_TITLE_TEXT_4;
                         break;

@@ -4,6 +4,9 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 
+// The UI shows the chart series texts of this layer (FindRefImpedanceControl).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DRAVEVIO.PCM.Tools.GIT.UI")]
+
 namespace DRAVEVIO.PCM.Tools.GIT.Logic
 {
     /// <summary>

@@ -487,25 +487,25 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
 				lineLegendImpedance.DashedStyle = false;
 				lineLegendImpedance.LineColor = System.Drawing.Color.Blue;
-				lineLegendImpedance.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_1; //"Measured Impedance";
+				lineLegendImpedance.LineText = Logic.Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_1; //"Measured Impedance";
 				lineLegendImpedance.LineTextColor = System.Drawing.Color.Black;
 				lineLegendImpedance.LineWidth = 1.8f;
 
 				lineLegendAvgImp.DashedStyle = false;
 				lineLegendAvgImp.LineColor = System.Drawing.Color.DarkGreen;
-				lineLegendAvgImp.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_2; //"Average Impedance";
+				lineLegendAvgImp.LineText = Logic.Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_2; //"Average Impedance";
 				lineLegendAvgImp.LineTextColor = System.Drawing.Color.Black;
 				lineLegendAvgImp.LineWidth = 3.2f;
 
 				lineLegendMax.DashedStyle = true;
 				lineLegendMax.LineColor = System.Drawing.Color.Red;
-				lineLegendMax.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_3; //"Max Allowable Impedance Limit";
+				lineLegendMax.LineText = Logic.Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_3; //"Max Allowable Impedance Limit";
 				lineLegendMax.LineTextColor = System.Drawing.Color.Black;
 				lineLegendMax.LineWidth = 1f;
 
 				lineLegendMin.DashedStyle = true;
 				lineLegendMin.LineColor = System.Drawing.Color.Red;
-				lineLegendMin.LineText = Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_4; //"Min  Allowable Impedance Limit";
+				lineLegendMin.LineText = Logic.Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_4; //"Min  Allowable Impedance Limit";
 				lineLegendMin.LineTextColor = System.Drawing.Color.Black;
 				lineLegendMin.LineWidth = 1f;
 				this.commissioningChartLegendControl.LegendsList = new Legend[] { lineLegendImpedance, lineLegendAvgImp, lineLegendMax, lineLegendMin };
