@@ -1,9 +1,11 @@
 // Stands in for the host's parameter data server and parameter dispatcher for the simulated IED.
 // The data server keeps each function block's parameters as read from the data file (native name:
 // block name, "_SG_<active group>" unless a general setting, look-up name) and keeps edited values
-// apart per block until written. Read jobs give the relay's current values to the data server and
-// write jobs store the written values in the relay; the relay answers a moment later on another
-// thread, with the job Open and each description's status Success, and not at all when offline.
+// apart per block until written (each edited value is printed, as the parameter setting tool shows
+// it). Read jobs give the relay's current values to the data server and write jobs store the
+// written values in the relay; the relay answers a moment later (on the window thread of the tool
+// the host started, else on another thread), with the job Open and each description's status
+// Success, and not at all when offline.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -117,6 +119,8 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
             {
                 block.Edited[nativeName] = value;
             }
+            // The parameter setting tool shows the block's edited values as they change.
+            Console.WriteLine("PST: " + nativeName + " = " + value + " (edited, not written)");
         }
     }
 
@@ -158,10 +162,12 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
             Answer(descriptions, (parameter, description) => relay.WriteParameter(parameter.Key, description.Value));
         }
 
-        // The tool starts a job and then arms its wait, so the answer comes a moment later.
+        // The tool starts a job and then arms its wait, so the answer comes a moment later: on the
+        // window thread of the tool the host started (its ready handlers still find the tool's
+        // progress dialog open), else on another thread.
         private void Answer(PCMParameterDescription[] descriptions, Action<RelayParameter, PCMParameterDescription> job)
         {
-            Task.Delay(200).ContinueWith(delay =>
+            Action answer = () =>
             {
                 if (relay.Flag("online"))
                 {
@@ -171,6 +177,17 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
                         description.Status = ParameterJobStatus.Success;
                     }
                     ParameterJobReadyEvent?.Invoke(ParameterJobStatus.Open, descriptions);
+                }
+            };
+            Task.Delay(200).ContinueWith(delay =>
+            {
+                if (relay.Ui != null && relay.Ui.IsHandleCreated)
+                {
+                    relay.Ui.BeginInvoke(answer);
+                }
+                else
+                {
+                    answer();
                 }
             });
         }
