@@ -150,6 +150,13 @@ internal class AuditingControl : UserControl
 				viewReportButton.Enabled = false;
 			}
 		}
+		else
+		{
+			// A function with no stored collection has no records either.
+			generateLogButton.Enabled = false;
+			deleteButton.Enabled = false;
+			viewReportButton.Enabled = false;
+		}
 	}
 
 	private void pDSManager_ReportDataChanged(object sender, EventArgs e)

@@ -54,8 +54,13 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
                     {
                         XmlDocument document = new XmlDocument();
                         document.Load(path);
+                        XmlElement previous = root;
                         root = document.DocumentElement;
                         fileTime = time;
+                        if (previous != null)
+                        {
+                            ParametersChanged(previous, root);
+                        }
                     }
                     catch (Exception) when (root != null)
                     {
