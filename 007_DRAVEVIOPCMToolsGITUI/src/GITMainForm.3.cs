@@ -758,12 +758,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // opening.
                     monitoringFacade.BeginSession(functionSelection.SelectedFunction);
                     parameterFacade.BeginSession(functionSelection.SelectedFunction);
-                    // The setting-parameters terminal id is passed twice, once beside the setting
-                    // group number and once beside the active terminal id, so both argument
-                    // positions receive the same value.
                     pdsManager.SaveToPDS(readingCollection,
                         e.RefImpedanceValue, e.RefImpedanceName, parameterFacade.PresentMultiplierK1, parameterFacade.PresentAdditionK2,
-                        parameterFacade.GetSettingParameters(), parameterFacade.ActiveSettingGroupNumber(), parameterFacade.GetSettingParametersTerminalId(), monitoringFacade.VoltageFreq,
+                        parameterFacade.GetSettingParameters(), parameterFacade.ActiveSettingGroupNumber(), parameterFacade.GetActiveSettingParameters(), monitoringFacade.VoltageFreq,
                          parameterFacade.GetSettingParametersTerminalId(), parameterFacade.GetActiveSettingParametersTerminalId(), e.CommFaultResistanceList, e.CommissioningComment);
                     parameterFacade.EndSession(functionSelection.SelectedFunction);
                     monitoringFacade.EndSession(functionSelection.SelectedFunction);

@@ -25,8 +25,6 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
         private readonly Dictionary<string, string> written = new Dictionary<string, string>();
 
         internal readonly int SettingGroup;
-        // The window of the tool the host started on this IED, if any (see ToolHost.Attach).
-        internal System.Windows.Forms.Control Ui;
         internal readonly RelayNso Ied;
         internal readonly List<RelayFunction> Functions = new List<RelayFunction>();
 

@@ -3,9 +3,7 @@
 // block name, "_SG_<active group>" unless a general setting, look-up name) and keeps edited values
 // apart per block until written (each edited value is printed, as the parameter setting tool shows
 // it). Read jobs give the relay's current values to the data server and write jobs store the
-// written values in the relay; the relay answers a moment later (on the window thread of the tool
-// the host started, else on another thread), with the job Open and each description's status
-// Success, and not at all when offline.
+// written values in the relay; the relay answers a moment later on another thread, with the job Open and each description's status Success, and not at all when offline.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -162,12 +160,10 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
             Answer(descriptions, (parameter, description) => relay.WriteParameter(parameter.Key, description.Value));
         }
 
-        // The tool starts a job and then arms its wait, so the answer comes a moment later: on the
-        // window thread of the tool the host started (its ready handlers still find the tool's
-        // progress dialog open), else on another thread.
+        // The tool starts a job and then arms its wait, so the answer comes a moment later.
         private void Answer(PCMParameterDescription[] descriptions, Action<RelayParameter, PCMParameterDescription> job)
         {
-            Action answer = () =>
+            Task.Delay(200).ContinueWith(delay =>
             {
                 if (relay.Flag("online"))
                 {
@@ -177,17 +173,6 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
                         description.Status = ParameterJobStatus.Success;
                     }
                     ParameterJobReadyEvent?.Invoke(ParameterJobStatus.Open, descriptions);
-                }
-            };
-            Task.Delay(200).ContinueWith(delay =>
-            {
-                if (relay.Ui != null && relay.Ui.IsHandleCreated)
-                {
-                    relay.Ui.BeginInvoke(answer);
-                }
-                else
-                {
-                    answer();
                 }
             });
         }

@@ -1,7 +1,6 @@
 // Stands in for the host application's tool host: it loads the simulated IED (Relay/), hands a tool
 // the IED's navigator object (Initialize) and calls Exit when the tool's window closes, keeping the
-// window open when Exit throws the closing-cancelled exception. The host's parameter jobs answer a
-// tool it started on that tool's window thread.
+// window open when Exit throws the closing-cancelled exception.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -16,24 +15,17 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
         /// argument if any, else relay.xml beside this program.</summary>
         public static IPCMNavigatorStructureObject LoadIed(string dataFile)
         {
-            return Load(dataFile).Ied;
-        }
-
-        private static Relay Load(string dataFile)
-        {
             if (dataFile == null)
             {
                 string[] arguments = Environment.GetCommandLineArgs();
                 dataFile = arguments.Length > 1 ? arguments[1] : Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml");
             }
-            return new Relay(Path.GetFullPath(dataFile));
+            return new Relay(Path.GetFullPath(dataFile)).Ied;
         }
 
         public static T Attach<T>(T tool, string dataFile = null) where T : Form, IPCMTool
         {
-            Relay relay = Load(dataFile);
-            relay.Ui = tool;
-            IPCMNavigatorStructureObject nso = relay.Ied;
+            IPCMNavigatorStructureObject nso = LoadIed(dataFile);
             nso.Kernel.Navigator.ActiveTool = tool;
             tool.Initialize(nso);
             tool.FormClosing += (sender, e) =>
