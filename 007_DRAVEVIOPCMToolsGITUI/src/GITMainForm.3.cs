@@ -314,22 +314,22 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         private void UpdateParameterUI()
         {
             // When the trip-logic block is Disabled, the button offers the enable action and is
-            // shown checked. Otherwise it offers disable. The menu items and the label follow the
-            // same state.
+            // shown checked. Otherwise it offers disable. The checked menu item and the label show
+            // the present state.
             functionTrippingToolStripButton.ToolTipText = parameterFacade.TripLogicBlockStatus == TripLogicStatus.Disabled ? enableText : disableText;
             functionTrippingToolStripButton.Text = parameterFacade.TripLogicBlockStatus == TripLogicStatus.Disabled ? enableText : disableText;
             functionTrippingToolStripButton.Checked = parameterFacade.TripLogicBlockStatus == TripLogicStatus.Disabled ? true : false;
 
             if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.Disabled)
             {
-                enableToolStripMenuItem.Checked = true;
-                disableToolStripMenuItem.Checked = false;
+                enableToolStripMenuItem.Checked = false;
+                disableToolStripMenuItem.Checked = true;
                 functionTrippingToolStripLabel.Text = Dyn_Resources.DISABLE_FUNC_TRIP_TEXT;
             }
             else
             {
-                disableToolStripMenuItem.Checked = true;
-                enableToolStripMenuItem.Checked = false;
+                disableToolStripMenuItem.Checked = false;
+                enableToolStripMenuItem.Checked = true;
                 functionTrippingToolStripLabel.Text = Dyn_Resources.ENABLE_FUNC_TRIP_TEXT;
 
             }

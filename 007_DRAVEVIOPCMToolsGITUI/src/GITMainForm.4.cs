@@ -358,14 +358,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						// failure does not leave it suppressed.
 						monitoringFacade.IgnoreTimeCheck = true;
 						// The button text is compared with enableText to choose the new status: if
-						// the text equals enableText, Disable is written, otherwise Enable.
+						// the text equals enableText (the button offers enabling), Enable is
+						// written, otherwise Disable.
 						if (this.functionTrippingToolStripButton.Text.Equals(enableText))
 						{
-							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Disabled;
+							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Enabled;
 						}
 						else
 						{
-							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Enabled;
+							parameterFacade.TripLogicBlockStatus = TripLogicStatus.Disabled;
 						}
 						monitoringFacade.IgnoreTimeCheck = false;
 						monitoringFacade.EndSession(functionSelection.SelectedFunction);

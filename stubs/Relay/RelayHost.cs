@@ -75,9 +75,24 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
             return name == "ReportingTool" ? new RelayReportingTool(Path.Combine(PCMDataLocation, "Reports")) : null;
         }
 
+        // The host closes the tool once the tool's handler and any message box it shows are done;
+        // closing the program's main form inside a message box's loop would end that loop instead.
         public void CloseTool(IPCMTool tool)
         {
-            (tool as Form)?.Close();
+            EventHandler close = null;
+            close = (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Modal)
+                    {
+                        return;
+                    }
+                }
+                Application.Idle -= close;
+                (tool as Form)?.Close();
+            };
+            Application.Idle += close;
         }
 
         public IPCMDataStructure GetStructure(DataStructureType type)
