@@ -383,7 +383,9 @@ internal class AuditingControl : UserControl
 	{
 		try
 		{
-			pDSManager.UpdateRecordCollection(recordCollection);
+			// Storing the collection rebinds the grid; Mono's grid commits a still open edit again on
+			// a rebind, so the collection is stored once the edit has ended.
+			BeginInvoke(new MethodInvoker(() => pDSManager.UpdateRecordCollection(recordCollection)));
 		}
 		catch (Exception ex)
 		{
