@@ -36,8 +36,6 @@ namespace Syncfusion.Windows.Forms.Chart
             chartArea = new ChartArea(this);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
             BackColor = Color.White;
-            ZoomIn = Keys.PageUp;
-            ZoomOut = Keys.PageDown;
         }
 
         public ChartSeriesCollection Series
@@ -106,7 +104,6 @@ namespace Syncfusion.Windows.Forms.Chart
             set { zoomFactorY = value; OnSeriesChanged(this, EventArgs.Empty); }
         }
 
-        /// <summary>Zooming by the ZoomIn and ZoomOut keys (Escape shows everything again).</summary>
         public bool KeyZoom { get; set; }
 
         public Keys ZoomIn { get; set; }
@@ -158,36 +155,6 @@ namespace Syncfusion.Windows.Forms.Chart
         {
             lastLayout = null;
             base.OnResize(e);
-        }
-
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            if (KeyZoom && (keyData == ZoomIn || keyData == ZoomOut || keyData == Keys.Escape))
-            {
-                if (EnableXZooming)
-                {
-                    ZoomFactorX = NextZoom(zoomFactorX, keyData);
-                }
-                if (EnableYZooming)
-                {
-                    ZoomFactorY = NextZoom(zoomFactorY, keyData);
-                }
-                return true;
-            }
-            return base.ProcessCmdKey(ref msg, keyData);
-        }
-
-        private double NextZoom(double factor, Keys keyData)
-        {
-            if (keyData == Keys.Escape)
-            {
-                return 1;
-            }
-            if (keyData == ZoomIn)
-            {
-                return factor >= 0.2 ? factor - 0.2 : factor;
-            }
-            return Math.Min(1, factor + 0.2);
         }
 
         /// <summary>Positions and ranges of the last paint (or worked out now when there was none).</summary>
