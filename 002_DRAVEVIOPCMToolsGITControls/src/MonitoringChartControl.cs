@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Chart;
 
-using DRAVEVIO.PCM.Utility.Exceptions;
-using DRAVEVIO.PCM.Utility.Logging;
-
 namespace DRAVEVIO.PCM.Tools.GIT.Controls
 {
     /// <summary>
@@ -15,9 +12,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
     /// </summary>
     public class MonitoringChartControl : UserControl
     {
-        private System.ComponentModel.IContainer components;
         private GITChartControl chartControl1;
-        private ToolTip monitoringToolTip;
         private IChartDataProvider boundProvider;
 
         public MonitoringChartControl()
@@ -54,7 +49,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
             chartControl1.Indexed = false;
             chartControl1.PrimaryXAxis.ValueType = ChartValueType.DateTime;
             chartControl1.PrimaryXAxis.Title = provider.XAxisTitle;
-            SetYAxisTitle(provider);
+            SetYAxisTitle(provider.GraphViewMode);
 
             for (int loopCount = 0; loopCount < provider.SeriesCollection.Count; loopCount++)
             {
@@ -74,22 +69,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 
         private void Provider_ViewModeChanged(object sender, EventArgs e)
         {
-            SetYAxisTitle((IChartDataProvider)sender);
-        }
-
-        /// <summary>
-        /// Sets the Y Axis Title according to the provider's ViewMode
-        /// </summary>
-        public void SetYAxisTitle(IChartDataProvider provider)
-        {
-            SetYAxisTitle(provider.GraphViewMode);
+            SetYAxisTitle(((IChartDataProvider)sender).GraphViewMode);
         }
 
         /// <summary>
         /// Sets the Y Axis Title according to the ViewMode, with the titles the commissioning chart
         /// uses. A view mode with no case here leaves the current Y title unchanged.
         /// </summary>
-        public void SetYAxisTitle(PCM.Tools.GIT.Enumerations.ViewMode viewMode)
+        private void SetYAxisTitle(PCM.Tools.GIT.Enumerations.ViewMode viewMode)
         {
             switch (viewMode)
             {
@@ -111,32 +98,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
             }
         }
 
-        private void chartControl1_MouseMove(object sender, MouseEventArgs e)
-        {
-            try
-            {
-                chartControl1.SetToolTipToGITChart(chartControl1, monitoringToolTip, e);
-            }
-            catch (Exception ee)
-            {
-                new PCMToolException(ee.Message, Category.Error);
-                new PCMToolException(ee.ToString(), Category.Debug);
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.monitoringToolTip = new ToolTip(this.components);
             this.chartControl1 = new GITChartControl();
             this.SuspendLayout();
             this.chartControl1.Dock = DockStyle.Fill;
@@ -152,7 +115,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
             this.chartControl1.PrimaryYAxis.RoundingPlaces = 12;
             this.chartControl1.ZoomIn = Keys.Prior;
             this.chartControl1.ZoomOut = Keys.Next;
-            this.chartControl1.MouseMove += new MouseEventHandler(this.chartControl1_MouseMove);
             this.Controls.Add(this.chartControl1);
             this.Name = "MonitoringChartControl";
             this.Size = new Size(400, 250);
