@@ -303,7 +303,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 logInfo.Append(monitoringFacade.ErrorInt.ToString() + "\t");
                 // Line breaks inside the error text are turned into commas so each reading stays
                 // on one physical log line.
-                string modifiedErrorString = monitoringFacade.ErrorString.Replace("\r\n", ",");
+                string modifiedErrorString = monitoringFacade.ErrorString.Replace(Environment.NewLine, ",");
                 logInfo.Append(modifiedErrorString + "\t");
                 logInfo.Append(monitoringFacade.CalcAmpCurr.ToString() + "\t");
                 logInfo.Append(monitoringFacade.CalcAmpVolt.ToString() + "\t");
