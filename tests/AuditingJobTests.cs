@@ -15,8 +15,7 @@ namespace GIT.Tests
         [Fact]
         public void ASavedCalibrationRecordGivesAReportAndALogWithItsValues()
         {
-            string relay = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml"), relay);
+            string relay = RelayTests.DataFile();
             IPCMNavigatorStructureObject nso = ToolHost.LoadIed(relay);
             Constants.AssignValues(nso.Kernel.DebugModeEnabled, nso.Kernel.PCMDataLocation);
             FunctionSelection selection = FunctionSelection.GetFunctionSelection(nso);

@@ -29,11 +29,10 @@ namespace GIT.Tests
         [Fact]
         public void ThreeMeasurementsGiveTheFactorsOfTheHandCalculation()
         {
-            string path = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(path, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml"))
-                .Replace("name=\"MultiplicationConstRealStator\" value=\"1.000\"", "name=\"MultiplicationConstRealStator\" value=\"1.250\"")
-                .Replace("name=\"AdditiveConstRealStator\" value=\"0.0\"", "name=\"AdditiveConstRealStator\" value=\"10.0\"")
-                .Replace("name=\"AdditiveConstImaginaryStator\" value=\"0.0\"", "name=\"AdditiveConstImaginaryStator\" value=\"-5.0\""));
+            string path = RelayTests.DataFile(
+                "name=\"MultiplicationConstRealStator\" value=\"1.000\"", "name=\"MultiplicationConstRealStator\" value=\"1.250\"",
+                "name=\"AdditiveConstRealStator\" value=\"0.0\"", "name=\"AdditiveConstRealStator\" value=\"10.0\"",
+                "name=\"AdditiveConstImaginaryStator\" value=\"0.0\"", "name=\"AdditiveConstImaginaryStator\" value=\"-5.0\"");
             IPCMNavigatorStructureObject nso = ToolHost.LoadIed(path);
             Constants.AssignValues(nso.Kernel.DebugModeEnabled, nso.Kernel.PCMDataLocation);
             FunctionSelection.GetFunctionSelection(nso).SelectedFunction = FunctionBlock.Stator;

@@ -15,9 +15,7 @@ namespace GIT.Tests
         /// <summary>The stator of a copy of the shipped relay file (reference 1 = 1500-9000j), with RAlarm set as given (RTrip 1000).</summary>
         private static CommissioningChecker StatorChecker(string rAlarm)
         {
-            string path = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            string text = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml"));
-            File.WriteAllText(path, text.Replace("name=\"RAlarmStator\" value=\"10000\"", "name=\"RAlarmStator\" value=\"" + rAlarm + "\""));
+            string path = RelayTests.DataFile("name=\"RAlarmStator\" value=\"10000\"", "name=\"RAlarmStator\" value=\"" + rAlarm + "\"");
             IPCMNavigatorStructureObject nso = ToolHost.LoadIed(path);
             FunctionSelection.GetFunctionSelection(nso).SelectedFunction = FunctionBlock.Stator;
             CommissioningChecker checker = CommissioningChecker.GetCommissioningChecker(nso);

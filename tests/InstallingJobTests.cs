@@ -16,9 +16,7 @@ namespace GIT.Tests
         [Fact]
         public void SubmitHandsTheFrequencyToThePstAndSavesTheInstallationRecord()
         {
-            string shipped = Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml");
-            string path = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(path, File.ReadAllText(shipped).Replace("\"InjectedVoltageFreqStator\" value=\"87\"", "\"InjectedVoltageFreqStator\" value=\"95.5\""));
+            string path = RelayTests.DataFile("\"InjectedVoltageFreqStator\" value=\"87\"", "\"InjectedVoltageFreqStator\" value=\"95.5\"");
             IPCMNavigatorStructureObject nso = ToolHost.LoadIed(path);
             Constants.AssignValues(nso.Kernel.DebugModeEnabled, nso.Kernel.PCMDataLocation);
             FunctionSelection.GetFunctionSelection(nso).SelectedFunction = FunctionBlock.Stator;

@@ -18,8 +18,7 @@ namespace GIT.Tests
         public void MonitoringDataLoggerWritesTheRelaysValuesToAFileUntilThePeriodEnds()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            string relay = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml"), relay);
+            string relay = RelayTests.DataFile();
             string log = Path.ChangeExtension(relay, ".log.xml");
 
             MonitoringDataLogger logger = new MonitoringDataLogger(ToolHost.LoadIed(relay), FunctionBlock.Stator);
@@ -36,8 +35,7 @@ namespace GIT.Tests
                 if (!changed && DateTime.Now > start.AddSeconds(1.5))
                 {
                     // The relay measures another resistance from the second or third row on.
-                    File.WriteAllText(relay, File.ReadAllText(relay).Replace("name=\"ImpedanceResistanceStator\" value=\"1520\"", "name=\"ImpedanceResistanceStator\" value=\"2222\""));
-                    File.SetLastWriteTimeUtc(relay, DateTime.UtcNow.AddSeconds(10));
+                    RelayTests.Change(relay, "name=\"ImpedanceResistanceStator\" value=\"1520\"", "name=\"ImpedanceResistanceStator\" value=\"2222\"");
                     changed = true;
                 }
             }

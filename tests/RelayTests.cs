@@ -23,7 +23,7 @@ namespace GIT.Tests
         private static readonly string Shipped = Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml");
 
         /// <summary>A copy of the shipped data file in a temp folder, with texts replaced (old, new, old, new...).</summary>
-        private static string DataFile(params string[] replacements)
+        internal static string DataFile(params string[] replacements)
         {
             string text = File.ReadAllText(Shipped);
             for (int i = 0; i < replacements.Length; i += 2)
@@ -37,7 +37,7 @@ namespace GIT.Tests
         }
 
         /// <summary>Changes the data file while the relay runs; the file time moves on so the change is seen.</summary>
-        private static void Change(string path, string oldText, string newText)
+        internal static void Change(string path, string oldText, string newText)
         {
             File.WriteAllText(path, File.ReadAllText(path).Replace(oldText, newText));
             File.SetLastWriteTimeUtc(path, DateTime.UtcNow.AddSeconds(10));

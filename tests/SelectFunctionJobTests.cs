@@ -11,20 +11,6 @@ namespace GIT.Tests
     /// <summary>The job "open the tool and select a function", through the main form on the simulated relay.</summary>
     public class SelectFunctionJobTests
     {
-        /// <summary>A copy of the shipped data file with texts replaced (old, new, old, new...).</summary>
-        internal static string DataFile(params string[] replacements)
-        {
-            string text = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml"));
-            for (int i = 0; i < replacements.Length; i += 2)
-            {
-                Assert.Contains(replacements[i], text);
-                text = text.Replace(replacements[i], replacements[i + 1]);
-            }
-            string path = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         internal static T Field<T>(GITMainForm form, string name)
         {
             return (T)typeof(GITMainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -49,7 +35,7 @@ namespace GIT.Tests
         [Fact]
         public void SelectingTheStatorFillsTheSignalsPanelFromTheRelay()
         {
-            string path = DataFile("type=\"ROTIPHIZ\"", "type=\"OTHER\"",
+            string path = RelayTests.DataFile("type=\"ROTIPHIZ\"", "type=\"OTHER\"",
                 "name=\"TripBlockFromGITStator\" caption=\"ToolBlock\" value=\"1\"", "name=\"TripBlockFromGITStator\" caption=\"ToolBlock\" value=\"0\"",
                 "name=\"InjectedVoltageAmplitudeStator\" value=\"40\"", "name=\"InjectedVoltageAmplitudeStator\" value=\"150\"",
                 "name=\"InjectedVoltageFreqStator\" value=\"87\"", "name=\"InjectedVoltageFreqStator\" value=\"93.5\"",

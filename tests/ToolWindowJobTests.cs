@@ -14,9 +14,7 @@ namespace GIT.Tests
         [Fact]
         public void ExitWithTrippingDisabledReleasesThePerRelayServices()
         {
-            string relay = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(relay, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ToolHost).Assembly.Location), "relay.xml"))
-                .Replace("caption=\"ToolBlock\" value=\"1\"", "caption=\"ToolBlock\" value=\"0\""));
+            string relay = RelayTests.DataFile("caption=\"ToolBlock\" value=\"1\"", "caption=\"ToolBlock\" value=\"0\"");
             IPCMNavigatorStructureObject nso = ToolHost.LoadIed(relay);
             GITMainForm tool = new GITMainForm();
             nso.Kernel.Navigator.ActiveTool = tool;

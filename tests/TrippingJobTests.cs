@@ -18,7 +18,7 @@ namespace GIT.Tests
         [Fact]
         public void DisablingThenEnablingWritesTheRelaysTripBlock()
         {
-            IPCMNavigatorStructureObject nso = ToolHost.LoadIed(SelectFunctionJobTests.DataFile());
+            IPCMNavigatorStructureObject nso = ToolHost.LoadIed(RelayTests.DataFile());
             ParameterFacade facade = ParameterFacade.GetParameterFacade(nso);
             AutoResetEvent completed = new AutoResetEvent(false);
             facade.ReadCompleted += ok => { if (ok) completed.Set(); };
@@ -43,7 +43,7 @@ namespace GIT.Tests
         [Fact]
         public void TheButtonWritesWhatItsQuestionAsked()
         {
-            GITMainForm form = ToolHost.Attach(new GITMainForm(), SelectFunctionJobTests.DataFile("type=\"ROTIPHIZ\"", "type=\"OTHER\""));
+            GITMainForm form = ToolHost.Attach(new GITMainForm(), RelayTests.DataFile("type=\"ROTIPHIZ\"", "type=\"OTHER\""));
             // Answers Yes to the questions the tool asks.
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
             answer.Tick += (sender, e) =>
