@@ -274,11 +274,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                                 Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, 
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question);
-							// Declining ends only the parameter session; the monitoring session
-							// begun above is left open on this path.
 							if (result == DialogResult.No)
 							{
 								parameterFacade.EndSession(functionSelection.SelectedFunction);
+								monitoringFacade.EndSession(functionSelection.SelectedFunction);
 								this.functionTrippingToolStripButton.Click
                                     += new EventHandler(functionTrippingToolStripButton_Click);
 								return;
@@ -293,6 +292,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							if (result == DialogResult.No)
 							{
 								parameterFacade.EndSession(functionSelection.SelectedFunction);
+								monitoringFacade.EndSession(functionSelection.SelectedFunction);
 								this.functionTrippingToolStripButton.Click
                                     += new EventHandler(functionTrippingToolStripButton_Click);
 								return;
