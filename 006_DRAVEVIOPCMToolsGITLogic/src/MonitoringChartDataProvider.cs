@@ -11,6 +11,7 @@ using System.Collections.ObjectModel;
 using Syncfusion.Windows.Forms.Chart;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 
 namespace DRAVEVIO.PCM.Tools.GIT.Logic
 {
@@ -28,7 +29,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// <summary>
         /// The update rate.
         /// </summary>
-        private int updateRate;
+        private double updateRate;
         /// <summary>
         /// Upper bound of 24 hours (86400 s) of accumulated tick intervals; once the running total
         /// passes it, GraphUpdatePeriodOver is raised instead of plotting.
@@ -38,7 +39,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// Running sum of updateRate over all ticks. It is never reset in StartTimer, so the
         /// 24-hour budget keeps counting across stop/start cycles of the same provider.
         /// </summary>
-        private int maxUpdatePeriod;
+        private double maxUpdatePeriod;
 
         /// <summary>
         /// The readings that are plotted on the monitoring chart
@@ -272,11 +273,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             switch (timerFlag)
             {
                 case TimerFlag.Start:
-                    // The interval string is turned into milliseconds by appending "000", so "5"
-                    // becomes 5000 ms; only whole seconds work, and an empty or non-numeric string
-                    // makes Convert.ToInt32 throw.
-                    timer.Interval = Convert.ToInt32(logInterval.Trim() + "000");
-                    updateRate = Convert.ToInt32(logInterval.Trim());
+                    // The interval in seconds may be a fraction ("0.5" gives 500 ms); it is read
+                    // in the invariant culture, as the data logger reads it.
+                    updateRate = double.Parse(logInterval.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);
+                    timer.Interval = (int)(updateRate * 1000);
                     // Readings with a facade timestamp at or before this moment are treated as old
                     // and skipped by timer_Tick.
                     timeStamp = DateTime.Now;
