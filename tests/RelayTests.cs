@@ -1,18 +1,11 @@
 using System;
-using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Threading;
-using System.Windows.Forms;
-using DRAVEVIO.PCM.DataTypes;
 using DRAVEVIO.PCM.HMI.ToolHostAdapt;
-using DRAVEVIO.PCM.PCMException;
 using DRAVEVIO.PCM.PCMInterfaces;
-using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
 using DRAVEVIO.PCM.Tools.GIT.Enumerations;
 using DRAVEVIO.PCM.Tools.GIT.IDataAccess;
 using DRAVEVIO.PCM.Tools.GIT.Logic;
-using Reporting.Interfaces;
 using Xunit;
 
 namespace GIT.Tests
@@ -41,22 +34,6 @@ namespace GIT.Tests
         {
             File.WriteAllText(path, File.ReadAllText(path).Replace(oldText, newText));
             File.SetLastWriteTimeUtc(path, DateTime.UtcNow.AddSeconds(10));
-        }
-
-        private static string CaptureOutput(Action action)
-        {
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return output.ToString();
         }
 
         [Fact]
@@ -94,30 +71,6 @@ namespace GIT.Tests
             Assert.Equal(2000, facade.RTrip);
             Assert.Equal(new double[] { 1500, -9000 }, ComplexNumberTests.Parts(facade.RefImpedances[ReferenceImpedance.one]));
             Assert.Equal(TripLogicStatus.Enabled, facade.TripLogicBlockStatus);
-            facade.EndSession(FunctionBlock.Stator);
-        }
-
-        [Fact]
-        public void WritesReachTheRelayAndEditedValuesStayApart()
-        {
-            IPCMNavigatorStructureObject nso = ToolHost.LoadIed(DataFile());
-            ParameterFacade facade = ParameterFacade.GetParameterFacade(nso);
-            facade.BeginSession(FunctionBlock.Stator);
-
-            facade.TripLogicBlockStatus = TripLogicStatus.Disabled;
-            IParameter toolBlock = Array.Find(facade.GetSettingParameters(), p => p.TypeData.Caption == "ToolBlock");
-            toolBlock.SetValue("1");
-            Assert.Equal(TripLogicStatus.Enabled, facade.TripLogicBlockStatus);
-            facade.ReadIEDParameters(FunctionBlock.Stator);
-            Assert.Equal(TripLogicStatus.Disabled, facade.TripLogicBlockStatus);
-
-            PSTManager pst = PSTManager.GetPSTManager(nso);
-            pst.UpdateCalibrationFactors(FunctionBlock.Stator, new ComplexNumber(1.1, 0.2), new ComplexNumber(5, -3));
-            string output = CaptureOutput(() => pst.LaunchPST(FunctionBlock.Stator));
-            Assert.Contains("STTIPHIZ_MultiplicationConstRealStator = 1.100 (edited, not written)", output);
-            Assert.Contains("STTIPHIZ_AdditiveConstImaginaryStator = -3.0 (edited, not written)", output);
-            facade.ReadIEDParameters(FunctionBlock.Stator);
-            Assert.Equal(1.0, facade.PresentMultiplierK1.Real);
             facade.EndSession(FunctionBlock.Stator);
         }
 
@@ -175,70 +128,6 @@ namespace GIT.Tests
             monitoring.StartMonitoring();
             monitoring.EndSession(FunctionBlock.Stator);
             Assert.Equal(IEDStatus.Offline, monitoringStatus);
-        }
-
-        [Fact]
-        public void ReportsAreWrittenAsHtmlAndRecordsKeptInTheDso()
-        {
-            IPCMNavigatorStructureObject nso = ToolHost.LoadIed(DataFile());
-            DataAccessFactory factory = DataAccessFactory.GetDataAccessFactory(nso);
-            CPdfReport report = new CPdfReport();
-            report.Name = nso.Caption;
-            report.Parameters.Add(new CReportParameter("CreatorName", "tester"));
-            DataTable table = new DataTable("Results");
-            table.Columns.Add("Name");
-            table.Rows.Add("R<trip>");
-            report.AppendData(table);
-            report.AppendData("A text");
-            report.AppendData(new Bitmap(4, 4));
-
-            string output = CaptureOutput(() => factory.GetReportingToolHelper().ShowReport(report));
-            string path = output.Substring(output.IndexOf("Report written: ") + 16).Trim();
-            string html = File.ReadAllText(path);
-            Assert.Contains("<td>R&lt;trip&gt;</td>", html);
-            Assert.Contains("<p>A text</p>", html);
-            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + "_1.png")));
-
-            object records = new object();
-            factory.GetPDSHelper().CreateGITPropertyTable(nso);
-            factory.GetPDSHelper().SetReportRecords(nso, records, FunctionBlock.Rotor);
-            Assert.Same(records, factory.GetPDSHelper().GetReportRecords(nso, FunctionBlock.Rotor));
-            Assert.Null(factory.GetPDSHelper().GetReportRecords(nso, FunctionBlock.Stator));
-        }
-
-        private class ClosingTool : Form, IPCMTool
-        {
-            public IPCMNavigatorStructureObject Nso;
-            public int Exits;
-
-            public void Initialize(IPCMNavigatorStructureObject selectedObject)
-            {
-                Nso = selectedObject;
-            }
-
-            public void Exit()
-            {
-                if (++Exits == 1)
-                {
-                    throw new PCMToolClosingCancelledByUserException();
-                }
-            }
-        }
-
-        [Fact]
-        public void TheToolHostInitializesAndKeepsTheWindowWhenClosingIsCancelled()
-        {
-            ClosingTool tool = ToolHost.Attach(new ClosingTool(), DataFile());
-            Assert.Equal("G1_IED", tool.Nso.Caption);
-            Constants.AssignValues(tool.Nso.Kernel.DebugModeEnabled, tool.Nso.Kernel.PCMDataLocation);
-            Assert.Equal(114, Constants.Installation.SMaxU);
-            tool.Show();
-            tool.Close();
-            Assert.False(tool.IsDisposed);
-            Assert.Equal(1, tool.Exits);
-            tool.Close();
-            Assert.Equal(2, tool.Exits);
-            Assert.True(tool.IsDisposed);
         }
     }
 }

@@ -163,6 +163,9 @@ internal class AuditingControl : UserControl
 	{
 		try
 		{
+			// The saved records are read back, so the grid shows what was stored and not the
+			// reading lists that the next measurement goes on filling.
+			recordCollection = null;
 			BindDataGridViewWithRecord();
 		}
 		catch (Exception ex)

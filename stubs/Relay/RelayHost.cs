@@ -1,7 +1,8 @@
 // Stands in for the host application around the simulated IED: the kernel with its service tools and
 // tools, the navigator with its objects and output window (each message written on standard output),
 // the navigator objects with their data structure objects (property tables kept in memory for the
-// session), the parameter setting tool (it prints the values edited for the block it is shown) and
+// session; a value is stored as a serialized copy and handed back as a new copy, as the host's data
+// store does), the parameter setting tool (it prints the values edited for the block it is shown) and
 // the reporting tool (it writes each report as an HTML file, images as PNG files beside it).
 using System;
 using System.Collections.Generic;
@@ -10,6 +11,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using DRAVEVIO.PCM.Data;
@@ -163,12 +165,15 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
 
         public object GetPropertyValue(string propertyName, string tableName)
         {
-            return tables[tableName][propertyName];
+            byte[] data = (byte[])tables[tableName][propertyName];
+            return data == null ? null : new BinaryFormatter().Deserialize(new MemoryStream(data));
         }
 
         public void SetPropertyValue(string propertyName, string tableName, object value)
         {
-            tables[tableName][propertyName] = value;
+            MemoryStream data = new MemoryStream();
+            new BinaryFormatter().Serialize(data, value);
+            tables[tableName][propertyName] = data.ToArray();
         }
     }
 
