@@ -309,6 +309,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                                 Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
                                 MessageBoxButtons.OK, 
                                 MessageBoxIcon.Asterisk);
+							monitoringFacade.EndSession(functionSelection.SelectedFunction);
 							this.functionTrippingToolStripButton.Click
                                 += new EventHandler(functionTrippingToolStripButton_Click);
 							return;
@@ -318,6 +319,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						// finally block resets only the form.
 						if (iedConnectionMgr.IsIEDOnline && this.configFacade.HasConfigurationChanged())
 						{
+							monitoringFacade.EndSession(functionSelection.SelectedFunction);
 							this.Cursor = Cursors.Default;
 							if (this.Parent != null)
 							{
@@ -337,6 +339,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							// The null event args are passed on purpose; the handler is called
 							// only to return the measurement UI to its stopped state.
 							installingControl_MeasurementStopped(this, null);
+							monitoringFacade.EndSession(functionSelection.SelectedFunction);
 							this.Cursor = Cursors.Default;
 							if (this.Parent != null)
 							{
