@@ -460,7 +460,7 @@ namespace DRAVEVIO.PCM.DataTypes
 		{
 			// Validation runs before parsing so that TryParse can return false instead of
 			// throwing; a null string still throws from Trim.
-			if(!IsValidComplexString(stringComplexNumber))
+			if(!IsValidComplexString(stringComplexNumber, numberFormat.NumberDecimalSeparator))
 			{
 				// On failure the out value is 0+0j rather than null.
 				complexNumber = new ComplexNumber(0f,0f);
@@ -491,6 +491,10 @@ namespace DRAVEVIO.PCM.DataTypes
 				string imagineryComponentString = "";
 				ArrayList complexComponents = new ArrayList();
 				bool isImagineryOneString = true;
+				if(!System.Text.RegularExpressions.Regex.IsMatch(stringComplexNumber, "[\\dij]"))
+				{
+					throw new FormatException();
+				}
 				// Because of the capturing group, the sign characters are kept as separate items,
 				// so "3-4j" splits into "3", "-", "4j".
 				string[] splitStrings = System.Text.RegularExpressions.Regex.Split(stringComplexNumber.Trim(),"([+-])");
@@ -581,9 +585,19 @@ namespace DRAVEVIO.PCM.DataTypes
 		/// <returns>Ture (Success) / False (Failure)</returns>        
 		public static bool IsValidComplexString(string stringComplexNumber)
 		{
-			// Validation uses the current culture even when Parse is given another format, so the
-			// two can disagree about the separator.
+			// Without a given format, validation uses the current culture's decimal separator.
 			string decimalCharacter = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+			return IsValidComplexString(stringComplexNumber, decimalCharacter);
+		}
+
+		/// <summary>      
+		/// To check whether string is valid for the given decimal separator      
+		/// </summary>      
+		/// <param name="stringComplexNumber">String complex number</param>      
+		/// <param name="decimalCharacter">Decimal separator</param>      
+		/// <returns>Ture (Success) / False (Failure)</returns>        
+		private static bool IsValidComplexString(string stringComplexNumber, string decimalCharacter)
+		{
 			// This pattern rejects digits straight after i/j, a separator right before i/j, a
 			// trailing sign or separator, and repeated separators.
 			string invalidRegExpFormat = "(\\d\\s*[ij]\\s*[" + decimalCharacter + "\\d])|(\\"+decimalCharacter+"\\s*[ij])|([ij]\\s*\\"+decimalCharacter+"[^0-9])|([+-"+decimalCharacter+"]$)|(["+decimalCharacter+"]{2,})";
@@ -693,12 +707,11 @@ namespace DRAVEVIO.PCM.DataTypes
 		/// <param name="secondComplexNumber">Complex number</param>        
 		public static void Swap(ref ComplexNumber firstComplexNumber, ref ComplexNumber secondComplexNumber)
 		{
-			// This swap works through addition and subtraction, so it does not need a temporary.
-			// The results are new instances whose values can change through floating-point
-			// rounding or overflow, and a null argument throws.
-			firstComplexNumber = firstComplexNumber + secondComplexNumber;
-			secondComplexNumber = firstComplexNumber - secondComplexNumber;
-			firstComplexNumber = firstComplexNumber - secondComplexNumber;
+			// This swap exchanges the references through a temporary, so the values are kept
+			// exactly.
+			ComplexNumber temporaryComplexNumber = firstComplexNumber;
+			firstComplexNumber = secondComplexNumber;
+			secondComplexNumber = temporaryComplexNumber;
 		}
 
 		#endregion
