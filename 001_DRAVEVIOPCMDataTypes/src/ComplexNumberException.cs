@@ -63,13 +63,13 @@ namespace DRAVEVIO.PCM.DataTypes
 		/// <param name="severityLevel">Error type of the exception</param>      
 		/// <param name="innerException">Exception class instance</param>      
 		/// <param name="customMessage">Custom message</param>      
-		public ComplexNumberException(SeverityLevel severityLevel, Exception innerException, string customMessage)
+		public ComplexNumberException(SeverityLevel severityLevel, Exception innerException, string customMessage) : base(null, innerException)
 		{
 			// This constructor does not pass a message to the base class, so Message falls back to
 			// the default text and customMessage is kept separately.
 			this.severityLevel = severityLevel;
-			// This field hides the base InnerException, which stays null here, so ToString does
-			// not print the exception passed to this constructor.
+			// This field keeps a copy of the exception, which is also passed to the base class
+			// as InnerException so that ToString prints it.
 			this.innerException = innerException;
 			this.customMessage = customMessage;
 		}
