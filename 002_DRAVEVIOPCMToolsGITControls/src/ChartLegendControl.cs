@@ -91,6 +91,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
             set
             {                
                 legendsList = value;
+                UpdateSlotWidth();
                 Invalidate();
             }
         }
@@ -207,9 +208,21 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
             // these entries.
             legendsList = legends.ToArray();
             Size = new Size(imageSize.Width, imageSize.Height); 
+            UpdateSlotWidth();
             Bitmap chartControlLegendBitmap = new Bitmap(Size.Width, Size.Height);
             DrawToBitmap(chartControlLegendBitmap, new Rectangle(0, 0, imageSize.Width, imageSize.Height));
             return chartControlLegendBitmap;
+        }
+
+        /// <summary>
+        /// Recomputes the slot width from the current control width and legend count.
+        /// </summary>
+        private void UpdateSlotWidth()
+        {
+            if (legendsList == null)
+                width = Size.Width - 2;
+            else if (legendsList.Length > 0)
+                width = (Size.Width) / legendsList.Length - 2;
         }
 
         #region Designer Methods
