@@ -20,6 +20,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
         private System.ComponentModel.IContainer components;
         private GITChartControl chartControl1;
         private ToolTip commissioningToolTip;
+        private IChartDataProvider boundProvider;
 
         public bool ImprovePerformance 
         {
@@ -102,9 +103,19 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                 chartControl1.Series.Add(provider.SeriesCollection[loopCount]);
             }
 	        
-	        // Each binding adds one more handler to this provider. The provider keeps this control
+	        // Only the most recently bound provider keeps a handler. The provider keeps this control
 	        // reachable for as long as the handler stays subscribed.
-	        provider.ViewModeChanged += (e, g) =>{SetYAxisTitle(provider); };
+	        if (boundProvider != null)
+	        {
+	            boundProvider.ViewModeChanged -= BoundProvider_ViewModeChanged;
+	        }
+	        boundProvider = provider;
+	        provider.ViewModeChanged += BoundProvider_ViewModeChanged;
+        }
+
+        private void BoundProvider_ViewModeChanged(object sender, EventArgs e)
+        {
+            SetYAxisTitle(boundProvider);
         }
 
         /// <summary>
@@ -221,6 +232,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && boundProvider != null)
+            {
+                boundProvider.ViewModeChanged -= BoundProvider_ViewModeChanged;
+                boundProvider = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
