@@ -143,8 +143,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                 }
                 else
                 {
-                    // A null value only clears the boxes. The stored field keeps its old content
-                    // until CalculateValue runs.
+                    // A null value clears the boxes and the stored field.
+                    this.value = null;
                     this.realNumericTextBox.Text = string.Empty;
                     this.imaginaryNumericTextBox.Text = string.Empty;
                 }
@@ -253,6 +253,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 // PRQA S 3670 L1
                 {
                     this.value = complex; // PRQA S 3212
+                }
+                else
+                {
+                    return;
                 }
             }
 
