@@ -41,6 +41,7 @@ namespace GIT.Tests
             Assert.True(ValidationUtility.IsValidLogInterval("0.5"));
             Assert.False(ValidationUtility.IsValidLogInterval("1.5"));
             Assert.False(ValidationUtility.IsValidLogInterval(""));
+            Assert.False(ValidationUtility.IsValidLogInterval("1.2.3"));
             Assert.True(ValidationUtility.IsValidLogPeriod("10"));
             Assert.False(ValidationUtility.IsValidLogPeriod("0.5"));
         }

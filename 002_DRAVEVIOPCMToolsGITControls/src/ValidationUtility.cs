@@ -152,7 +152,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
             {
                 return false;
             }
-            return IsInteger(logInterval) && IsPositiveNumber(logInterval) || IsValidFloatInterval(Convert.ToDouble(logInterval, CultureInfo.InvariantCulture));
+            double parsedInterval;
+            return IsInteger(logInterval) && IsPositiveNumber(logInterval) ||
+                   (double.TryParse(logInterval, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedInterval) &&
+                    IsValidFloatInterval(parsedInterval));
         }
 
         /// <summary>
