@@ -127,9 +127,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 						// - 2 - Font.Height + 1) / (maximum - minimum). With Height 150,
 						// Font.Height 13 and a range of 0 to 100, that is 136/100 = 1.36.
 						drawHeightFactor = (float)(Size.Height - TOPBOTTOMMARGIN - Font.Height + 1) / (float)(maximum - Font.Height / 2 - minimum + Font.Height / 2);
-						// Value is measured from zero, not from minimum, so a non-zero Minimum
-						// shifts the fill relative to the marks.
-						fillHeight = (Height - TOPBOTTOMMARGIN - Font.Height + 1) * value1 / (maximum - Font.Height / 2 - minimum + Font.Height / 2);
+						// Value is measured from minimum, the same as the marks.
+						fillHeight = (Height - TOPBOTTOMMARGIN - Font.Height + 1) * (value1 - minimum) / (maximum - Font.Height / 2 - minimum + Font.Height / 2);
 						
 						if (this.levelsList != null)
 						{
@@ -137,24 +136,23 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 							{
 								// Marks are measured up from the bottom, less half a font height,
 								// so that they line up with the border's bottom inset.
-								gr.DrawLine(pen, new PointF(Width / 5, Size.Height - l.Position * drawHeightFactor - Font.Height / 2), 
-									new PointF(Width / 5 + 5, Size.Height - l.Position * drawHeightFactor - Font.Height / 2));
+								gr.DrawLine(pen, new PointF(Width / 5, Size.Height - (l.Position - minimum) * drawHeightFactor - Font.Height / 2), 
+									new PointF(Width / 5 + 5, Size.Height - (l.Position - minimum) * drawHeightFactor - Font.Height / 2));
 								if (l.ShowPositionValue)
 								{
 										gr.DrawString(l.Position.ToString(), Font, Brushes.Blue, 
-										new PointF(Width / 5 + 5, Size.Height - l.Position * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
-										gr.DrawString(l.Name, Font, Brushes.Blue, new PointF(Width / 5 + 20, Size.Height - l.Position * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
+										new PointF(Width / 5 + 5, Size.Height - (l.Position - minimum) * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
+										gr.DrawString(l.Name, Font, Brushes.Blue, new PointF(Width / 5 + 20, Size.Height - (l.Position - minimum) * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
 								}
 
 								else
-										gr.DrawString(l.Name, Font, Brushes.Blue, new PointF(Width / 5 + 5, Size.Height - l.Position * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
+										gr.DrawString(l.Name, Font, Brushes.Blue, new PointF(Width / 5 + 5, Size.Height - (l.Position - minimum) * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
 								}
-
-							// The fill is drawn only when levelsList is set. Without levels the
-							// value shows no bar.
-							if (fillHeight != 0)
-								DrawStep(gr, fillHeight, FillColor);
 						}
+
+						// The fill is drawn whether or not levelsList is set.
+						if (fillHeight != 0)
+							DrawStep(gr, fillHeight, FillColor);
 						break;
 
 					case Scale.Logarithmic:
@@ -190,9 +188,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 									gr.DrawString(l.Name, Font, Brushes.Blue, new PointF(Width / 5 + 5, Size.Height - MULTIPLIER * (1 + (float)Math.Log10((double)l.Position)) * drawHeightFactor - Font.Height / 2 - Font.Height / 2));
 							}
 
-							if (fillHeight != 0)
-								DrawStep(gr, fillHeight, FillColor);
 						}
+
+						if (fillHeight != 0)
+							DrawStep(gr, fillHeight, FillColor);
 
 						break;
 				}
