@@ -149,6 +149,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
          {
             isMonitoring = true;
          }
+         else
+         {
+            onlineMonitoringTimer.Enabled = false;
+            aCTDispatcher.SignalValueChangeEvent -= new SignalValuesChangedEventHandler(actDispatcher_SignalValueChangeEvent);
+            onlineMonitoringTimer.Elapsed -= new ElapsedEventHandler(OnlineMonitoringTimer_Elapsed);
+         }
 
          return monitoringStarted;
       }
