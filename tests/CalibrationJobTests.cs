@@ -26,8 +26,8 @@ namespace GIT.Tests
             return readings;
         }
 
-        [Fact]
-        public void ThreeMeasurementsGiveTheFactorsOfTheHandCalculation()
+        /// <summary>The stator of a copy of the shipped relay file whose present factors are those of Step.</summary>
+        private static IPCMNavigatorStructureObject Relay()
         {
             string path = RelayTests.DataFile(
                 "name=\"MultiplicationConstRealStator\" value=\"1.000\"", "name=\"MultiplicationConstRealStator\" value=\"1.250\"",
@@ -40,7 +40,13 @@ namespace GIT.Tests
             parameters.BeginSession(FunctionBlock.Stator);
             parameters.ReadIEDParameters(FunctionBlock.Stator);
             parameters.EndSession(FunctionBlock.Stator);
+            return nso;
+        }
 
+        [Fact]
+        public void ThreeMeasurementsGiveTheFactorsOfTheHandCalculation()
+        {
+            IPCMNavigatorStructureObject nso = Relay();
             // Uncorrected averages A1 = 739.3 - 7628.3j (open), A2 = 1622.9 - 523.6j (Rk = 2000 Ohm
             // connected), A3 = 118.6 - 76.6j (short-circuited). By hand:
             // K1 = Rk(A1 - A2) / ((A1 - A3)(A2 - A3)) = 1.20003 + 0.09995j, rounded 1.2 + 0.0999j;
@@ -61,6 +67,24 @@ namespace GIT.Tests
             Assert.Equal(new[] { 1.2, 0.0999 }, ComplexNumberTests.Parts(factors.SuggestedMultiplierK1));
             Assert.Equal(new[] { -149.9723, 80.0719 }, ComplexNumberTests.Parts(factors.SuggestedAdditionK2));
             Assert.Equal(new[] { 1499.6393, -9000.2401 }, ComplexNumberTests.Parts(factors.SuugestedReferenceImpedanceZref));
+        }
+
+        [Fact]
+        public void CheckTwoBJudgesTheAveragesCorrectedByTheSuggestedFactors()
+        {
+            // An offset of 200000 Ohm in every uncorrected average: the open and short-circuited
+            // steps differ by only 4.5 % of the largest average, but K1 = 1, K2 = -200000 take the
+            // offset out, and corrected they differ by all of Zref = 1500 - 9000j.
+            IPCMNavigatorStructureObject nso = Relay();
+            CalibrationFactors factors = CalibrationFactors.GetCalibrationFactors(nso);
+            factors.FirstMeasuredImpedanceCollection = Step(201500, -9000);
+            factors.ConnectedImpedanceRk = new ComplexNumber(2000, 0);
+            factors.SecondMeasuredImpedanceCollection = Step(201849.866, -386.059);
+            factors.ThirdMeasuredImpedanceCollection = Step(200000, 0);
+            factors.CalculateCalibrationResult();
+
+            Assert.True(factors.AreCalibrationFactorsDetermined);
+            Assert.True(CalibrationChecker.GetCalibrationChecker(nso).CheckTwoB());
         }
     }
 }

@@ -363,18 +363,18 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             ComplexNumber avImpCalcThree = calFactors.SuggestedMultiplierK1 * finalAvImpStepThree + calFactors.SuggestedAdditionK2;
 
 
-            // The moduli are taken from the raw step averages, not from the calculated values
-            // above.
-            double modAvImpCalcOne = finalAvImpStepOne.GetModulus();
-            double modAvImpCalcTwo = finalAvImpStepTwo.GetModulus();
-            double modAvImpCalcThree = finalAvImpStepThree.GetModulus();
+            // The moduli are taken from the calculated values above, not from the raw step
+            // averages.
+            double modAvImpCalcOne = avImpCalcOne.GetModulus();
+            double modAvImpCalcTwo = avImpCalcTwo.GetModulus();
+            double modAvImpCalcThree = avImpCalcThree.GetModulus();
             double maxModAvImpCalc = MaximumOf(MaximumOf(modAvImpCalcOne, modAvImpCalcTwo), modAvImpCalcThree);
 
             // Relative distance of step one from step three against the largest of the three
             // moduli; for example, averages of modulus 100 and 98 that are 2 apart give 0.02,
             // which fails if the threshold is above that. If all three averages are zero this
             // divides by zero.
-            if ((finalAvImpStepOne - finalAvImpStepThree).GetModulus() / maxModAvImpCalc
+            if ((avImpCalcOne - avImpCalcThree).GetModulus() / maxModAvImpCalc
                 < Constants.Calibration.Check_Check2b_ImpMinDiffCkTwoB)
             {
                 checkTwoB = false;
