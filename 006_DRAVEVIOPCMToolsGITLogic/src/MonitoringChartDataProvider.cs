@@ -36,8 +36,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         private const int MAX_GRAPH_UPDATE_PERIOD_IN_SEC = 86400;
         /// <summary>
-        /// Running sum of updateRate over all ticks. It is never reset in StartTimer, so the
-        /// 24-hour budget keeps counting across stop/start cycles of the same provider.
+        /// Running sum of updateRate over all ticks. It is reset in StartTimer, so each
+        /// monitoring run of the same provider gets its own 24-hour budget.
         /// </summary>
         private double maxUpdatePeriod;
 
@@ -284,6 +284,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                     impCollectionMonitoring.Clear();
                     timer.Start();
                     ticksCount = 0;
+                    maxUpdatePeriod = 0;
                     break;
                 case TimerFlag.Stop:
                     timer.Stop();
