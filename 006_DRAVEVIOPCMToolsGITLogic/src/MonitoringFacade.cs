@@ -219,10 +219,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         public void ReadSignals()
         {
-            // A new handler is added on every call and is never removed, so repeated calls stack
-            // handlers. SignalValueChanged is invoked without a null check and needs a subscriber.
-            monitoringHelper.MonitoringDispatcherReady += (a, b) =>
+            // A new handler is added on every call and removes itself after its first dispatch.
+            // SignalValueChanged is invoked without a null check and needs a subscriber.
+            EventHandler readHandler = null;
+            readHandler = (a, b) =>
             {
+                monitoringHelper.MonitoringDispatcherReady -= readHandler;
                 // The stator and rotor are told apart by comparing runtime types, which works only
                 // if the two helpers are of different types.
                 if (statorMonitoringHelper != null && monitoringHelper.GetType() == statorMonitoringHelper.GetType())
@@ -238,6 +240,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 monitoringHelper.StopMonitoring();
 
             };
+            monitoringHelper.MonitoringDispatcherReady += readHandler;
             monitoringHelper.InitializeSignals();
             monitoringHelper.StartMonitoring();
         }
