@@ -68,6 +68,28 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
     [Serializable]
     public class SortableBindingCollection<T> : System.ComponentModel.BindingList<T>
     {
+        [NonSerialized]
+        private bool isSorted;
+        [NonSerialized]
+        private System.ComponentModel.ListSortDirection sortDirection;
+        [NonSerialized]
+        private System.ComponentModel.PropertyDescriptor sortProperty;
+
+        protected override bool IsSortedCore
+        {
+            get { return isSorted; }
+        }
+
+        protected override System.ComponentModel.ListSortDirection SortDirectionCore
+        {
+            get { return sortDirection; }
+        }
+
+        protected override System.ComponentModel.PropertyDescriptor SortPropertyCore
+        {
+            get { return sortProperty; }
+        }
+
         protected override bool SupportsSortingCore
         {
             get
@@ -87,6 +109,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 items.Sort(pc);
                 if (direction == System.ComponentModel.ListSortDirection.Descending)
                     items.Reverse();
+                sortProperty = propertyDescriptor;
+                sortDirection = direction;
+                isSorted = true;
+                OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
             }
         }
     }
