@@ -69,6 +69,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 //Fix the location of the controls below this control
                 for (int i = (index + 1); i < this.containerControls.Count; i++)
                 {
+                    if (!this.containerControls[i - 1].Visible)
+                    {
+                        // A hidden panel takes no space, so the next panel takes its spot.
+                        this.containerControls[i].Location = this.containerControls[i - 1].Location;
+                        continue;
+                    }
                     this.containerControls[i].Location =
                         new System.Drawing.Point(this.containerControls[i - 1].Location.X,
                         this.containerControls[i - 1].Location.Y + this.containerControls[i - 1].Size.Height + 5);
@@ -85,6 +91,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             this.containerControls.Insert(location, item);
             item.SizeChanged += new EventHandler(item_SizeChanged);
+            item.VisibleChanged += new EventHandler(item_VisibleChanged);
         }
 
         internal Control this[int index]
