@@ -398,6 +398,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			{
 				this.CommissioningStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Running));
 			}
+			this.impCollectionCommissioning.ReadingAdded -= new EventHandler<EventArgs>(this.impCollectionCommissioning_ReadingAdded);
 			this.impCollectionCommissioning.ReadingAdded += new EventHandler<EventArgs>(this.impCollectionCommissioning_ReadingAdded);
 
 			this.monitoringFacade.BeginSession(this.functionSelection.SelectedFunction);
@@ -607,6 +608,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 				// started and the chart and values are cleared.
 				if (!isReadSuccessful || (!parameterFacade.AreParameterConsistent))
 				{
+					this.CloseProgressMsgBox();
 					this.StopMonitoringOnReadNotSuccess();
 					parameterFacade.ReadCompleted -= new ParameterFacadeReadCompleted(parameterFacade_ReadCompleted);
 					parameterFacade.EndSession(functionSelection.SelectedFunction);
@@ -622,6 +624,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 			{
 				new PCMToolException(ex.Message, DRAVEVIO.PCM.Utility.Logging.Category.Display);
 				new PCMToolException(ex.ToString());
+				this.CloseProgressMsgBox();
+				this.StopMonitoringOnReadNotSuccess();
 			}
 		}
 
