@@ -227,6 +227,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             {
                 if (this.InvokeRequired)
                 {
+                    this.Invoke(new MethodInvoker(configFacade_ConfigFacade_ConfigurationChanged));
+                    return;
+                }
+
+                if (this.InvokeRequired)
+                {
                     this.Invoke(new DisplayMessageInWindow(DisplayMessageInOutputwindow), new object[] { Dyn_Resources.CONFIGURATION_INCONSISTENT_MSG });
                     this.Invoke(new DisplayMessageInWindow(DisplayMessageInOutputwindow), new object[] { Dyn_Resources.CONFIGURATION_CHANGE_RESTART });
                     this.Invoke(new StopMonitoringUICallBack(StopMonitoringOnExit));
@@ -238,7 +244,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     StopMonitoringOnExit();
                 }
 
-                // This part runs on the calling thread whether or not Invoke was needed above.
+                // This part runs on the UI thread, since calls from other threads are re-invoked above.
                 List<FunctionDetail> functionBlocks = configFacade.GetConfiguredFunctionBlocks();
                 BindSelectFunctionComboBox(functionBlocks);
 
