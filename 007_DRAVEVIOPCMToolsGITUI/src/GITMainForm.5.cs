@@ -218,9 +218,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 this.GITMenuStrip.Dispose();
                 // This loop runs after the named items have been disposed. It disposes every child
                 // control that is still in the collection.
-                foreach (Control control in this.Controls)
+                for (int i = this.Controls.Count - 1; i >= 0; i--)
                 {
-                    control.Dispose();
+                    this.Controls[i].Dispose();
                 }
             }
             catch(PCMToolClosingCancelledByUserException pcmPTCCBUE)
