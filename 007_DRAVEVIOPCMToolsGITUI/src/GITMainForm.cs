@@ -604,6 +604,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     this.prgDialogBox.CloseProgressForm();
                 }
                 new PCMToolException(exception.ToString(), Category.Debug);
+                this.EnableFunctionTriping();
+                this.DisableEnableStartStopButtons();
                 GITMessageBox.Show(exception.Message, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.parameterFacade.ReadCompleted -= new ParameterFacadeReadCompleted(this.parameterFacade_ReadCompleted);
             }
@@ -668,6 +670,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 if (!this.parameterFacade.IsIEDOnLine)
                 {
                     this.MakeDefaultCursor();
+                    this.EnableFunctionTriping();
+                    this.DisableEnableStartStopButtons();
                     this.parameterFacade.ReadCompleted -= new ParameterFacadeReadCompleted(this.parameterFacade_ReadCompleted);
                     this.parameterFacade.EndSession(this.functionSelection.SelectedFunction);
                     return;
@@ -682,6 +686,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     this.prgDialogBox.CloseProgressForm();
                 }
                 PCMToolMessage.Write(Dyn_Resources.UNABLE_SELECT_FUNCTION + exception.StackTrace, Category.Debug);
+                this.EnableFunctionTriping();
+                this.DisableEnableStartStopButtons();
                 GITMessageBox.Show(exception.Message, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.parameterFacade.ReadCompleted -= new ParameterFacadeReadCompleted(this.parameterFacade_ReadCompleted);
             }
