@@ -619,6 +619,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 // unregisters itself.
                 if (!isReadSuccessful || !parameterFacade.AreParameterConsistent)
                 {
+                    CloseProgressMsgBox();
                     StopMonitoringOnReadNotSuccess();
                     //un-register the Parameter facade event
                     parameterFacade.ReadCompleted -= new ParameterFacadeReadCompleted(parameterFacade_ReadCompleted);
@@ -640,6 +641,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             {
                 PCMToolException logger = new PCMToolException(ex.Message, Category.Error);
                 logger = new PCMToolException(ex.ToString(), Category.Exception);
+                CloseProgressMsgBox();
+                StopMonitoringOnReadNotSuccess();
             }
         }
 
