@@ -3,6 +3,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using DRAVEVIO.PCM.Tools.GIT.Controls;
 
 #endregion
 
@@ -86,14 +87,21 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         }
 
         /// <summary>
-        /// Raised on the UI thread, so the controls can be changed directly; the bar jumps to 100
-        /// before the form closes.
+        /// Raised on the UI thread, so the controls can be changed directly; on success the bar
+        /// jumps to 100 before the form closes, otherwise the error is shown first.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender,
                                                          RunWorkerCompletedEventArgs e)
         {
             timer.Stop();
-            progressBar.Value = progressBar.Maximum;
+            if (e.Error != null)
+            {
+                GITMessageBox.Show(e.Error.Message, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                progressBar.Value = progressBar.Maximum;
+            }
 
             Close();
         }
