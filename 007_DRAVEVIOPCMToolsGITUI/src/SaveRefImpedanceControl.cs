@@ -186,6 +186,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 // stays None and submission goes ahead without asking.
                 if (dialogResult == DialogResult.No)
                 {
+                    parameterFacade.EndSession(this.functionSelection.SelectedFunction);
                     return;
                 }
                 //142957 : FTP is disabled when the ref Imp is outside the boundary
