@@ -374,6 +374,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.monitoringFacade != null)
+            {
+                this.monitoringFacade.SignalValueChanged -= new EventHandler<FunctionEventArgs>(monitoringFacade_SignalValueChanged);
+            }
             // Detaches every subscriber from the three events so that no handler outlives this
             // control.
             if (disposing && (components != null))
