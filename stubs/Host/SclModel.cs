@@ -1,4 +1,4 @@
-// Stands in for the SCL model's type library (interop interfaces); 008_ObdeZo only names these types.
+// Stands in for the SCL model's type library (interop interfaces); ObdeZo only names these types.
 namespace ABBSCLMODEL_V1_0 {
 	public interface ISCLElement {}
 	public interface SCLModel {}
