@@ -103,17 +103,16 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         }
 
         /// <summary>
-        /// The values are passed to the pane as dateTime, userName, category, message, but the
-        /// headers are date/time, category, user, message, so user and category show under each
-        /// other's heading.
+        /// The values are passed to the pane in the order of its headers: date/time, category,
+        /// user, message.
         /// </summary>
         internal void ShowMessage(OutputIcon outputIcon,
                                     String dateTime,
-                                    String userName,
                                     String category,
+                                    String userName,
                                     String message)
         {
-            var result = new[] { dateTime, userName, category, message };
+            var result = new[] { dateTime, category, userName, message };
 
             _pane.OutputText(result, outputIcon);
 
