@@ -323,7 +323,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // The changed flag is cleared only after confirming the device is online and
                     // the configuration check passed. The next start then takes the plain
                     // parameter-check path.
-                    configFacade.IsConfigurationChanged = false; // Defect 201769 -  if the configuration again after commissioning happens, no issues found.
+                    configFacade.IsConfigurationChanged = false;
                 }
                 msgBox.ShowMessage(Dyn_Resources.PROGRESS_PARAMETERS_MSG);
                 parameterFacade.BeginSession(functionSelection.SelectedFunction);

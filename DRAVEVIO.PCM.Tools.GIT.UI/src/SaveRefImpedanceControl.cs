@@ -75,7 +75,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             Reading reading = this.monitoringFacade.GetReading();
             monitoringFacade.EndSession(this.functionSelection.SelectedFunction);
 
-            //-- 143893:The commissioning measurement values should not be shown unless there is a success reading
+            // The commissioning measurement values should not be shown unless there is a success reading
 
             if (reading.AvgImpedance != null)
             {
@@ -189,7 +189,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     parameterFacade.EndSession(this.functionSelection.SelectedFunction);
                     return;
                 }
-                //142957 : FTP is disabled when the ref Imp is outside the boundary
+                // FTP is disabled when the ref Imp is outside the boundary
                 if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.Disabled)
                 {
                     GITMessageBox.Show(Dyn_Resources.FUNC_TRIP_DISABLED_WHEN_SUBMITTOPST_MSG,
