@@ -231,20 +231,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     return;
                 }
 
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new DisplayMessageInWindow(DisplayMessageInOutputwindow), new object[] { Dyn_Resources.CONFIGURATION_INCONSISTENT_MSG });
-                    this.Invoke(new DisplayMessageInWindow(DisplayMessageInOutputwindow), new object[] { Dyn_Resources.CONFIGURATION_CHANGE_RESTART });
-                    this.Invoke(new StopMonitoringUICallBack(StopMonitoringOnExit));
-                }
-                else
-                {
-                    DisplayMessageInOutputwindow(Dyn_Resources.CONFIGURATION_INCONSISTENT_MSG);
-                    DisplayMessageInOutputwindow(Dyn_Resources.CONFIGURATION_CHANGE_RESTART);
-                    StopMonitoringOnExit();
-                }
+                DisplayMessageInOutputwindow(Dyn_Resources.CONFIGURATION_INCONSISTENT_MSG);
+                DisplayMessageInOutputwindow(Dyn_Resources.CONFIGURATION_CHANGE_RESTART);
+                StopMonitoringOnExit();
 
-                // This part runs on the UI thread, since calls from other threads are re-invoked above.
                 List<FunctionDetail> functionBlocks = configFacade.GetConfiguredFunctionBlocks();
                 BindSelectFunctionComboBox(functionBlocks);
 
