@@ -111,7 +111,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                 base.OnPaint(e);
 
                 Graphics gl = e.Graphics;
-                int topIndex = 0;
+                int leftOffset = 0;
 
                 // Subtracting 1 keeps the right and bottom edges of the border inside the client
                 // area, because DrawRectangle draws one pixel beyond the given width and height.
@@ -136,17 +136,17 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 
                         // The glyph is two uprights, at offsets 10 and 30 within the slot, plus a
                         // diagonal joining them.
-                        gl.DrawLine(linePen, new Point(topIndex + 10, 4), new Point(topIndex + 10, height - 2));
-                        gl.DrawLine(linePen, new Point(topIndex + 30, 4), new Point(topIndex + 30, height - 3));
-                        gl.DrawLine(linePen, new Point(topIndex + 10, 4), new Point(topIndex + 30, height - 3));                        
+                        gl.DrawLine(linePen, new Point(leftOffset + 10, 4), new Point(leftOffset + 10, height - 2));
+                        gl.DrawLine(linePen, new Point(leftOffset + 30, 4), new Point(leftOffset + 30, height - 3));
+                        gl.DrawLine(linePen, new Point(leftOffset + 10, 4), new Point(leftOffset + 30, height - 3));                        
                         Brush brushColor = new SolidBrush(legend.LineTextColor);
                         Font fontStyle = new Font(FontFamily.GenericSansSerif, Font.SizeInPoints, FontStyle.Bold);
                         // Text starts 10 px left of the slot centre and is centred vertically.
                         // With a width of 95 the text starts at offset 37.
-                        gl.DrawString(legend.LineText, fontStyle, brushColor, new PointF(topIndex + (width / 2) - 10,
+                        gl.DrawString(legend.LineText, fontStyle, brushColor, new PointF(leftOffset + (width / 2) - 10,
                                       height / 2 - (fontStyle.GetHeight() / 2)));
                         // Slots are placed left to right. The third entry starts at 2 × width.
-                        topIndex = topIndex + width;
+                        leftOffset = leftOffset + width;
                         brushColor.Dispose();
                         fontStyle.Dispose();
                     }

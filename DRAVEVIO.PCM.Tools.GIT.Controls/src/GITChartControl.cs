@@ -101,8 +101,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                 // PRQA S 3803 L1
                 if (chartControl.GetContainerControl() is CalibratingChartControl)
                 {
-                    double x = Math.Round(chartPoint.X, 6);
-                    strTooltipText = fixedPartOfToolTip + " {" + x.ToString(CultureInfo.CurrentUICulture) + ", " + Math.Round(chartPoint.YValues[0], 6).ToString(CultureInfo.CurrentUICulture) + "}";
+                    strTooltipText = fixedPartOfToolTip + " {" + Math.Round(chartPoint.X, 6).ToString(CultureInfo.CurrentUICulture) + ", " + Math.Round(chartPoint.YValues[0], 6).ToString(CultureInfo.CurrentUICulture) + "}";
                 }
                 else
                 {

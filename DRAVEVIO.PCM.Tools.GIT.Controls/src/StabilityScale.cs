@@ -153,10 +153,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 		/// <param name="g">Instance of the Graphic Provider.</param>
 		protected void DrawStep(Graphics g)
 		{
-			LinearGradientBrush still = null;
+			LinearGradientBrush brush = null;
 
 			try {
-                float topOfScale = Width / 5f - 6;
+                float barWidth = Width / 5f - 6;
 				
                 // The fill is centred on the midline: it starts 2*val above the centre and extends
                 // 2*val below it.
@@ -171,12 +171,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                     fillHeightFromTop = (Height / 2f) - 3.5f;
                     fillHeightFromVMidPoint = fillHeightFromBottom = 3.5f;
                 }
-				RectangleF rect = new RectangleF(3,fillHeightFromTop,topOfScale,fillHeightFromVMidPoint + fillHeightFromBottom);
+				RectangleF rect = new RectangleF(3,fillHeightFromTop,barWidth,fillHeightFromVMidPoint + fillHeightFromBottom);
                 
 				// An angle of 0 makes the gradient horizontal, running across the bar width from
 				// White to FillColor. FillColor has no initial value here, so until it is set the
 				// fill blends toward the default Color.
-				still = new LinearGradientBrush(rect, Color.White ,FillColor, 0f);
+				brush = new LinearGradientBrush(rect, Color.White ,FillColor, 0f);
 				//Colors to paint from top to center of the VerticalScale
 				float[]	factors1 = {0.1F, 1.0F, 1.0F,1F,1.0F, .85F, 0.1F};
 				//Color postions of the colors in the above array.
@@ -186,15 +186,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 				Blend myBlend = new Blend();
 				myBlend.Factors = factors1;
 				myBlend.Positions = positions1;
-				still.Blend=myBlend;
+				brush.Blend=myBlend;
 
                 // Guards FillRectangle against a non-positive height.
-                if (rect.Height > 0) { g.FillRectangle(still, rect); }
+                if (rect.Height > 0) { g.FillRectangle(brush, rect); }
 			
 			}
 			finally {
-				if(still != null)
-					still.Dispose();
+				if(brush != null)
+					brush.Dispose();
 			}
 			
 		}

@@ -119,8 +119,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 				if (showMinLevel)
 					gr.DrawString(Minimum.ToString(), Font, Brushes.Blue, new PointF(Width / 5 + 5, Size.Height - Font.Height));
 
-				Scale test = this.scaleType;
-				switch(test)
+				switch(this.scaleType)
 				{
 					case Scale.Linear:
 						// The two Font.Height/2 terms cancel, so this is pixels per unit: (Height
@@ -212,7 +211,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 		/// <param name="fillColour">Color used to fill the portion.</param>
 		protected void DrawStep(Graphics g, double fillHeight,Color fillColour)
 		{
-			LinearGradientBrush	still	= null;
+			LinearGradientBrush	brush	= null;
 
 			try
 			{
@@ -224,7 +223,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 					// where the level marks are placed.
 					Rectangle rect = new Rectangle(3, (int)(Height - Font.Height / 2 - fillHeight), Width / 5 - 6, (int)fillHeight);
 			
-					still = new LinearGradientBrush(rect, Color.White ,fillColour, 0f);
+					brush = new LinearGradientBrush(rect, Color.White ,fillColour, 0f);
 
 
 					//Colors to paint from top to center of the VerticalScale
@@ -234,15 +233,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
 					Blend myBlend = new Blend();
 					myBlend.Factors = factors1;
 					myBlend.Positions = positions1;
-					still.Blend=myBlend;
+					brush.Blend=myBlend;
 					
-					g.FillRectangle(still, rect);
+					g.FillRectangle(brush, rect);
 				}
 			}
 			finally
 			{
-				if(still != null)
-					still.Dispose();
+				if(brush != null)
+					brush.Dispose();
 			}
 		}
 		
