@@ -265,9 +265,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             IPCMNavigatorStructureObject nsoObject = null;
             if(cdsObject != null)
             {
-                Guid id = cdsObject.ObjectId ;
                 // The NSO is found by the block's ObjectId in the product breakdown structure.
-                nsoObject = selectedNSO.Kernel.Navigator.GetStructure (DRAVEVIO.PCM.Data.EnumTypes.DataStructureType.ProductBreakDown).GetObject (id);
+                nsoObject = selectedNSO.Kernel.Navigator.GetStructure (DRAVEVIO.PCM.Data.EnumTypes.DataStructureType.ProductBreakDown).GetObject (cdsObject.ObjectId);
             }
             return nsoObject;
         }

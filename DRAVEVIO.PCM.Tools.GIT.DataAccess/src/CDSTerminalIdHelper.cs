@@ -96,8 +96,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         if (myBlock.GetTypeDescriptor().TypeObjectId == new Guid("307934d2-58da-4e91-b08d-0d203b91789d"))
                         {
                             functionBlockCdsInstance = myBlock;
-                            var id = myBlock.ObjectId;
-                            selectedFunctionNso = selectedIEDNso.Kernel.Navigator.GetStructure(DRAVEVIO.PCM.Data.EnumTypes.DataStructureType.ProductBreakDown).GetObject(id);
+                            selectedFunctionNso = selectedIEDNso.Kernel.Navigator.GetStructure(DRAVEVIO.PCM.Data.EnumTypes.DataStructureType.ProductBreakDown).GetObject(myBlock.ObjectId);
                         }
                     }
 
@@ -109,8 +108,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
                         foreach (var myBlock in blocks)
                             if (myBlock.GetTypeDescriptor().TypeObjectId == newIDTerminal) { functionBlockCdsInstance = myBlock;
-                                var id = myBlock.ObjectId;
-                                selectedFunctionNso = selectedIEDNso.Kernel.Navigator.GetStructure(DRAVEVIO.PCM.Data.EnumTypes.DataStructureType.ProductBreakDown).GetObject(id);
+                                selectedFunctionNso = selectedIEDNso.Kernel.Navigator.GetStructure(DRAVEVIO.PCM.Data.EnumTypes.DataStructureType.ProductBreakDown).GetObject(myBlock.ObjectId);
                             }
                     }
                 }

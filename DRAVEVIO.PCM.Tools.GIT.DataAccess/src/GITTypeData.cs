@@ -46,15 +46,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
         private Guid stdDeviationImpedanceStator;
 
-        private Guid calcVoltageAmpRealStator;
+        private Guid calcVoltageAmplitudeStator;
 
-        private Guid calcVoltageAmpImaginaryStator;
+        private Guid calcVoltageAngleStator;
 
         private Guid calcVoltageFreqStator;
 
-        private Guid calcCurrentAmpRealStator;
+        private Guid calcCurrentAmplitudeStator;
 
-        private Guid calcCurrentAmpImaginaryStator;
+        private Guid calcCurrentAngleStator;
 
         private Guid calcCurrentFreqStator;
 
@@ -90,15 +90,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
         private Guid stdDeviationImpedanceRotor;
 
-        private Guid calcVoltageAmpRealRotor;
+        private Guid calcVoltageAmplitudeRotor;
 
-        private Guid calcVoltageAmpImaginaryRotor;
+        private Guid calcVoltageAngleRotor;
 
         private Guid calcVoltageFreqRotor;
 
-        private Guid calcCurrentAmpRealRotor;
+        private Guid calcCurrentAmplitudeRotor;
 
-        private Guid calcCurrentAmpImgRotor;
+        private Guid calcCurrentAngleRotor;
 
         private Guid calcCurrentFreqRotor;
 
@@ -282,11 +282,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             averageImpedanceRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AverageImpedanceRealStator);
             averageImpedanceImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.AverageImpedaceImaginaryStator);
             stdDeviationImpedanceStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.StdDeviationImpedanceStator);
-            calcVoltageAmpRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAmplitudeStator);
-            calcVoltageAmpImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAngleStator);
+            calcVoltageAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAmplitudeStator);
+            calcVoltageAngleStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageAngleStator);
             calcVoltageFreqStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcVoltageFreqStator);
-            calcCurrentAmpRealStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAmplitudeStator);
-            calcCurrentAmpImaginaryStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAngleStator);
+            calcCurrentAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAmplitudeStator);
+            calcCurrentAngleStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentAngleStator);
             calcCurrentFreqStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.CalcCurrentFreqStator);
             peakToPeakVoltageAmplitudeStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.PeakToPeakVoltageAmplitudeStator);
             rmsVoltageStator = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Stator, Signal.RmsVoltageStator);
@@ -310,13 +310,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             averageImpedanceRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.AverageImpedanceRealRotor);
             averageImpedaceImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.AverageImpedaceImaginaryRotor);
             stdDeviationImpedanceRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.StdDeviationImpedanceRotor);
-            calcVoltageAmpRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAmplitudeRotor);
-            calcVoltageAmpImaginaryRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAngleRotor);
+            calcVoltageAmplitudeRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAmplitudeRotor);
+            calcVoltageAngleRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageAngleRotor);
             calcVoltageFreqRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcVoltageFreqRotor);
-            calcCurrentAmpRealRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAmplitudeRotor);
-            // This field is the one shortened to "Img" in its name. It is read from the
-            // CalcCurrentAngleRotor member.
-            calcCurrentAmpImgRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAngleRotor);
+            calcCurrentAmplitudeRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAmplitudeRotor);
+            calcCurrentAngleRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentAngleRotor);
             calcCurrentFreqRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.CalcCurrentFreqRotor);
             peakToPeakVoltageAmplitudeRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.PeakToPeakVoltageAmplitudeRotor);
             rmsVoltageRotor = typeDataProvider.GetISignalTypeGuid(FunctionBlock.Rotor, Signal.RmsVoltageRotor);
@@ -445,20 +443,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             get { return stdDeviationImpedanceStator; }
         }
         
-        /// <summary>
-        /// The Amplitude property returns the field filled from CalcVoltageAmplitudeStator.
-        /// </summary>
         public Guid CalcVoltageAmplitudeStator
         {
-            get { return calcVoltageAmpRealStator; }
+            get { return calcVoltageAmplitudeStator; }
         }
 
-        /// <summary>
-        /// The Angle property returns the field filled from CalcVoltageAngleStator.
-        /// </summary>
         public Guid CalcVoltageAngleStator
         {
-            get { return calcVoltageAmpImaginaryStator; }
+            get { return calcVoltageAngleStator; }
         }
 
         public Guid CalcVoltageFreqStator
@@ -466,20 +458,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             get { return calcVoltageFreqStator; }
         }
 
-        /// <summary>
-        /// The Amplitude property returns the field filled from CalcCurrentAmplitudeStator.
-        /// </summary>
         public Guid CalcCurrentAmplitudeStator
         {
-            get { return calcCurrentAmpRealStator; }
+            get { return calcCurrentAmplitudeStator; }
         }
 
-        /// <summary>
-        /// The Angle property returns the field filled from CalcCurrentAngleStator.
-        /// </summary>
         public Guid CalcCurrentAngleStator
         {
-            get { return calcCurrentAmpImaginaryStator; }
+            get { return calcCurrentAngleStator; }
         }
 
         public Guid CalcCurrentFreqStator
@@ -568,20 +554,14 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             get { return stdDeviationImpedanceRotor; }
         }
         
-        /// <summary>
-        /// The same real-to-Amplitude pairing as on the stator side applies here.
-        /// </summary>
         public Guid CalcVoltageAmplitudeRotor
         {
-            get { return calcVoltageAmpRealRotor; }
+            get { return calcVoltageAmplitudeRotor; }
         }
         
-        /// <summary>
-        /// The same imaginary-to-Angle pairing as on the stator side applies here.
-        /// </summary>
         public Guid CalcVoltageAngleRotor
         {
-            get { return calcVoltageAmpImaginaryRotor; }
+            get { return calcVoltageAngleRotor; }
         }
         
         public Guid CalcVoltageFreqRotor
@@ -591,15 +571,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         
         public Guid CalcCurrentAmplitudeRotor
         {
-            get { return calcCurrentAmpRealRotor; }
+            get { return calcCurrentAmplitudeRotor; }
         }
         
-        /// <summary>
-        /// This returns the field filled from CalcCurrentAngleRotor.
-        /// </summary>
         public Guid CalcCurrentAngleRotor
         {
-            get { return calcCurrentAmpImgRotor; }
+            get { return calcCurrentAngleRotor; }
         }
         
         public Guid CalcCurrentFreqRotor

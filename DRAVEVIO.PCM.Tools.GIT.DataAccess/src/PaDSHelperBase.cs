@@ -140,10 +140,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
          // General settings follow the active-group parameters in the result, so the
          // group-specific entries always come first.
-         IParameter[] inActiveParameters = parameterDataServer.GetParameters(functionBlockNSO, ParameterFunction.GeneralSetting);
-         IParameter[] result = new IParameter[activeCollection.Count + inActiveParameters.Length];
+         IParameter[] generalSettingParameters = parameterDataServer.GetParameters(functionBlockNSO, ParameterFunction.GeneralSetting);
+         IParameter[] result = new IParameter[activeCollection.Count + generalSettingParameters.Length];
          activeCollection.CopyTo(result, 0);
-         inActiveParameters.CopyTo(result, activeCollection.Count);
+         generalSettingParameters.CopyTo(result, activeCollection.Count);
          return result;
       }
 

@@ -424,12 +424,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 }
                 else
                 {
-                    ISignal refImag = referenceImpedanceRealSignal.CdsSignal;
-                    ISignal refReal = referenceImpedanceImaginarySignal.CdsSignal;
-                    // Despite the local variable names, the real part comes from the real signal's
-                    // default and the imaginary part from the imaginary signal's default.
-                    double real = Convert.ToDouble(refImag.GetTypeDescriptor().DefaultValue, CultureInfo.InvariantCulture);
-                    double img = Convert.ToDouble(refReal.GetTypeDescriptor().DefaultValue, CultureInfo.InvariantCulture);
+                    ISignal refReal = referenceImpedanceRealSignal.CdsSignal;
+                    ISignal refImag = referenceImpedanceImaginarySignal.CdsSignal;
+                    double real = Convert.ToDouble(refReal.GetTypeDescriptor().DefaultValue, CultureInfo.InvariantCulture);
+                    double img = Convert.ToDouble(refImag.GetTypeDescriptor().DefaultValue, CultureInfo.InvariantCulture);
                     return new ComplexNumber(real, img);
                 }
             }
@@ -763,9 +761,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 }
                 else
                 {
-                    // With no output connected, the fixed value 6 is returned regardless of the
-                    // signal.
-                    return 6;
+                    // With no output connected, NotConnected is returned regardless of the signal.
+                    return (int)MonitoringDisable.NotConnected;
                 }
             }
         }

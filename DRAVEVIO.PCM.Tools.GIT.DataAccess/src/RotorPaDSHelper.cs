@@ -46,7 +46,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
         IParameter rAlarmRotorParameter;
         #endregion fields
 
-        #region 3.4
+        #region Properties
         /// <summary>
         /// This one dictionary instance is refilled by the ReferenceImpedances getter.
         /// ReferenceImpedancesParameter exposes the same object.
@@ -197,9 +197,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 this.rAlarmRotorParameter = value;
             }
         }
-        #endregion 3.4
+        #endregion Properties
 
-        #region 3.2 implementation
+        #region Methods
         /// <summary>
         /// Builds the map from parameter type id to the backing field. It must run before
         /// InitializeParameters, which looks type ids up in this table. Hashtable.Add throws if two
@@ -801,6 +801,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
             }
             base.Dispose();
         }
-        #endregion 3.2 implementation
+        #endregion Methods
     }
 }

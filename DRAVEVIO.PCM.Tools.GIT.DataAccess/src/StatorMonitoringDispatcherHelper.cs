@@ -422,7 +422,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                     // that reads such a field needs that signal to be present in the block.
                     if (signalsTable.ContainsKey(signal.GetTypeDescriptor().TypeObjectId))
                     {
-                        FieldInfo property = (FieldInfo)signalsTable[signal.GetTypeDescriptor().TypeObjectId];
+                        FieldInfo field = (FieldInfo)signalsTable[signal.GetTypeDescriptor().TypeObjectId];
                         GITSignal gitSignal = new GITSignal();
                         // Every wrapper records the block, type id, display name and underlying
                         // signal. The getters rely on CdsSignal to reach the type descriptor
@@ -434,7 +434,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         // Writes the private field found by reflection. This is the only place the
                         // monitoring fields are filled, since the public setters are not used
                         // here.
-                        property.SetValue(this, gitSignal);
+                        field.SetValue(this, gitSignal);
                         listGITInputSignals.Add(gitSignal);
                     }
                 }
@@ -463,7 +463,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
 
                     if (signalsTable.ContainsKey(signal.GetTypeDescriptor().TypeObjectId))
                     {
-                        FieldInfo property = (FieldInfo)signalsTable[signal.GetTypeDescriptor().TypeObjectId];
+                        FieldInfo field = (FieldInfo)signalsTable[signal.GetTypeDescriptor().TypeObjectId];
                         GITSignal gitSignal = new GITSignal();
                         // Output wrappers are filled in the same way as input wrappers, so a
                         // getter works the same whichever side its signal comes from.
@@ -471,7 +471,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         gitSignal.TypeID = signal.GetTypeDescriptor().TypeObjectId;
                         gitSignal.Name = ((ICDSObject)signal).Name;
                         gitSignal.CdsSignal = signal;
-                        property.SetValue(this, gitSignal);
+                        field.SetValue(this, gitSignal);
                         listGITOutputSignals.Add(gitSignal);
                     }
                 }

@@ -438,9 +438,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 // The value goes through the parameter dispatcher for the function block first,
                 // and the cached parameter is updated afterwards. If the dispatcher call throws,
                 // the cached value keeps its old state.
-                DataAccessFactory dataAccessFactory = DataAccessFactory.GetDataAccessFactory(selectedNSO);
-                IParameterDispatcherHelper parameterDispatcherHelper = dataAccessFactory.GetParameterDispatcherHelper();
-                parameterDispatcherHelper.WriteTripBlockParameter(FunctionBlock.Stator, tripBlockValue);
+                DataAccessFactory.GetDataAccessFactory(selectedNSO).GetParameterDispatcherHelper().WriteTripBlockParameter(FunctionBlock.Stator, tripBlockValue);
 
                 tripBlockParameter.SetValue(tripBlockValue);
             }
