@@ -57,10 +57,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         const int MAX_GRAPH_UPDATE_PERIOD_IN_SEC = 10800;
         /// <summary>
-        /// i is the 1-based count of readings fed to the checker. It is passed on each call and
+        /// readingNumber is the 1-based count of readings fed to the checker. It is passed on each call and
         /// gates plotting until the initial window is over.
         /// </summary>
-        int i;
+        int readingNumber;
         double xPoint;
         double sD;
         ComplexNumber floatingAverage;
@@ -127,10 +127,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// <param name="additionFactorAtCalibrationTime">Present Scale Factor K2 of the system</param>
         public void PlotForReport(ComplexNumber multiplicationFactorAtCalibrationTime, ComplexNumber additionFactorAtCalibrationTime)
         {
-            // xPoint, i, the checker state and the average are reset so the replay starts from the
+            // xPoint, readingNumber, the checker state and the average are reset so the replay starts from the
             // same state a live run starts from.
             xPoint = 0.0;
-            i = 0;
+            readingNumber = 0;
             checker.InitializeValues();
 
             floatingAverage = new ComplexNumber(0f, 0f);
@@ -140,8 +140,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             foreach (Reading rdgSet in impCollectionCalibrating)
             {
                 xPoint++;
-                i++;
-                floatingAverage = checker.CalculateFloatingAvgAndStandardDeviation(rdgSet, i, floatingAverage, out sD,
+                readingNumber++;
+                floatingAverage = checker.CalculateFloatingAvgAndStandardDeviation(rdgSet, readingNumber, floatingAverage, out sD,
                     multiplicationFactorAtCalibrationTime, additionFactorAtCalibrationTime);
 
                 double floatingAvgModulusValue = floatingAverage.GetModulus();
@@ -149,7 +149,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
 
                 // Points are skipped until more than Criteria_InitialCalcWindow readings have been
                 // averaged, so the chart starts at x = window + 1.
-                if (i > (int)Constants.Calibration.Criteria_InitialCalcWindow)
+                if (readingNumber > (int)Constants.Calibration.Criteria_InitialCalcWindow)
                 {
                     // The series are not cleared here, so replaying on a provider that already
                     // holds points appends to them.
@@ -182,7 +182,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                         calcAmpCurrList.Clear();
 
                         xPoint = 0.0;
-                        i = 0;
+                        readingNumber = 0;
 
                         checker.InitializeValues();
 
@@ -318,15 +318,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 Reading rdgSet = monitoringFacade.GetReading();
 
                 xPoint++;
-                i++;
+                readingNumber++;
 
                 if (chartDataProviderTimerTick != null)
                 {
                     // Moves the visible x window to follow the latest point, keeping a width of 6.
-                    chartDataProviderTimerTick(this, new ChartDataProviderTimerTickEventArgs(i, i + 6, 1));
+                    chartDataProviderTimerTick(this, new ChartDataProviderTimerTickEventArgs(readingNumber, readingNumber + 6, 1));
                 }
 
-                floatingAverage = checker.CalculateFloatingAvgAndStandardDeviation(rdgSet, i, floatingAverage,
+                floatingAverage = checker.CalculateFloatingAvgAndStandardDeviation(rdgSet, readingNumber, floatingAverage,
                                                                                     out sD, presentMultiplicationFactor, presentAdditionFactor);
 
                 // The stored time stamp advances only after the reading has been taken, so each
@@ -335,7 +335,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 // Stored readings let PlotForReport reproduce this chart later.
                 impCollectionCalibrating.Add(rdgSet);
 
-                if (i > (int)Constants.Calibration.Criteria_InitialCalcWindow)
+                if (readingNumber > (int)Constants.Calibration.Criteria_InitialCalcWindow)
                 {
                     double floatingAvgModulusValue = floatingAverage.GetModulus();
                     impedanceSeriesProvider.Points.Add(new ChartPoint(xPoint, System.Math.Round(floatingAvgModulusValue, 12)));

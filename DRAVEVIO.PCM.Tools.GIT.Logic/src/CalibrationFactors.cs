@@ -127,7 +127,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             {
                 ComplexNumber presentMultiplierK1 = parameterFacade.PresentMultiplierK1;
                 ComplexNumber presentAdditionK2 = parameterFacade.PresentAdditionK2;
-                ComplexNumber impedanceOne = new ComplexNumber(0, 0);
                 ComplexNumber floatingAverageOne = new ComplexNumber(0, 0);
                 double standardDeviationOne = 0;
                 int i = 0;
@@ -144,7 +143,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 calibrationChecker.FinalAvImpStepOne = floatingAverageOne;
                 calibrationChecker.FinalSDStepOne = standardDeviationOne;
 
-                ComplexNumber impedanceTwo = new ComplexNumber(0, 0);
                 ComplexNumber floatingAverageTwo = new ComplexNumber(0, 0);
                 double standardDeviationTwo = 0;
 
@@ -159,7 +157,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 calibrationChecker.FinalAvImpStepTwo = floatingAverageTwo;
                 calibrationChecker.FinalSDStepTwo = standardDeviationTwo;
 
-                ComplexNumber impedanceThree = new ComplexNumber(0, 0);
                 ComplexNumber floatingAverageThree = new ComplexNumber(0, 0);
                 double standardDeviationThree = 0;
 

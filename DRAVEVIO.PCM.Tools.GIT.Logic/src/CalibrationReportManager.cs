@@ -257,7 +257,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 measStopTimeRow[0] = Dyn_Resources.MEAS_STOP_TIME_TEXT + " " + readings[readings.Count - 1].TimeStamp.ToString();
             }
             DataRow avgImpRow = measurementSummaryTable.NewRow();
-            avgImpRow[0] = Dyn_Resources.MEAS_AVG_IMP_TEXT + " " + AddAverageFromReadings(readings).ToString();
+            avgImpRow[0] = Dyn_Resources.MEAS_AVG_IMP_TEXT + " " + GetAverageFromReadings(readings).ToString();
 
             // The rows are added after all are built, so the printed order is caption, optional
             // impedance, start, stop, average.
@@ -344,7 +344,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         /// <param name="readings"></param>
         /// <returns></returns>
-        private ComplexNumber AddAverageFromReadings(ReadingCollection readings)
+        private ComplexNumber GetAverageFromReadings(ReadingCollection readings)
         {
             ComplexNumber sum = new ComplexNumber(0.0f, 0.0f);
             foreach (Reading reading in readings)

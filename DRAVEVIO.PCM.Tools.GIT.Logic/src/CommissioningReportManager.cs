@@ -303,39 +303,39 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         {
             List<Legend> legends = new List<Legend>();
 
-            Legend lg1_real = new Legend();
-            Legend lg1_Imag = new Legend();
-            Legend lg2_real = new Legend();
-            Legend lg2_Imag = new Legend();
+            Legend lineLegendImpedance = new Legend();
+            Legend lineLegendAvgImp = new Legend();
+            Legend lineLegendMax = new Legend();
+            Legend lineLegendMin = new Legend();
 
-            lg1_real.DashedStyle = false;
-            lg1_real.LineColor = Color.Blue;
-            lg1_real.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_1;
-            lg1_real.LineTextColor = Color.Black;
-            lg1_real.LineWidth = 1.8f;
+            lineLegendImpedance.DashedStyle = false;
+            lineLegendImpedance.LineColor = Color.Blue;
+            lineLegendImpedance.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_1;
+            lineLegendImpedance.LineTextColor = Color.Black;
+            lineLegendImpedance.LineWidth = 1.8f;
 
-            lg1_Imag.DashedStyle = false;
-            lg1_Imag.LineColor = Color.DarkGreen;
-            lg1_Imag.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_2;
-            lg1_Imag.LineTextColor = Color.Black;
-            lg1_Imag.LineWidth = 3.2f;
+            lineLegendAvgImp.DashedStyle = false;
+            lineLegendAvgImp.LineColor = Color.DarkGreen;
+            lineLegendAvgImp.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_2;
+            lineLegendAvgImp.LineTextColor = Color.Black;
+            lineLegendAvgImp.LineWidth = 3.2f;
 
-            lg2_real.DashedStyle = true;
-            lg2_real.LineColor = Color.Red;
-            lg2_real.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_3;
-            lg2_real.LineTextColor = Color.Black;
-            lg2_real.LineWidth = 1.0f;
+            lineLegendMax.DashedStyle = true;
+            lineLegendMax.LineColor = Color.Red;
+            lineLegendMax.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_3;
+            lineLegendMax.LineTextColor = Color.Black;
+            lineLegendMax.LineWidth = 1.0f;
 
-            lg2_Imag.DashedStyle = true;
-            lg2_Imag.LineColor = Color.Red;
-            lg2_Imag.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_4;
-            lg2_Imag.LineTextColor = Color.Black;
-            lg2_Imag.LineWidth = 1.0f;
+            lineLegendMin.DashedStyle = true;
+            lineLegendMin.LineColor = Color.Red;
+            lineLegendMin.LineText = Dyn_Resources.COMMSSIONING_CHARTDATAPROVIDER_SERIES_TEXT_4;
+            lineLegendMin.LineTextColor = Color.Black;
+            lineLegendMin.LineWidth = 1.0f;
             
-            legends.Add(lg1_real);
-            legends.Add(lg1_Imag);
-            legends.Add(lg2_real);
-            legends.Add(lg2_Imag);
+            legends.Add(lineLegendImpedance);
+            legends.Add(lineLegendAvgImp);
+            legends.Add(lineLegendMax);
+            legends.Add(lineLegendMin);
 
             return legends;
         }

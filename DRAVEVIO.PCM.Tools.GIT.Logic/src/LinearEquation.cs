@@ -82,13 +82,13 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         public LinearEquation()
         {
-            T ab = new T();
-            if (ab is double || ab is int || ab is float)
+            T sample = new T();
+            if (sample is double || sample is int || sample is float)
             {
                 // The `as` cast picks the arithmetic implementation that matches T.
                 cal = (new DRAVEVIO.PCM.Tools.GIT.Logic.Double.Calculator() as Calculator<T>) ?? (new DRAVEVIO.PCM.Tools.GIT.Logic.Int32.Calculator() as Calculator<T>) ?? (new DRAVEVIO.PCM.Tools.GIT.Logic.Float.Calculator() as Calculator<T>);
             }
-            else if (ab is ComplexNumber)
+            else if (sample is ComplexNumber)
             {
                 cal = new DRAVEVIO.PCM.Tools.GIT.Logic.ComplexNumbers.Calculator() as Calculator<T>;
             }

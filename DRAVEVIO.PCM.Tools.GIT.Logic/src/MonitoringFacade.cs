@@ -127,12 +127,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             }
             else
             {
-                MonitoringFacade mh = new MonitoringFacade();
+                MonitoringFacade facade = new MonitoringFacade();
                 // selectedNSO is assigned after the instance is stored; callers only receive the
                 // instance once it has been set.
-                monitoringFacades.Add(nso, mh);
-                mh.selectedNSO = nso;
-                return mh;
+                monitoringFacades.Add(nso, facade);
+                facade.selectedNSO = nso;
+                return facade;
             }
         }
 

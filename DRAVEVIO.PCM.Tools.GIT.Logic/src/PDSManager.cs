@@ -234,17 +234,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             record.Addition = addition;
             record.Frequency = frequency;
             StringBuilder settingParameterName;
-            List<ParameterInfo> activeParams = new List<ParameterInfo>();
-            List<ParameterInfo> passiveParams = new List<ParameterInfo>();
+            List<ParameterInfo> settingParams = new List<ParameterInfo>();
+            List<ParameterInfo> activeSettingGroupParams = new List<ParameterInfo>();
             List<ParameterInfo> terminalIdparams = new List<ParameterInfo>();
-            // settingParameters go into the active list and activeSettingGroupParameters into the
-            // passive one, as assigned below.
             foreach (IParameter param in settingParameters)
             {
                 settingParameterName = new StringBuilder();
                 settingParameterName.Append(param.TypeData.IEC61850Name);
                 settingParameterName.Replace("61850Signal1", "");
-                activeParams.Add(new ParameterInfo(settingParameterName.ToString(), param.GetValue(),
+                settingParams.Add(new ParameterInfo(settingParameterName.ToString(), param.GetValue(),
                                 param.TypeData.Unit, param.TypeData.MinimumValue, param.TypeData.MaximumValue));
             }
             foreach (IParameter param in activeSettingGroupParameters)
@@ -252,7 +250,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 settingParameterName = new StringBuilder();
                 settingParameterName.Append(param.TypeData.IEC61850Name);
                 settingParameterName.Replace("61850Signal1", "");
-                passiveParams.Add(new ParameterInfo(settingParameterName.ToString(), param.GetValue(),
+                activeSettingGroupParams.Add(new ParameterInfo(settingParameterName.ToString(), param.GetValue(),
                                 param.TypeData.Unit, param.TypeData.MinimumValue, param.TypeData.MaximumValue));
             }
 
@@ -264,9 +262,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                 terminalIdparams.Add(new ParameterInfo(settingParameterName.ToString(), param.GetValue(),
                                 param.TypeData.Unit, param.TypeData.MinimumValue, param.TypeData.MaximumValue));
             }
-            record.SettingParameters = activeParams;
+            record.SettingParameters = settingParams;
             record.ActiveSettingGroupNumber = activeSettingGroupNumber;
-            record.ActiveSettingParameters = passiveParams;
+            record.ActiveSettingParameters = activeSettingGroupParams;
             record.SettingParametersTerminalId = terminalIdparams;
             record.FunctionBlockNameWithInstanceNumber =
                 ConfigurationFacade.GetConfigurationFacade(this.selectedNso).

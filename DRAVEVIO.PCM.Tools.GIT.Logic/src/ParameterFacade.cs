@@ -240,8 +240,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             {
                 this.function = function;
                 DataAccessFactory factory = DataAccessFactory.GetDataAccessFactory(this.selectedNso);
-                // Stator selects the STATOR_EFPTTR helper; every other function block falls
-                // through to the ROTOR_EFPTUF helper.
+                // Stator selects the stator helper; every other function block falls through to
+                // the rotor helper.
                 if (this.function == FunctionBlock.Stator)
                 {
                     // Helpers are created lazily and kept, so switching function blocks reuses the

@@ -84,8 +84,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             {
                 userManagement = selectedNso.Kernel.GetServiceTool("UMS") as IPCMUserManagement;
             }
-            CultureInfo culture = userManagement.GetCurrentCulture();
-            return culture;
+            return userManagement.GetCurrentCulture();
         }
 		
 		/// <summary>
