@@ -87,9 +87,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             return this.containerControls.IndexOf(item);
         }
 
-        internal void InsertAt(int location, Control item)
+        internal void InsertAt(int index, Control item)
         {
-            this.containerControls.Insert(location, item);
+            this.containerControls.Insert(index, item);
             item.SizeChanged += new EventHandler(item_SizeChanged);
             item.VisibleChanged += new EventHandler(item_VisibleChanged);
         }
@@ -104,12 +104,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
         public IEnumerator<Control> GetEnumerator()
         {
-            return this.containerControls.GetEnumerator() as IEnumerator<Control>;
+            return this.containerControls.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return this.containerControls.GetEnumerator() as IEnumerator;
+            return this.containerControls.GetEnumerator();
         }
 
         internal int Count

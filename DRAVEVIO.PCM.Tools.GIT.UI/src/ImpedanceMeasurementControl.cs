@@ -111,10 +111,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         /// </summary>
         void BindDataToStabilityScale()
         {
-            float stabilityValue = stabilityCalculator.GetStabilityValue();
-
             // Binding data to vertical scale
-            stabilityVerticalScale.Value = stabilityValue;
+            stabilityVerticalScale.Value = stabilityCalculator.GetStabilityValue();
 
             // Forcing is offered only once more readings exist than the initial calculation window
             // and the gauge is above the stability factor. Until then the wait label stays
@@ -208,7 +206,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 if (this.MeasurementStopped != null)
                     this.MeasurementStopped(this, EventArgs.Empty);
                 GITMessageBox.Show(Dyn_Resources.IED_COMM_EORROR, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                PCMToolMessage.Write(Dyn_Resources.IED_OFFLINE_MSG_TEXT, Category.Warning);//To log CRemedy Defect - 201738
+                PCMToolMessage.Write(Dyn_Resources.IED_OFFLINE_MSG_TEXT, Category.Warning);
                 return;
             }
 
@@ -781,7 +779,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             try
             {
                 int readingCount = 0;
-                ReadingCollection copiedCollection = new ReadingCollection();
+                ReadingCollection submittedReadings = new ReadingCollection();
                 if (isConnectedImpedanceRequired)
                 {
                     if (connectedImpedanceComplexNumberControl.InvalidRealValue)
@@ -808,10 +806,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 // A freshly created collection has zero readings, so this branch is always taken.
                 // It points at the live readings and records how many there were when the button
                 // was clicked.
-                if (copiedCollection.Count == 0)
+                if (submittedReadings.Count == 0)
                 {
-                    copiedCollection = impCollectionCalibrating;
-                    readingCount = copiedCollection.Count;
+                    submittedReadings = impCollectionCalibrating;
+                    readingCount = submittedReadings.Count;
                 }
                 ImpedanceSelectedEventArgs impedanceSelected = new ImpedanceSelectedEventArgs();
 
@@ -836,12 +834,12 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 {
                     if (GITMessageBox.Show(Dyn_Resources.SUBMIT_WHEN_UNSTABLE_MSG, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        // The copied collection is the same object as the live reading collection,
+                        // The submitted readings are the same object as the live reading collection,
                         // so this trims the live readings too. It drops any readings that arrived
                         // while the message boxes were open, keeping the count taken at the top of
                         // the handler. For example, with 40 readings at the click and 43 after the
                         // prompt, this removes 3 readings starting at index 40.
-                        copiedCollection.RemoveRange(readingCount, copiedCollection.Count - readingCount);
+                        submittedReadings.RemoveRange(readingCount, submittedReadings.Count - readingCount);
                         
                         this.Cursor = Cursors.WaitCursor;
                         try
@@ -853,11 +851,11 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                                 this.MeasurementStopped(sender, EventArgs.Empty);
                             if (calibrationStatusChanged != null)
                                 calibrationStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Submitted));
-                            if (impedanceMeasurementSubmitted != null && copiedCollection != null && copiedCollection.Count > 0)
+                            if (impedanceMeasurementSubmitted != null && submittedReadings != null && submittedReadings.Count > 0)
                             {
-                                impedanceSelected.ImpedanceReadingCollection = copiedCollection;
+                                impedanceSelected.ImpedanceReadingCollection = submittedReadings;
                                 impedanceSelected.ConnectedImpedance = connectedImpedanceComplexNumberControl.Value;
-                                impedanceSelected.MeasuredImpedance = copiedCollection[copiedCollection.Count - 1].MeasuredImpedance;
+                                impedanceSelected.MeasuredImpedance = submittedReadings[submittedReadings.Count - 1].MeasuredImpedance;
                                 impedanceSelected.IsImpedanceSubmissionForced = true;
                                 impedanceMeasurementSubmitted(this, impedanceSelected);
                             }

@@ -176,7 +176,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             // Formatting always uses the invariant culture so the digit counting below sees "." as
             // separator regardless of the user's locale.
-            string x = value.ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+            string valueText = value.ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
             string decimalseparator = CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator;
             string[] strArr = null;
             int count=0;
@@ -185,7 +185,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             // The pattern splits on runs of non-digits and on the invariant separator "."; since
             // "." is itself a non-digit, the first group usually captures it, so the separator
             // check below relies on how Regex.Split returns captured groups.
-            strArr = Regex.Split(x, "(\\D+)|("+decimalseparator+")");
+            strArr = Regex.Split(valueText, "(\\D+)|("+decimalseparator+")");
             // Counts non-empty pieces before the decimal separator. A leading minus sign yields an
             // empty piece that is skipped, so for a negative value only the integer digits are
             // counted.
@@ -406,8 +406,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             try
             {
                 progressDialogBox.ShowMessage(Dyn_Resources.PROGRESS_CONFIG_MSG);
-                bool isOnline = IEDConnectionManager.GetIEDConnectionManager(this.selectedNSO).IsIEDOnline;
-                if (isOnline)
+                if (IEDConnectionManager.GetIEDConnectionManager(this.selectedNSO).IsIEDOnline)
                 {
                     // When the configuration on the device differs, measuring is abandoned and
                     // IsConfigurationChanged stays true, so the next start checks it again.
@@ -759,23 +758,23 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             errorMessage = string.Empty;
             bool isFrequenceyDetected = true;
-            int hexIntMsg = 3;
+            int signalErrorMask = 3;
             // Convert.ToByte throws OverflowException when ErrorInt lies outside 0 to 255; the
             // caller's catch swallows it and the submit is abandoned.
-            byte z = Convert.ToByte(monitoringFacade.ErrorInt);
+            byte errorBits = Convert.ToByte(monitoringFacade.ErrorInt);
             string errorString = monitoringFacade.ErrorString;
-	        byte errorCondition = Convert.ToByte(hexIntMsg);
+	        byte errorCondition = Convert.ToByte(signalErrorMask);
 	        // Only the two lowest bits are kept: 1 means no voltage signal, 2 means no current
 	        // signal, 3 means neither. Higher bits in ErrorInt are ignored, so 6 reads as 2.
-	        int x = z & errorCondition ;
-	        if (x ==1 || x == 2 || x==3)
+	        int signalErrors = errorBits & errorCondition ;
+	        if (signalErrors ==1 || signalErrors == 2 || signalErrors==3)
 	        {
 		        isFrequenceyDetected = false;
-		        if (x == 1)
+		        if (signalErrors == 1)
 			        errorMessage = Dyn_Resources.VOLTAGE + " " + Dyn_Resources.SIGNAL;
-		        else if (x == 2)
+		        else if (signalErrors == 2)
 			        errorMessage = Dyn_Resources.CURRENT + " " + Dyn_Resources.SIGNAL;
-		        else if (x == 3)
+		        else if (signalErrors == 3)
 			        errorMessage = Dyn_Resources.Voltage_CURRENT + " " + Dyn_Resources.SIGNAL;
 	        }
             return isFrequenceyDetected;

@@ -244,7 +244,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             monitoringFacade.BeginSession(functionSelection.SelectedFunction);
             parameterFacade.BeginSession(functionSelection.SelectedFunction);
             ComplexNumber refImpComplexNumber = null;
-            if (selectedRefImpedanceNo == 0)
+            if (selectedRefImpedanceNo == (int)ReferenceImpedance.Undefined)
             {
                 refImpComplexNumberControl.TitleText = Dyn_Resources.REFERENCE_IMPEDANCE_TEXT;
                 refImpComplexNumberControl.Value = refImpComplexNumber;
@@ -670,7 +670,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             else if (!UserManager.UmsAllowReadFromIED)
             {
                 GITMessageBox.Show(Dyn_Resources.READ_PRIVILEGES_NOT_FOUND, Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                startStopLoggingButton.Text = startLoggingText;
                 startStopLoggingButton.Text = startLoggingText;
                 return;
             }
@@ -1248,17 +1247,17 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                 if (ValidationUtility.IsValidLogPeriod(periodNumericTextBox.Text) && periodNumericTextBox.Text.Length != 0)
                 {
-                    double logPeriodInSecs = float.Parse(periodNumericTextBox.Text);
+                    double logPeriodInHours = float.Parse(periodNumericTextBox.Text);
                     double maxsamplingTimeinHours = (Constants.Monitoring.MaxLogLengtht / 3600);
                     double logInterval = float.Parse(logIntervalNumericTextBox.Text);
-                    double MaxSampleOnes = (((float.Parse(periodNumericTextBox.Text)) * 3600));
+                    double logPeriodInSeconds = (((float.Parse(periodNumericTextBox.Text)) * 3600));
 
-                    if (logPeriodInSecs > maxsamplingTimeinHours)
+                    if (logPeriodInHours > maxsamplingTimeinHours)
                     {
                         GITMessageBox.Show(string.Format(Dyn_Resources.MONITOR_LOG_MAX_ALLOWED_VALUE, maxsamplingTimeinHours), Dyn_Resources.GIT_TOOL_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         this.periodNumericTextBox.Text = maxsamplingTimeinHours.ToString();
                     }
-                    if (logInterval > MaxSampleOnes)
+                    if (logInterval > logPeriodInSeconds)
                     {
                         this.logIntervalNumericTextBox.Text = "2";
                     }

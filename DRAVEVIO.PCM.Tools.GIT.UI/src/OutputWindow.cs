@@ -112,9 +112,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                                     String userName,
                                     String message)
         {
-            var result = new[] { dateTime, category, userName, message };
-
-            _pane.OutputText(result, outputIcon);
+            _pane.OutputText(new[] { dateTime, category, userName, message }, outputIcon);
 
             // Brings the output window forward on every message so the user sees it.
             _selectedNso.Kernel.Navigator.ShowOutputWindow();

@@ -710,9 +710,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // would touch the controls from the wrong thread.
                     if (this.InvokeRequired)
                     {
-                        UpdatePresentCalibrationFactorsUICallBack uiUpdatePresentCalibrationFactorsUICallBack
-                            = new UpdatePresentCalibrationFactorsUICallBack(this.BindPresentCalibrationResult);
-                        this.Invoke(uiUpdatePresentCalibrationFactorsUICallBack);
+                        this.Invoke(new UpdatePresentCalibrationFactorsUICallBack(this.BindPresentCalibrationResult));
                     }
                     else
                     {
@@ -981,9 +979,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     // set the process status to Calibration Finished event.
                     if (this.CalibrationStatusChanged != null)
                     {
-                        ProcessStatusEventArgs processStatusEventArgs
-                            = new ProcessStatusEventArgs(ProcessStatus.Completed);
-                        this.CalibrationStatusChanged(this, processStatusEventArgs);
+                        this.CalibrationStatusChanged(this, new ProcessStatusEventArgs(ProcessStatus.Completed));
                     }
                 }
                 catch(Exception ex)

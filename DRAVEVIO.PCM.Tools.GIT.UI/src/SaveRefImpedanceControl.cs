@@ -47,8 +47,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         internal void Initialize(IPCMNavigatorStructureObject selectedNso)
         {
             selectedNSO = selectedNso;
-            GITHelpProvider gitHelpManager = GITHelpProvider.GetGITHelpProvider(selectedNSO);
-            gitHelpManager.SetHelpParameters(
+            GITHelpProvider.GetGITHelpProvider(selectedNSO).SetHelpParameters(
                 this, "DRAVEVIO.PCM.TOOLS.ICT.COMMISSIONING.SAVEREFIMPEDANCE.html", HelpNavigator.Topic, true);
 
             monitoringFacade = MonitoringFacade.GetMonitoringFacade(selectedNso);

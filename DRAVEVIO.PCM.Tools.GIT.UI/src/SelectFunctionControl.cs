@@ -78,8 +78,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             // those fields.
             this.selectedNSO = selectedNSO;
             //Get help instance and set the topic
-            GITHelpProvider provider = GITHelpProvider.GetGITHelpProvider(selectedNSO);
-            provider.SetHelpParameters(this, "DRAVEVIO.PCM.TOOLS.ICT.SELECTFUNCTION.html"
+            GITHelpProvider.GetGITHelpProvider(selectedNSO).SetHelpParameters(this, "DRAVEVIO.PCM.TOOLS.ICT.SELECTFUNCTION.html"
                 , System.Windows.Forms.HelpNavigator.Topic, true);
 
             this.monitoringFacade = MonitoringFacade.GetMonitoringFacade(selectedNSO);
@@ -279,8 +278,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 PCMToolException logger = new PCMToolException(exp.Message, Category.Error);
                 logger = new PCMToolException(exp.ToString(), Category.Debug);
             }
-            finally
-            { }
 
         }
 
@@ -360,8 +357,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 
                 for (int count = 0; count < splittedErrors.Length; count++)
                 {
-                    string formattedString = string.Format(@"({0}) {1}. ", count + 1, splittedErrors[count]);
-                    formattedErrorString += formattedString;
+                    formattedErrorString += string.Format(@"({0}) {1}. ", count + 1, splittedErrors[count]);
                 }
                 return formattedErrorString;
             }
