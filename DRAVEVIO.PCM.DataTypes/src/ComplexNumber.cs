@@ -643,11 +643,11 @@ namespace DRAVEVIO.PCM.DataTypes
 				
 				for (int i = 1; i < complexNumbers.Length; i++)
 				{
-					double temp = Math.Sqrt((complexNumbers[i].real * complexNumbers[i].real) + (complexNumbers[i].imaginary *complexNumbers[i].imaginary));
+					double modulus = Math.Sqrt((complexNumbers[i].real * complexNumbers[i].real) + (complexNumbers[i].imaginary *complexNumbers[i].imaginary));
 					// Comparison is strict, so on equal moduli the first such element is returned.
-					if (temp > maximum)
+					if (modulus > maximum)
 					{
-						maximum = temp;
+						maximum = modulus;
 						maximumIndex = i;
 					}
 				}
@@ -676,11 +676,11 @@ namespace DRAVEVIO.PCM.DataTypes
 				double minimum = Math.Sqrt((complexNumbers[0].real * complexNumbers[0].real) + (complexNumbers[0].imaginary *complexNumbers[0].imaginary));
 				for (int index = 1; index < complexNumbers.Length; index++)
 				{
-					double temp = Math.Sqrt((complexNumbers[index].real * complexNumbers[index].real) + (complexNumbers[index].imaginary * complexNumbers[index].imaginary));
+					double modulus = Math.Sqrt((complexNumbers[index].real * complexNumbers[index].real) + (complexNumbers[index].imaginary * complexNumbers[index].imaginary));
 					// Comparison is strict, so on equal moduli the first such element is returned.
-					if (temp < minimum)
+					if (modulus < minimum)
 					{
-						minimum = temp;
+						minimum = modulus;
 						minimumIndex = index;
 					}
 				}
@@ -780,8 +780,7 @@ namespace DRAVEVIO.PCM.DataTypes
 			// this gives the principal value.
 			double theta = Math.Atan2(imaginary1, real1)*exponent;
 
-			ComplexNumber outputComplex = new ComplexNumber(r*Math.Cos(theta), r*Math.Sin(theta));
-			return outputComplex;
+			return new ComplexNumber(r*Math.Cos(theta), r*Math.Sin(theta));
 		}
 		#endregion
 
@@ -873,7 +872,7 @@ namespace DRAVEVIO.PCM.DataTypes
 		/// <returns>phase of a complex number</returns>        
 		public double GetArgument()
 		{
-			return (double)Math.Atan2(this.imaginary, this.real);
+			return Math.Atan2(this.imaginary, this.real);
 		}
 		#endregion
 		#region Sum of Complex numbers
@@ -905,8 +904,8 @@ namespace DRAVEVIO.PCM.DataTypes
 		public static ComplexNumber GetComplexFromModulusAndArgument(double modulus, double argument)
 		{
 			ComplexNumber complexNumber = new ComplexNumber();
-			complexNumber.real = (double)(modulus * Math.Cos(argument));
-			complexNumber.imaginary = (double)(modulus * Math.Sin(argument));
+			complexNumber.real = modulus * Math.Cos(argument);
+			complexNumber.imaginary = modulus * Math.Sin(argument);
 			return complexNumber;
 		}
 		#endregion
@@ -916,8 +915,7 @@ namespace DRAVEVIO.PCM.DataTypes
         {
             double real = Math.Round(complexNumber.Real, numOfDecimals);
             double imaginary = Math.Round(complexNumber.Imaginary, numOfDecimals);
-            ComplexNumber newComplex = new ComplexNumber(real, imaginary);
-            return newComplex;
+            return new ComplexNumber(real, imaginary);
         }
         #endregion
 	
@@ -1005,7 +1003,7 @@ namespace DRAVEVIO.PCM.DataTypes
 					return -1;
 			}
 			else if (o is Double)
-				return ((Double)this.GetModulus()).CompareTo((Double)o);
+				return this.GetModulus().CompareTo((Double)o);
             // This line is also reached when a modulus is NaN, because none of the three
             // comparisons above holds.
             throw new System.ArgumentException();

@@ -23,9 +23,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.IDataAccess
             string path = constantFilePath;
             if (path != string.Empty)
             {
-                string localpath = @"ICT\ICT_Constants.xml";
-
-                path = System.IO.Path.Combine(path, localpath);
+                path = System.IO.Path.Combine(path, @"ICT\ICT_Constants.xml");
 
                 // The file is opened twice. The reader only detects which section elements exist,
                 // and the loaded document supplies their values.

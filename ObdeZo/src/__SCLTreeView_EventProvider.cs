@@ -42,7 +42,7 @@ namespace ObdeZo {
 			// The connection point found here is reused by every Advise and Unadvise until the
 			// last handler is removed.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-			this.m_ConnectionPoint = ((UCOMIConnectionPoint)(connectionPoint));
+			this.m_ConnectionPoint = connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 			return;
 		}

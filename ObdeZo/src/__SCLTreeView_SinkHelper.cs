@@ -18,21 +18,21 @@ namespace ObdeZo {
 		/// Copies the field to a local before the null check so the check and the call see the same
 		/// delegate.
 		/// </summary>
-		public void MouseDown(ref short a, ref short b, ref float c, ref float d, ref ABBSCLMODEL_V1_0.ISCLElement e, ref SCLTVNodeTypes f) {
+		public void MouseDown(ref short Button, ref short Shift, ref float x, ref float y, ref ABBSCLMODEL_V1_0.ISCLElement sclElement, ref SCLTVNodeTypes nodeType) {
 			__SCLTreeView_MouseDownEventHandler MouseDownDelegate;
 			MouseDownDelegate = this.m_MouseDownDelegate;
 			if ( (MouseDownDelegate != null)) {
-				MouseDownDelegate.Invoke(ref a, ref b, ref c, ref d, ref e, ref f);
+				MouseDownDelegate.Invoke(ref Button, ref Shift, ref x, ref y, ref sclElement, ref nodeType);
 				return;
 			}
 
 		}
 		
-		public void MouseUp(ref short a, ref short b, ref float c, ref float d, ref ABBSCLMODEL_V1_0.ISCLElement e, ref SCLTVNodeTypes f) {
+		public void MouseUp(ref short Button, ref short Shift, ref float x, ref float y, ref ABBSCLMODEL_V1_0.ISCLElement sclElement, ref SCLTVNodeTypes nodeType) {
 			__SCLTreeView_MouseUpEventHandler MouseUpDelegate;
 			MouseUpDelegate = this.m_MouseUpDelegate;
 			if ( (MouseUpDelegate != null)) {
-				MouseUpDelegate.Invoke(ref a, ref b, ref c, ref d, ref e, ref f);
+				MouseUpDelegate.Invoke(ref Button, ref Shift, ref x, ref y, ref sclElement, ref nodeType);
 				return;
 			}
 
@@ -41,11 +41,11 @@ namespace ObdeZo {
 		/// <summary>
 		/// Does nothing when no NodeClick handler is attached to this sink.
 		/// </summary>
-		public void NodeClick(ref ABBSCLMODEL_V1_0.ISCLElement a, ref SCLTVNodeTypes b) {
+		public void NodeClick(ref ABBSCLMODEL_V1_0.ISCLElement sclElement, ref SCLTVNodeTypes nodeType) {
 			__SCLTreeView_NodeClickEventHandler NodeClickDelegate;
 			NodeClickDelegate = this.m_NodeClickDelegate;
 			if ( (NodeClickDelegate != null)) {
-				NodeClickDelegate.Invoke(ref a, ref b);
+				NodeClickDelegate.Invoke(ref sclElement, ref nodeType);
 				return;
 			}
 
