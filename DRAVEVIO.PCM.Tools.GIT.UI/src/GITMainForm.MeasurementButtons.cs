@@ -141,8 +141,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             if (InvokeRequired == true)
             {
-                EnableDisableUIControls makeEnableDisableAsyncCalls = new EnableDisableUIControls(DisableEnableStartStopRotorButtons);
-                Invoke(makeEnableDisableAsyncCalls);
+                Invoke(new EnableDisableUIControls(DisableEnableStartStopRotorButtons));
             }
             else
             {
@@ -348,8 +347,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             if (InvokeRequired == true)
             {
-                EnableDisableUIControls makeEnableDisableAsyncCalls = new EnableDisableUIControls(DisableEnableStartStopButtons);
-                Invoke(makeEnableDisableAsyncCalls);
+                Invoke(new EnableDisableUIControls(DisableEnableStartStopButtons));
             }
             else
             {

@@ -493,17 +493,15 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         break;
                     case ProcessStatus.Stopped:
 
-                        ImpedanceMeasurementControl impedanceMeasurementControl1 = sender as ImpedanceMeasurementControl;
-
-                        if (impedanceMeasurementControl1 == impedanceMeasurementerFirst)
+                        if (impedanceMeasurementControl == impedanceMeasurementerFirst)
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement2TabPage;
                         }
-                        else if (impedanceMeasurementControl1 == impedanceMeasurementerSecond)
+                        else if (impedanceMeasurementControl == impedanceMeasurementerSecond)
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement3TabPage;
                         }
-                        else if (impedanceMeasurementControl1 == impedanceMeasurementerThird)
+                        else if (impedanceMeasurementControl == impedanceMeasurementerThird)
                         {
                             calibratingTabControl.SelectedTab = saveCalibrationFactorsTabPage;
                         }

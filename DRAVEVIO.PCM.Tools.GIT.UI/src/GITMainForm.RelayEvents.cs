@@ -127,8 +127,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 		{
 			try
 			{
-				IEDStatus iedStatus = e.IEDStatus;
-				switch (iedStatus)
+				switch (e.IEDStatus)
 				{
 					case IEDStatus.Online:
 						break;
@@ -198,8 +197,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 		{
 			try
 			{
-                IEDStatus iedStatus = e.IEDStatus;
-				switch (iedStatus)
+				switch (e.IEDStatus)
 				{
 					case IEDStatus.Online:	
 						foreach(Control cntrl in Controls)
@@ -270,11 +268,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						monitoringFacade.BeginSession(functionSelection.SelectedFunction);
 						if (parameterFacade.TripLogicBlockStatus == TripLogicStatus.Enabled)
 						{
-							DialogResult result = GITMessageBox.Show(Dyn_Resources.DISABLE_FUNC_TRIPPING_QUES,
+							if (GITMessageBox.Show(Dyn_Resources.DISABLE_FUNC_TRIPPING_QUES,
                                 Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT, 
                                 MessageBoxButtons.YesNo,
-                                MessageBoxIcon.Question);
-							if (result == DialogResult.No)
+                                MessageBoxIcon.Question) == DialogResult.No)
 							{
 								parameterFacade.EndSession(functionSelection.SelectedFunction);
 								monitoringFacade.EndSession(functionSelection.SelectedFunction);
@@ -285,11 +282,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						}
 						else
 						{
-							DialogResult result = GITMessageBox.Show(Dyn_Resources.ENABLE_FUNC_TRIPPING_QUES,
+							if (GITMessageBox.Show(Dyn_Resources.ENABLE_FUNC_TRIPPING_QUES,
                                 Dyn_Resources.GITMESSAGEBOX_CAPTION_TEXT,
                                 MessageBoxButtons.YesNo,
-                                MessageBoxIcon.Question);
-							if (result == DialogResult.No)
+                                MessageBoxIcon.Question) == DialogResult.No)
 							{
 								parameterFacade.EndSession(functionSelection.SelectedFunction);
 								monitoringFacade.EndSession(functionSelection.SelectedFunction);
@@ -442,9 +438,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					+= new EventHandler(functionTrippingToolStripButton_Click);
 				parameterFacade.ReadCompleted 
 					-= new ParameterFacadeReadCompleted(parameterFacade_writeCompleted);
-				IntializeUICallBack intializeUICallBack 
-					= new IntializeUICallBack(UpdateTripStatusUI);
-				this.Invoke(intializeUICallBack);
+				this.Invoke(new IntializeUICallBack(UpdateTripStatusUI));
 			}
 			catch (Exception ex)
 			{

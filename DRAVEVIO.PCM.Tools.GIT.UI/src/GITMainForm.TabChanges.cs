@@ -365,10 +365,9 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             // changed from the thread that created them.
             if (this.InvokeRequired)
             {
-                EnableDisableUIControls enableFunctionTriping = new EnableDisableUIControls(EnableFunctionTriping);
                 // Invoke waits until the UI thread has run the delegate, so the button is enabled
                 // before the caller continues.
-                this.Invoke(enableFunctionTriping);
+                this.Invoke(new EnableDisableUIControls(EnableFunctionTriping));
             }
 
             else

@@ -259,8 +259,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                 // service lookup is keyed on it.
                 selectedNso = selectedObject;
                 isDebugModeEnabled = selectedNso.Kernel.DebugModeEnabled;
-                string PCMDataLocation = selectedNso.Kernel.PCMDataLocation;
-                Constants.AssignValues(isDebugModeEnabled, PCMDataLocation);
+                Constants.AssignValues(isDebugModeEnabled, selectedNso.Kernel.PCMDataLocation);
                 UserManager.CheckUserPermissions(selectedNso, this.Name);
                 string helpFileName = selectedObject.Kernel.HelpFile;
                 GITHelpProvider.GetGITHelpProvider(selectedObject).CHMHelpFileName = helpFileName;
@@ -721,8 +720,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
             get
             {
                 // The tool is offered only for physical data structures.
-                DRAVEVIO.PCM.Data.EnumTypes.DataStructureType[] toolStructures = new DataStructureType[] { DataStructureType.PhysicalData };
-                return toolStructures;
+                return new DataStructureType[] { DataStructureType.PhysicalData };
             }
         }
 

@@ -202,8 +202,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
         {
             this.Name = "GITMainForm";
             // The icon is built from a bitmap handle from the resources.
-            var ico = System.Drawing.Icon.FromHandle(Dyn_Resources.ICTICon.GetHicon());
-            this.Icon = ico;
+            this.Icon = System.Drawing.Icon.FromHandle(Dyn_Resources.ICTICon.GetHicon());
         }
         #endregion
 
@@ -522,7 +521,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                     string functionName = this.functionBlockNames[selectFunctionToolStripComboBox.ComboBox.SelectedIndex].Name;
                     functionSelection.SelectedFunctionName = functionName;
                     functionSelection.SelectedFunction = this.functionBlockNames[selectFunctionToolStripComboBox.ComboBox.SelectedIndex].Value;
-                    functionSelection.SelectedFunctionName = functionName;
 
                     // Lets the UI repaint the focus and busy cursor before the blocking IED online
                     // check.
