@@ -184,12 +184,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Controls
                 base.OnSizeChanged(e);
 
                 // Slot width is the control width shared among the entries, minus 2. For example,
-                // 300 px with 3 legends gives 98. With an empty array the division throws, and the
-                // catch leaves width and height as they were.
-                if (legendsList != null)
-                    width = (Size.Width) / legendsList.Length - 2;
-                else
-                    width = Size.Width - 2;
+                // 300 px with 3 legends gives 98.
+                UpdateSlotWidth();
 
                 height = Size.Height - 2;
                 Invalidate();

@@ -57,8 +57,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// </summary>
         const int MAX_GRAPH_UPDATE_PERIOD_IN_SEC = 10800;
         /// <summary>
-        /// readingNumber is the 1-based count of readings fed to the checker. It is passed on each call and
-        /// gates plotting until the initial window is over.
+        /// readingNumber is the 1-based count of readings fed to the checker. It is passed on each
+        /// call and gates plotting until the initial window is over.
         /// </summary>
         int readingNumber;
         double xPoint;
@@ -127,8 +127,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         /// <param name="additionFactorAtCalibrationTime">Present Scale Factor K2 of the system</param>
         public void PlotForReport(ComplexNumber multiplicationFactorAtCalibrationTime, ComplexNumber additionFactorAtCalibrationTime)
         {
-            // xPoint, readingNumber, the checker state and the average are reset so the replay starts from the
-            // same state a live run starts from.
+            // xPoint, readingNumber, the checker state and the average are reset so the replay
+            // starts from the same state a live run starts from.
             xPoint = 0.0;
             readingNumber = 0;
             checker.InitializeValues();
