@@ -75,6 +75,25 @@ namespace GIT.Tests
         }
 
         [Fact]
+        public void JobsTheRelayAnswersAtOnceAreNotTakenForAnOfflineRelay()
+        {
+            IPCMNavigatorStructureObject nso = ToolHost.LoadIed(DataFile("online=\"true\"", "online=\"true\" answersAtOnce=\"true\""));
+            ParameterFacade facade = ParameterFacade.GetParameterFacade(nso);
+            IEDStatus status = IEDStatus.Offline;
+            facade.IEDStatusChanged += (sender, e) => status = e.IEDStatus;
+            facade.BeginSession(FunctionBlock.Stator);
+            DateTime start = DateTime.Now;
+            facade.ReadIEDParameters(FunctionBlock.Stator);
+            Assert.Equal(IEDStatus.Online, status);
+            // A write whose answer was lost would wait a minute and then throw the offline exception.
+            facade.TripLogicBlockStatus = TripLogicStatus.Disabled;
+            Assert.True(DateTime.Now < start.AddSeconds(10));
+            facade.ReadIEDParameters(FunctionBlock.Stator);
+            Assert.Equal(TripLogicStatus.Disabled, facade.TripLogicBlockStatus);
+            facade.EndSession(FunctionBlock.Stator);
+        }
+
+        [Fact]
         public void MonitoringFacadeDeliversTheFilesSignalValues()
         {
             string path = DataFile("name=\"ImpedanceResistanceStator\" value=\"1520\"", "name=\"ImpedanceResistanceStator\" value=\"1234.5\"");

@@ -180,10 +180,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                 }
 
                 parameterDispatcher.BeginSession(selectedIedNSO);
-                parameterDispatcher.StartParameterReadJob(parameterDescriptionList.ToArray(), ParameterJobControl.FromDevice, editdParametersList.ToArray(), false);
-                // The event is cleared here, so only a Set from a job callback after this point
-                // ends the wait below.
+                // The event is cleared before the job starts, so a job callback that comes at once
+                // still ends the wait below.
                 manualResetEventForBlockingCall.Reset();
+                parameterDispatcher.StartParameterReadJob(parameterDescriptionList.ToArray(), ParameterJobControl.FromDevice, editdParametersList.ToArray(), false);
 
                 // The wait is 3 * 60 * 1000 = 180000 ms, or three minutes. A timeout is reported
                 // the same way as an offline IED.
@@ -425,8 +425,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.DataAccess
                         parameterDescriptionList.Add(new PCMParameterDescription(parameter.TypeData.NativeName, strTripValue));
                     }
                 }
-                parameterDispatcher.StartParameterWriteJob(parameterDescriptionList.ToArray(), ParameterJobControl.FromDevice);
                 manualResetEventForBlockingCall.Reset();
+                parameterDispatcher.StartParameterWriteJob(parameterDescriptionList.ToArray(), ParameterJobControl.FromDevice);
                 // The write waits a third of the read limit: 180000 / 3 = 60000 ms, or one minute.
                 if (!manualResetEventForBlockingCall.WaitOne(READPARAMETERWAITINTERVAL / 3))
                 {

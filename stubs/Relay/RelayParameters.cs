@@ -3,7 +3,8 @@
 // block name, "_SG_<active group>" unless a general setting, look-up name) and keeps edited values
 // apart per block until written (each edited value is printed, as the parameter setting tool shows
 // it). Read jobs give the relay's current values to the data server and write jobs store the
-// written values in the relay; the relay answers a moment later on another thread, with the job Open and each description's status Success, and not at all when offline.
+// written values in the relay; the relay answers a moment later on another thread (or at once, see
+// Answer), with the job Open and each description's status Success, and not at all when offline.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -160,10 +161,11 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
             Answer(descriptions, (parameter, description) => relay.WriteParameter(parameter.Key, description.Value));
         }
 
-        // The tool starts a job and then arms its wait, so the answer comes a moment later.
+        // The answer comes a moment later, or before the start call returns where the data file
+        // says answersAtOnce="true".
         private void Answer(PCMParameterDescription[] descriptions, Action<RelayParameter, PCMParameterDescription> job)
         {
-            Task.Delay(200).ContinueWith(delay =>
+            Action<Task> answer = delay =>
             {
                 if (relay.Flag("online"))
                 {
@@ -174,7 +176,15 @@ namespace DRAVEVIO.PCM.HMI.ToolHostAdapt
                     }
                     ParameterJobReadyEvent?.Invoke(ParameterJobStatus.Open, descriptions);
                 }
-            });
+            };
+            if (relay.Flag("answersAtOnce"))
+            {
+                answer(Task.CompletedTask);
+            }
+            else
+            {
+                Task.Delay(200).ContinueWith(answer);
+            }
         }
 
         public bool HasSettingGroups(IPCMNavigatorStructureObject iedNso)
