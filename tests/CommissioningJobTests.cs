@@ -34,5 +34,19 @@ namespace GIT.Tests
 
             Assert.Equal(TestResult.TRIP, StatorChecker("500").TestReferenceImpedance(ReferenceImpedance.two, new ComplexNumber(500, -100)));
         }
+
+        [Fact]
+        public void AFirstReferenceEndsItsParameterSessionSoTheRotorIsReadNext()
+        {
+            IPCMNavigatorStructureObject nso = ToolHost.LoadIed(RelayTests.DataFile());
+            FunctionSelection selection = FunctionSelection.GetFunctionSelection(nso);
+            selection.SelectedFunction = FunctionBlock.Stator;
+            CommissioningChecker checker = CommissioningChecker.GetCommissioningChecker(nso);
+            Assert.Equal(TestResult.NONE, checker.TestReferenceImpedance(ReferenceImpedance.one, new ComplexNumber(1600, -9000)));
+
+            selection.SelectedFunction = FunctionBlock.Rotor;
+            checker.InitializeCommissioningParameters();
+            Assert.Equal(new double[] { 3000, -2500 }, ComplexNumberTests.Parts(checker.GetReferenceImpedance(1)));
+        }
     }
 }

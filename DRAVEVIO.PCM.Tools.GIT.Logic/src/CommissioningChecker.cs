@@ -91,8 +91,6 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
         public TestResult TestReferenceImpedance(ReferenceImpedance wantedRef, ComplexNumber calcRefImpedence)
         {
             TestResult result = TestResult.NONE;
-            // The one case returns before EndSession, so that path leaves the session it
-            // just opened without a matching end.
             parameterFacade.BeginSession(selection.SelectedFunction);
             switch (wantedRef)
             {
@@ -100,7 +98,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
                     // The first reference is only stored. There is nothing earlier to compare it
                     // against.
                     referenceImpedance1 = calcRefImpedence;
-                    return TestResult.NONE;
+                    break;
 
                 case ReferenceImpedance.two:
                     referenceImpedance2 = calcRefImpedence;
