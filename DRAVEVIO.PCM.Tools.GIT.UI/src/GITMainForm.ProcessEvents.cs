@@ -598,9 +598,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         }
                         else
                         {
-                            // Setting SelectedTab inside the Selecting event sends the view back
-                            // to the running step's page.
+                            // Setting SelectedTab inside the Selecting event and cancelling it
+                            // sends the view back to the running step's page.
                             calibratingTabControl.SelectedTab = impedanceMeasurement2TabPage;
+                            e.Cancel = true;
                         }
                     }
                     else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
@@ -620,6 +621,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         else
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement3TabPage;
+                            e.Cancel = true;
                         }
                     }
                 }
@@ -642,6 +644,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         else
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement1TabPage;
+                            e.Cancel = true;
                         }
                     }
                     else if (impedanceMeasurementerThird.MeasurementProcessStatus == ProcessStatus.Running)
@@ -661,6 +664,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         else
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement3TabPage;
+                            e.Cancel = true;
                         }
                     }
                 }
@@ -683,6 +687,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         else
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement1TabPage;
+                            e.Cancel = true;
                         }
                     }
                     else if (impedanceMeasurementerSecond.MeasurementProcessStatus == ProcessStatus.Running)
@@ -702,6 +707,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
                         else
                         {
                             calibratingTabControl.SelectedTab = impedanceMeasurement2TabPage;
+                            e.Cancel = true;
                         }
                     }
                 }

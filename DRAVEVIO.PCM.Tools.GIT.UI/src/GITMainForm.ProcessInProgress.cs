@@ -100,8 +100,8 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 		{
 			// Only one running process is handled per tab change, checked in the fixed order
 			// measurement 1, 2, 3, commissioning, installing, then monitoring. If the user
-			// declines, the matching tab is selected instead. The event is never cancelled, so the
-			// outcome rests on that SelectedTab change made during the Selecting event.
+			// declines, the matching tab is selected instead and this event is cancelled, so the
+			// clicked tab does not replace it.
 			try
 			{
 				// Installing has no check of its own status here, because the user is already
@@ -126,6 +126,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement1TabPage;
 						}
 					}
@@ -147,6 +148,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement2TabPage;
 						}
 					}
@@ -168,6 +170,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement3TabPage;
 						}
 					}
@@ -189,6 +192,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							mainTabControl.SelectedTab = this.commissioningTabPage;
+							e.Cancel = true;
 							this.commissioningTabControl.SelectedTab = this.findReferenceImpedanceTabPage;
 						}
 					}
@@ -218,6 +222,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							else
 							{
 								this.mainTabControl.SelectedTab = this.monitoringTabPage;
+								e.Cancel = true;
 							}
 						}
 					}
@@ -244,6 +249,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							else
 							{
 								this.mainTabControl.SelectedTab = this.monitoringTabPage;
+								e.Cancel = true;
 							}
 						}
 					}
@@ -268,6 +274,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement1TabPage;
 						}
 					}
@@ -289,6 +296,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement2TabPage;
 						}
 					}
@@ -310,6 +318,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement3TabPage;
 						}
 					}
@@ -331,6 +340,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							mainTabControl.SelectedTab = this.commissioningTabPage;
+							e.Cancel = true;
 							this.commissioningTabControl.SelectedTab = this.findReferenceImpedanceTabPage;
 						}
 					}
@@ -353,6 +363,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{ 
 							this.mainTabControl.SelectedTab = this.installingTabPage;
+							e.Cancel = true;
 						}
 					}
 				}
@@ -376,6 +387,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							mainTabControl.SelectedTab = this.commissioningTabPage;
+							e.Cancel = true;
 							this.commissioningTabControl.SelectedTab = this.findReferenceImpedanceTabPage;
 						}
 					}
@@ -397,6 +409,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{ 
 							this.mainTabControl.SelectedTab = this.installingTabPage;
+							e.Cancel = true;
 						}
 					}
 					else if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -421,6 +434,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							else
 							{
 								this.mainTabControl.SelectedTab = this.monitoringTabPage;
+								e.Cancel = true;
 							}						
 						}
 					}
@@ -446,6 +460,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							else
 							{
 								this.mainTabControl.SelectedTab = this.monitoringTabPage;
+								e.Cancel = true;
 							}						
 						}
 					}
@@ -486,6 +501,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement1TabPage;
 						}
 					}
@@ -507,6 +523,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement2TabPage;
 						}
 					}
@@ -528,6 +545,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{
 							this.mainTabControl.SelectedTab = this.calibratingTabPage;
+							e.Cancel = true;
 							this.calibratingTabControl.SelectedTab = this.impedanceMeasurement3TabPage;
 						}
 					}
@@ -549,6 +567,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 						else
 						{ 
 							this.mainTabControl.SelectedTab = this.installingTabPage;
+							e.Cancel = true;
 						}
 					}
 					else if (functionSelection.SelectedFunction == FunctionBlock.Stator)
@@ -572,6 +591,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							else
 							{
 								this.mainTabControl.SelectedTab = this.monitoringTabPage;
+								e.Cancel = true;
 							}					
 						}	
 					}
@@ -597,6 +617,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 							else
 							{
 								this.mainTabControl.SelectedTab = this.monitoringTabPage;
+								e.Cancel = true;
 							}					
 						}	
 					}

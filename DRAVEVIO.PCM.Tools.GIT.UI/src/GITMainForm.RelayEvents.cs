@@ -67,6 +67,7 @@ namespace DRAVEVIO.PCM.Tools.GIT.UI
 					else
 					{
 						this.commissioningTabControl.SelectedTab = findReferenceImpedanceTabPage;
+						e.Cancel = true;
 					}
 				}
 			}
