@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DRAVEVIO.PCM.HMI.ToolHostAdapt;
@@ -51,6 +52,27 @@ namespace GIT.Tests
             Assert.Equal(new[] { "1520", "-8980", "1510", "-8990", "12", "Reference Impedance 1", "1500", "-9000", "0" }, logged[0].Skip(1).Take(9));
             Assert.Equal(new[] { "60", "40", "28", "42" }, logged[0].Skip(11));
             Assert.Equal("2222", logged[3][1]);
+        }
+
+        [Fact]
+        public void TheMinimumIntervalInACommaDecimalCultureTicksEveryHalfSecond()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            string relay = RelayTests.DataFile();
+            MonitoringDataLogger logger = new MonitoringDataLogger(ToolHost.LoadIed(relay), FunctionBlock.Stator);
+            try
+            {
+                // The tab's minimum interval, 0.5 s, as the current culture writes it: "0,5".
+                logger.StartLogging(Path.ChangeExtension(relay, ".log.xml"), "1", Constants.Monitoring.MinLogInterval.ToString(), "Stator");
+                Assert.Equal(ProcessStatus.Running, logger.DataLoggingProcessStatus);
+                Assert.Equal(500, ((System.Windows.Forms.Timer)typeof(MonitoringDataLogger).GetField("timer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(logger)).Interval);
+                logger.StopLogging();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                logger.Dispose();
+            }
         }
     }
 }

@@ -177,9 +177,10 @@ namespace DRAVEVIO.PCM.Tools.GIT.Logic
             // repeated starts one tick runs timer_Tick several times and writes duplicate rows.
             timer.Tick += new EventHandler(timer_Tick);
             double timer_Value;
-            // The invariant-culture parse accepts fractional seconds ("0.5" gives 500 ms); the
-            // fallback appends "000" and requires a whole number.
-            if (double.TryParse(logInterval, NumberStyles.Float, CultureInfo.InvariantCulture, out timer_Value))
+            // The interval is parsed with the current culture, as for the bookkeeping above, so
+            // fractional seconds ("0.5" in English) give 500 ms; the fallback appends "000" and
+            // requires a whole number.
+            if (double.TryParse(logInterval, NumberStyles.Float, CultureInfo.CurrentCulture, out timer_Value))
             {
                 timer.Interval = (int)(timer_Value * 1000);
             }
