@@ -19,6 +19,13 @@ namespace GIT.Tests
             new LinearEquation<double>().SolveEquations(out x, a, c);
             Assert.Equal(1.0, x[0, 0]);
             Assert.Equal(3.0, x[1, 0]);
+            Matrix<int> ia = new Matrix<int>(2, 2);
+            Matrix<int> ic = new Matrix<int>(2, 1);
+            ia[0, 0] = 2; ia[0, 1] = 1; ia[1, 0] = 1; ia[1, 1] = 3;
+            ic[0, 0] = 5; ic[1, 0] = 10;
+            Matrix<int> ix;
+            new LinearEquation<int>().SolveEquations(out ix, ia, ic);
+            Assert.Equal((1, 3), (ix[0, 0], ix[1, 0]));
 
             // [[1, j], [j, 1]] * [1+j, 2] = [1+3j, 1+j]
             Matrix<ComplexNumber> ca = new Matrix<ComplexNumber>(2, 2);
